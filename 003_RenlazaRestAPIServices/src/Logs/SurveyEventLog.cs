@@ -1,0 +1,29 @@
+using Renlaza.Component.Util;
+using Renlaza.Common.Util;
+using System;
+using System.Web;
+
+namespace Renlaza.Rest.API.Services.Logs
+{
+    /// <summary>
+    /// Writes component errors to the Windows event log; propagate is not used, so the exception is
+    /// never rethrown from here.
+    /// </summary>
+    public class SurveyEventLog : IErrorLog
+    {
+        /// <summary>
+        /// Metodo implementado para que los componentes registren su 
+        /// excepciones en el log de eventos de Windows
+        /// </summary>
+        /// <param name="ex"></param>
+        /// <param name="propagate"></param>
+        public void OnException(Exception ex, bool propagate = true)
+        {
+            // No Source is set on this EventLog, and WriteEntry needs one, so the write depends on
+            // how the framework handles that.
+            var log = new System.Diagnostics.EventLog();
+
+            log.WriteEntry(ex.Message);
+        }
+    }
+}
