@@ -1,10 +1,7 @@
-using Renlaza.ASMS.Business;
-using Renlaza.ASMS.Entities;
 using Renlaza.ASMS.Factories;
 using Renlaza.Common;
 using Renlaza.Common.Infraestructure;
-using Renlaza.Common.Settings;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using Renlaza.Common.Configuration;
 using Renlaza.Common.SSO;

@@ -2,15 +2,9 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Renlaza.ASMS.Entities;
-using Renlaza.ASMS.Services.Client;
 using Renlaza.ASMS.Business;
-using Renlaza.ASMS.Infraestructure;
 using Renlaza.Common.Entities;
-using Renlaza.Common.Interfaces;
-using Renlaza.Common.Services.TypeMapping;
 using Renlaza.Common.Settings;
-using Renlaza.Common.Cache;
 
 namespace Renlaza.ASMS.Console
 {

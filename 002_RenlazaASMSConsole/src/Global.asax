@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Renlaza.ASMS.Console.Global" Language="C#" %>
