@@ -1,6 +1,7 @@
 // Stand-in for the maker's settings service: reads the settings an administrator made from the stand-in's store.
 namespace Renlaza.Common.Settings
 {
+    using Renlaza.ASMS.Entities;
     using Renlaza.Common.Entities;
 
     /// <summary>

@@ -10,6 +10,7 @@ using MediatR;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using FieldInfo = Renlaza.Application.Services.Entities.FieldInfo;
 
 namespace Renlaza.Application.Services.AdditionalFields
 {

@@ -1,4 +1,5 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Extension;
 
 namespace Renlaza.Application.Services.Alert
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Util;
 using MediatR;

@@ -12,7 +12,7 @@ using Renlaza.ASMS.Entities;
 using Renlaza.ASS.Interfaces;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 
 namespace Renlaza.Application.Services.Article
 {

@@ -7,7 +7,7 @@ using Renlaza.Common.Util;
 using Renlaza.ASMS.Business;
 using Renlaza.ASS.Interfaces;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 
 namespace Renlaza.Application.Services.Article
 {

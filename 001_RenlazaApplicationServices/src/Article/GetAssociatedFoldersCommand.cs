@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using Renlaza.ASMS.Business;
 using Renlaza.ASMS.Entities;
 using Renlaza.Common.Util;
+using Renlaza.Common.Entities;
 using MediatR;
 
 namespace Renlaza.Application.Services.Article

@@ -15,6 +15,9 @@ namespace Renlaza.Application.Services.Article
     
 
     using MediatR;
+    using FileInfo = Renlaza.Application.Services.Entities.FileInfo;
+    
+
     #endregion
 
     /// <summary>

@@ -19,7 +19,7 @@ namespace Renlaza.Application.Services.Article
     using Renlaza.CMDB.Interfaces;
     using Renlaza.ASDK.Entities;
     using Renlaza.ASDK.Interfaces;
-    using Renlaza.Application.Services.Utils.Generic;
+    using static Renlaza.Application.Services.Utils.Generic;
 
 
     #endregion

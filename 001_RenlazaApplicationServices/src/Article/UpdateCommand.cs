@@ -6,7 +6,7 @@ using Renlaza.ASMS.Business;
 using Renlaza.ASMS.Entities;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Util;
 using Renlaza.Common.Util.Exceptions;
 using MediatR;

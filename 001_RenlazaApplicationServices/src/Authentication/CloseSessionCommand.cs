@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.Serialization;
 
-using Renlaza.Common.Web.Controller;
+using static Renlaza.Common.Web.Controller;
 using MediatR;
 using Renlaza.Application.Services.Utils;
 

@@ -3,7 +3,7 @@ using Renlaza.Common;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Security;
 using Renlaza.Common.Util;
-using Renlaza.Common.Web.Controller;
+using static Renlaza.Common.Web.Controller;
 using System;
 using System.ServiceModel.Web;
 using System.Web.Script.Serialization;

@@ -1,6 +1,7 @@
 using Renlaza.ASMS.Business;
 using Renlaza.ASMS.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Extension;
 
 namespace Renlaza.Application.Services.Ci
 {

@@ -3,7 +3,7 @@ namespace Renlaza.Application.Services.Ci
     using Renlaza.ASMS.Business;
     using Renlaza.Common;
     using MediatR;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System.Drawing;
     using System.Drawing.Imaging;
     using System.Runtime.Serialization;

@@ -4,7 +4,6 @@ using Renlaza.ASMS.Interfaces;
 using Renlaza.Common.Exceptions;
 using Renlaza.Common.Util;
 using Renlaza.Application.Services.Entities;
-using Renlaza.Application.Services.Services;
 using Renlaza.Application.Services.Utils;
 using Renlaza.CMDB.Business;
 using Renlaza.CMDB.Entities;

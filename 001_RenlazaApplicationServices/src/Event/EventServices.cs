@@ -1,6 +1,6 @@
 namespace Renlaza.Application.Services.Event
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
     using MediatR;
 
     /// <summary>

@@ -8,7 +8,7 @@ namespace Renlaza.Application.Services.File
 
     using Renlaza.Application.Services.Utils;
     using static Renlaza.Application.Services.Utils.File;
-    using Renlaza.Application.Services.Utils.Generic;
+    using static Renlaza.Application.Services.Utils.Generic;
     using Renlaza.ASDK.Interfaces;
     using Renlaza.ASMS.Business;
     using Renlaza.ASMS.Interfaces;

@@ -1,6 +1,6 @@
 namespace Renlaza.Application.Services.File
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
     using MediatR;
 
     /// <summary>

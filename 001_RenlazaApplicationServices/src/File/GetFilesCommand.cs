@@ -12,7 +12,7 @@ namespace Renlaza.Application.Services.File
     using Renlaza.ASMS.Interfaces;
     using Renlaza.Common.Entities;
     using ASMS.Business;
-    using Utils.Generic;
+    using static Utils.Generic;
     using ASMS.Entities;
 
     /// <summary>

@@ -1,5 +1,5 @@
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.ASMS.Entities;
 using System;
 using System.IO;

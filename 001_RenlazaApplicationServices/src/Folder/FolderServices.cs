@@ -1,5 +1,5 @@
 using MediatR;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Renlaza.Application.Services.Folder
 {

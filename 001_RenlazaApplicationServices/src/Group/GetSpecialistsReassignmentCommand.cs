@@ -4,7 +4,7 @@ namespace Renlaza.Application.Services.Group
 	using System.Collections.Generic;
 	using System.Linq;
 	using System.Runtime.Serialization;
-	using Microsoft.Practices.Unity;
+	using Unity;
 	using MediatR;
 	using ASMS.Interfaces;
 	using Enties = Renlaza.ASMS.Entities;

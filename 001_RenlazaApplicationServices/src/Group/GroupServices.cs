@@ -1,6 +1,7 @@
 namespace Renlaza.Application.Services.Group
 {
-	using Microsoft.Practices.Unity;
+	using Unity;
+	using Unity.Extension;
 	using MediatR;
 
     /// <summary>

@@ -7,8 +7,7 @@ using Renlaza.ASMS.Interfaces;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Util;
 using Renlaza.Application.Services.Entities;
-using Renlaza.Application.Services.Resources;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using MediatR;
 using Renlaza.ASMS.Business;
 

@@ -1,5 +1,5 @@
 using Renlaza.Application.Services.Entities;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Entities;
 using MediatR;
 using System.Collections.Generic;

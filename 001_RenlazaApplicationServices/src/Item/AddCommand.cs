@@ -7,7 +7,7 @@ using System.ServiceModel.Web;
 using Renlaza.ASDK.Interfaces;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.ASMS.Business;
 using Renlaza.ASMS.Entities;
 using Renlaza.ASMS.Interfaces;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.ASMS.Entities;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Security;

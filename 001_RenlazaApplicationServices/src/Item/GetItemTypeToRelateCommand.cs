@@ -2,7 +2,7 @@ using Renlaza.ASMS.Business;
 using Renlaza.ASMS.Entities;
 using Renlaza.ASMS.Interfaces;
 using Renlaza.Common.Entities;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using MediatR;
 using System;
 using System.Collections.Generic;

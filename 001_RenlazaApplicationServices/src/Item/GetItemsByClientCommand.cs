@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
+using ItemInfo = Renlaza.ASDK.Entities.ItemInfo;
 
 namespace Renlaza.Application.Services.Item
 {

@@ -9,13 +9,12 @@ using Renlaza.ASMS.Entities;
 using Renlaza.ASMS.Interfaces;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Util;
 using MediatR;
 using Newtonsoft.Json.Linq;
 using RenlazaType = Renlaza.ASMS.Entities.RenlazaType;
-using TypeConverter = Renlaza.Application.Services.Utils.TypeConverter;
 
 namespace Renlaza.Application.Services.Item
 {

@@ -9,7 +9,8 @@ using System.ServiceModel;
 using Renlaza.Common.Entities;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
+using ApprovalInfo = Renlaza.Application.Services.Entities.ApprovalInfo;
 
 namespace Renlaza.Application.Services.Item
 {

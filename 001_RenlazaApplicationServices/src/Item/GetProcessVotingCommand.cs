@@ -10,6 +10,7 @@ using Renlaza.Application.Services.Entities;
 using Renlaza.ASDK.Interfaces;
 using System.Collections.Generic;
 using Renlaza.Application.Services.Utils;
+using ApprovalInfo = Renlaza.Application.Services.Entities.ApprovalInfo;
 
 namespace Renlaza.Application.Services.Item
 {

@@ -1,6 +1,6 @@
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.ASDK.Entities;
 using Renlaza.ASDK.Interfaces;
 using Renlaza.ASMS.Business;

@@ -1,4 +1,4 @@
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.ASMS.Business;
 using Renlaza.ASMS.Entities;
 using Renlaza.ASMS.Interfaces;

@@ -5,7 +5,7 @@ using MediatR;
 
 namespace Renlaza.Application.Services.Item
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Provee los servicios de items registrados en el contenedor de Unity

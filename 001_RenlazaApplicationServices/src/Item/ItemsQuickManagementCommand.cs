@@ -1,4 +1,4 @@
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 namespace Renlaza.Application.Services.Item
 {
     using Renlaza.ASDK.Interfaces;

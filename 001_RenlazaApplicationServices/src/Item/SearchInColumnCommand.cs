@@ -5,7 +5,7 @@ using Renlaza.ASMS.Entities;
 using Renlaza.Common.Entities;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 
 using MediatR;
 

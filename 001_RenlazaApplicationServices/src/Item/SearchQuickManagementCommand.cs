@@ -5,7 +5,7 @@ using Renlaza.Common.Entities;
 using Renlaza.Common.Util;
 using Renlaza.CMDB.Entities;
 using Renlaza.CMDB.Interfaces;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using MediatR;
 using System;
 using System.Collections.Generic;

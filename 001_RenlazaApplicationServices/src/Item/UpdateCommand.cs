@@ -10,7 +10,7 @@ using Renlaza.ASMS.Exceptions;
 using Renlaza.ASMS.Interfaces;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Configuration;
 using Renlaza.Common.Security;
 using Renlaza.Common.Util;

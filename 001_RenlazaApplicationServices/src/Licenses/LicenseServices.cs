@@ -1,6 +1,6 @@
 namespace Renlaza.Application.Services.Licenses
 {
-	using Microsoft.Practices.Unity;
+	using Unity;
 	using MediatR;
 
     public static class LicenseServices

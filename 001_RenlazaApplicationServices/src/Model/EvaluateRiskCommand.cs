@@ -1,7 +1,7 @@
 using Renlaza.ASMS.Interfaces;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Util;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,7 @@ using Renlaza.ASMS.Entities;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Util;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using MediatR;
 using System;
 using System.Collections.Generic;

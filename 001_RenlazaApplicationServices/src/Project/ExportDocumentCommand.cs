@@ -8,9 +8,9 @@ namespace Renlaza.Application.Services.Project
 	using Enties = Renlaza.ASMS.Entities;
 	using Services = Renlaza.ASDK.Entities;
 	using Entities = Renlaza.Application.Services.Entities;
-	using Renlaza.Application.Services.Utils.Generic;
+	using static Renlaza.Application.Services.Utils.Generic;
 
-	using Microsoft.Practices.Unity;
+	using Unity;
 	using Renlaza.Common.Util;
 
 

@@ -7,7 +7,7 @@ using Renlaza.Common.Entities;
 using Renlaza.Common.Security;
 using Renlaza.Common.Util;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using MediatR;
 using System;
 using System.Collections.Generic;

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using static Renlaza.Application.Services.Risk.AddRiskCommand;
 using RiskServices = Renlaza.ASMS.Interfaces.IRisk;
+using RiskInfo = Renlaza.Application.Services.Entities.RiskInfo;
 
 namespace Renlaza.Application.Services.Risk
 {

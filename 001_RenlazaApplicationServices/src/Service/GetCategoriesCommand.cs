@@ -8,6 +8,7 @@ using Renlaza.ASMS.Business;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Common.Entities;
 using MediatR;
+using CategoryInfo = Renlaza.ASDK.Entities.CategoryInfo;
 
 namespace Renlaza.Application.Services.Service
 {

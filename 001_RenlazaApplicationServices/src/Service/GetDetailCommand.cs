@@ -3,14 +3,14 @@ namespace Renlaza.Application.Services.Service
 	using System;
 	using System.Collections.Generic;
 	using System.Runtime.Serialization;
-	using Microsoft.Practices.Unity;
+	using Unity;
 	using MediatR;
 	using ASMS.Interfaces;
 	using Entities = Renlaza.Application.Services.Entities;
     using Enties = Renlaza.ASMS.Entities;
 	using Services = Renlaza.ASDK.Entities;
 	using Renlaza.ASDK.Interfaces;
-	using Renlaza.Application.Services.Utils.Generic;
+	using static Renlaza.Application.Services.Utils.Generic;
 	using Renlaza.Common.Util;
 
 	public static class GetDetailCommand

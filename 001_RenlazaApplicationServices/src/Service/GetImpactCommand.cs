@@ -3,7 +3,7 @@ using Renlaza.ASDK.Interfaces;
 using Renlaza.ASMS.Business;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using MediatR;
 using System.Runtime.Serialization;
 

@@ -1,6 +1,6 @@
 namespace Renlaza.Application.Services.Service
 {
-	using Microsoft.Practices.Unity;
+	using Unity;
 	using MediatR;
 
     public static class ServiceServices

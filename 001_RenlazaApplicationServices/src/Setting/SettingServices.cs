@@ -1,11 +1,10 @@
 using Renlaza.Common;
 using Renlaza.Common.Util;
 using Renlaza.Common.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Renlaza.Application.Services.Setting
 {
-    using Generic;
     using Renlaza.Common.Logging;
     using Renlaza.ASMS.Business;
     using Renlaza.ASMS.Entities;

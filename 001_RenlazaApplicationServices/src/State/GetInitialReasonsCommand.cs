@@ -7,7 +7,7 @@ using Renlaza.ASMS.Business;
 using Renlaza.Common.Util;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Entities;
 using MediatR;
 

@@ -1,5 +1,5 @@
 using Renlaza.Application.Services.State;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Renlaza.Application.Services.State
 {

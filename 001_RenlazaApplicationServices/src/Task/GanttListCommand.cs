@@ -5,7 +5,7 @@ using Renlaza.ASMS.Entities;
 using Renlaza.ASMS.Interfaces;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Security;
 using Renlaza.Common.Util;
@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
+using ItemInfo = Renlaza.ASDK.Entities.ItemInfo;
 
 namespace Renlaza.Application.Services.Task
 {

@@ -5,7 +5,7 @@ using Renlaza.ASMS.Business;
 using Renlaza.ASMS.Entities;
 using Renlaza.Application.Services.Item;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Configuration;
 using Renlaza.Common.Entities;
 using MediatR;

@@ -1,7 +1,7 @@
 using Renlaza.ASDK.Interfaces;
 using Renlaza.ASMS.Business;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Util;
 using MediatR;
 using System;

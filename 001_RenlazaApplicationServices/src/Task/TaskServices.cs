@@ -1,6 +1,6 @@
 namespace Renlaza.Application.Services.Task
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     using ASMS.Entities;
     using ASDK.Interfaces;

@@ -1,6 +1,5 @@
 namespace Renlaza.Application.Services.User
 {
-    using Interfaces;
     using Entities;
     using System;
     using System.Collections.Generic;
@@ -11,6 +10,7 @@ namespace Renlaza.Application.Services.User
     using Renlaza.ASMS.Entities;
     using Renlaza.Common.Entities;
     using Renlaza.ASMS.Interfaces;
+    using UserInfo = Renlaza.ASMS.Entities.UserInfo;
 
     /// <summary>
     /// Command to be executed when this action is requested

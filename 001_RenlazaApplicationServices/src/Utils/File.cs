@@ -4,6 +4,7 @@ namespace Renlaza.Application.Services.Utils
 	using System.Collections.Generic;
 	using System.Configuration;
 	using System.IO;
+using FileInfo = System.IO.FileInfo;
 	using System.Linq;
 	using System.Net;
 	using System.Net.Http;

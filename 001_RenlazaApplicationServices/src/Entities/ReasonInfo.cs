@@ -1,0 +1,10 @@
+namespace Renlaza.Application.Services.Entities
+{
+    using System.Collections.Generic;
+    using System.Runtime.Serialization;
+
+    [DataContract]
+    public partial class ReasonInfo
+    {
+    }
+}

@@ -1,0 +1,50 @@
+// Stand-in for the maker's Renlaza.ASDK.Entities types that the project names (skeleton; members in the files beside).
+namespace Renlaza.ASDK.Entities
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial class ItemInfo
+    {
+    }
+
+    public partial class CategoryInfo
+    {
+    }
+
+    public partial class EventInfo
+    {
+    }
+
+    public partial class ItemTemplateInfo
+    {
+    }
+
+    public partial class SearchCondition
+    {
+    }
+
+    public partial class ServiceInfo
+    {
+    }
+
+    public partial class ViewInfo
+    {
+    }
+
+    public enum EventType
+    {
+    }
+
+    public enum ServiceStage
+    {
+    }
+
+    public enum ServiceType
+    {
+    }
+
+    public partial class ViewSelectInfo
+    {
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the maker's Renlaza.ASDK.Interfaces types that the project names (skeleton; members in the files beside).
+namespace Renlaza.ASDK.Interfaces
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial interface IItems
+    {
+    }
+}

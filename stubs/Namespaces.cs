@@ -1,0 +1,21 @@
+// Stand-in for the maker's platform: namespaces the project's using lines name (their types are in the files beside).
+namespace Renlaza.ASDK.Interfaces { internal static class Placeholder { } }
+namespace Renlaza.ASDK.Business { internal static class Placeholder { } }
+namespace Renlaza.ASDK.BusinessRules.Security { internal static class Placeholder { } }
+namespace Renlaza.ASDK.Implementations.Task { internal static class Placeholder { } }
+namespace Renlaza.CMDB.Interfaces { internal static class Placeholder { } }
+namespace Renlaza.CMDB.Business { internal static class Placeholder { } }
+namespace Renlaza.CMDB.Business.Rules { internal static class Placeholder { } }
+namespace Renlaza.ASS.Interfaces { internal static class Placeholder { } }
+namespace Renlaza.ASMS.Exceptions { internal static class Placeholder { } }
+namespace Renlaza.ASMS.Data { internal static class Placeholder { } }
+namespace Renlaza.ASMS.Entities.MetaData { internal static class Placeholder { } }
+namespace Renlaza.Common.Exceptions { internal static class Placeholder { } }
+namespace Renlaza.Common.Util.Exceptions { internal static class Placeholder { } }
+namespace Renlaza.Common.Extensions { internal static class Placeholder { } }
+namespace Renlaza.Common.Interfaces { internal static class Placeholder { } }
+namespace Renlaza.Common.Logging { internal static class Placeholder { } }
+namespace Renlaza.Common.Security { internal static class Placeholder { } }
+namespace Renlaza.Common.Validation { internal static class Placeholder { } }
+namespace Renlaza.Common.Web.Services { internal static class Placeholder { } }
+namespace Microsoft.Practices.EnterpriseLibrary.Data { internal static class Placeholder { } }
