@@ -4,6 +4,10 @@ namespace Renlaza.ASDK.Entities
     using System;
     using System.Collections.Generic;
 
+    public partial class SlaRelationInfo
+    {
+    }
+
     public partial class ItemInfo
     {
     }
@@ -45,6 +49,26 @@ namespace Renlaza.ASDK.Entities
     }
 
     public partial class ViewSelectInfo
+    {
+    }
+
+    public partial class CostModelInfo
+    {
+    }
+
+    public partial class MetricDataInfo
+    {
+    }
+
+    public partial class MetricInfo
+    {
+    }
+
+    public partial class SlaInfo
+    {
+    }
+
+    public partial class SlaMetricInfo
     {
     }
 }

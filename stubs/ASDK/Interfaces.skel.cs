@@ -7,4 +7,32 @@ namespace Renlaza.ASDK.Interfaces
     public partial interface IItems
     {
     }
+
+    public partial interface ICategory
+    {
+    }
+
+    public partial interface ICostModels
+    {
+    }
+
+    public partial interface IEvents
+    {
+    }
+
+    public partial interface IItemTemplate
+    {
+    }
+
+    public partial interface IService
+    {
+    }
+
+    public partial interface ISla
+    {
+    }
+
+    public partial interface IView
+    {
+    }
 }

@@ -224,10 +224,6 @@ namespace Renlaza.ASMS.Entities
     {
     }
 
-    public partial class DocumentInfo
-    {
-    }
-
     public partial class FieldDataInfo
     {
     }
@@ -284,11 +280,188 @@ namespace Renlaza.ASMS.Entities
     {
     }
 
-    public partial class SlaRelationInfo
+    public enum FieldType
     {
+        Moneda = 1,
+        Date = 2,
+        Time = 3,
+        DateTime = 4,
+        Url = 5,
+        CheckBox = 6,
+        Attachment = 7,
+        LongText = 8,
+        ShortText = 9,
+        ExternalList = 10,
+        GlobalList = 11,
+        Integer = 12,
+        Boolean = 13,
+        Numeric = 14,
+        Timelapse = 15,
+        MoneyHour = 16,
+        FilesAttach = 17,
+        String = 18,
+        MultiString = 19,
+        ItemStatus = 20,
+        Relationship = 21,
+        AttachedFile = 22,
+        ListYesNo = 23,
+        Catalog = 24,
+        ProcessRelation = 25,
+        Text = 26,
+        Image = 27,
+        File = 28,
+        Note = 29,
+        Money = 30,
+        List = 31,
+        TreeList = 32,
+        Lookup = 33,
+        Tree = 34,
+        LookupCatalog = 35,
+        TreeCatalog = 36,
+        FileUpload = 37,
+        Int = 38,
+        Relation = 39,
+        CollectionOptions = 40,
+        UpDown = 41,
+        MultipleValue = 42,
+        Number = 43,
+        AdditionalField = 44,
+        Project = 45,
+        Category = 46,
+        Combobox = 47,
+        ComboBoxTree = 48,
+        FileAttachment = 49,
     }
 
     public partial class RiskInfo
+    {
+    }
+
+    public enum Board
+    {
+        Personal = 1,
+        Specialist = 2,
+        State = 3,
+    }
+
+    public partial class BrandInfo
+    {
+    }
+
+    public partial class CategoryTypeInfo
+    {
+    }
+
+    public partial class ChatConfiguration
+    {
+    }
+
+    public partial class CostCenterInfo
+    {
+    }
+
+    public partial class FieldDataList
+    {
+    }
+
+    public partial class FolderInfo
+    {
+    }
+
+    public static partial class Generic
+    {
+    }
+
+    public partial class GroupInfo
+    {
+    }
+
+    public partial class LicenseDescription
+    {
+    }
+
+    public partial class MailAttachmentInfo
+    {
+    }
+
+    public partial class MailInfo
+    {
+    }
+
+    public partial class MailTemplateInfo
+    {
+    }
+
+    public partial class MatrixInfo
+    {
+    }
+
+    public partial class ModelInfo
+    {
+    }
+
+    public partial class ModelProfileInfo
+    {
+    }
+
+    public partial class NewsInfo
+    {
+    }
+
+    public partial class ProjectInfo
+    {
+    }
+
+    public partial class RelationClassInfo
+    {
+    }
+
+    public partial class RelationTypeInfo
+    {
+    }
+
+    public partial class ResponseData
+    {
+    }
+
+    public partial class RiskAnswerInfo
+    {
+    }
+
+    public enum RiskLevel
+    {
+    }
+
+    public partial class RiskQuestionInfo
+    {
+    }
+
+    public partial class RoutingManualInfo
+    {
+    }
+
+    public enum SortDirectionCode
+    {
+        Asc = 1,
+    }
+
+    public partial class StatusReasonInfo
+    {
+    }
+
+    public partial class TaskInfo
+    {
+    }
+
+    public partial class TaskStatusInfo
+    {
+    }
+
+    public partial class TimeDataInfo
+    {
+    }
+
+    public partial class TimeInfo
     {
     }
 }

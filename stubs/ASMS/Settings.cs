@@ -20,7 +20,7 @@ namespace Renlaza.ASMS.Entities
     /// <summary>
     /// One setting: its key and value, for an application, and optionally a project and a type.
     /// </summary>
-    public class SettingInfo
+    public partial class SettingInfo
     {
         public string Key { get; set; }
 
@@ -39,7 +39,7 @@ namespace Renlaza.ASMS.Interfaces
     /// <summary>
     /// The ASMS settings service.
     /// </summary>
-    public interface ISetting : Common.Settings.ISetting
+    public partial interface ISetting : Common.Settings.ISetting
     {
     }
 }
@@ -47,6 +47,7 @@ namespace Renlaza.ASMS.Interfaces
 namespace Renlaza.ASMS.Business
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Linq;
     using Renlaza.ASMS.Entities;
@@ -58,6 +59,23 @@ namespace Renlaza.ASMS.Business
     /// </summary>
     public class SettingBusiness : Interfaces.ISetting
     {
+        /// <summary>
+        /// The settings of an application.
+        /// </summary>
+        public List<SettingInfo> List(ApplicationCode applicationCode)
+        {
+            return Store.Table<SettingInfo>().Where(x => x.ApplicationCode == applicationCode).ToList();
+        }
+
+        /// <summary>
+        /// The settings of an application that hold for the project and the type (general ones included).
+        /// </summary>
+        public List<SettingInfo> List(ApplicationCode applicationCode, int? projectId, RenlazaType? type)
+        {
+            return Store.Table<SettingInfo>().Where(x => x.ApplicationCode == applicationCode
+                && (x.ProjectId == null || x.ProjectId == projectId) && (x.Type == null || x.Type == type)).ToList();
+        }
+
         /// <summary>
         /// The value of the setting with that key and application, the project's own before the
         /// general one; default(T) when there is none.

@@ -7,4 +7,12 @@ namespace Renlaza.ASS.Entities
     public partial class ArticleInfo
     {
     }
+
+    public partial class HitInfo
+    {
+    }
+
+    public partial class RatingInfo
+    {
+    }
 }

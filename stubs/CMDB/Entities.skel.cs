@@ -11,4 +11,12 @@ namespace Renlaza.CMDB.Entities
     public partial class ComponentInfo
     {
     }
+
+    public partial class CIOpenedInfo
+    {
+    }
+
+    public partial class DepreciationInfo
+    {
+    }
 }

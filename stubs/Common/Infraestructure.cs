@@ -27,7 +27,7 @@ namespace Renlaza.Common.Web
     /// <summary>
     /// Stand-in for the platform's web start.
     /// </summary>
-    public static class Controller
+    public static partial class Controller
     {
         private static readonly object Sync = new object();
 

@@ -21,7 +21,7 @@ namespace Renlaza.Common.SSO
     /// <summary>
     /// The OpenId client of the application.
     /// </summary>
-    public static class OpenIdClient
+    public static partial class OpenIdClient
     {
         public static IssuerConfiguration IssuerConfiguration { get; set; }
     }

@@ -13,4 +13,8 @@ namespace Renlaza.Common.Util
     public partial class EnumerationAttribute : Attribute
     {
     }
+
+    public static partial class Validator
+    {
+    }
 }

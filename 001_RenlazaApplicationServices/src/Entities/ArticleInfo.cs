@@ -1,10 +1,97 @@
 namespace Renlaza.Application.Services.Entities
 {
+    using System;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
 
     [DataContract]
     public partial class ArticleInfo
     {
+        [DataMember(Name = "autorId")]
+        public int /*guess*/ AutorId { get; set; }
+
+        [DataMember(Name = "classId")]
+        public int /*guess*/ ClassId { get; set; }
+
+        [DataMember(Name = "content")]
+        public string Content { get; set; }
+
+        [DataMember(Name = "created")]
+        public long? Created { get; set; }
+
+        [DataMember(Name = "description")]
+        public string Description { get; set; }
+
+        [DataMember(Name = "groupId")]
+        public int /*guess*/ GroupId { get; set; }
+
+        [DataMember(Name = "hitTotal")]
+        public string /*guess*/ HitTotal { get; set; }
+
+        [DataMember(Name = "id")]
+        public int? Id { get; set; }
+
+        [DataMember(Name = "identifier")]
+        public string Identifier { get; set; }
+
+        [DataMember(Name = "interfaceId")]
+        public int /*guess*/ InterfaceId { get; set; }
+
+        [DataMember(Name = "isFavorite")]
+        public bool /*guess*/ IsFavorite { get; set; }
+
+        [DataMember(Name = "isPublic")]
+        public bool /*guess*/ IsPublic { get; set; }
+
+        [DataMember(Name = "keyword")]
+        public string /*guess*/ Keyword { get; set; }
+
+        [DataMember(Name = "lastModified")]
+        public long? LastModified { get; set; }
+
+        [DataMember(Name = "modifierId")]
+        public int /*guess*/ ModifierId { get; set; }
+
+        [DataMember(Name = "openedDate")]
+        public long? OpenedDate { get; set; }
+
+        [DataMember(Name = "projectId")]
+        public int /*guess*/ ProjectId { get; set; }
+
+        [DataMember(Name = "public")]
+        public string /*guess*/ Public { get; set; }
+
+        [DataMember(Name = "ratingTotal")]
+        public string /*guess*/ RatingTotal { get; set; }
+
+        [DataMember(Name = "reasonId")]
+        public int /*guess*/ ReasonId { get; set; }
+
+        [DataMember(Name = "reasonName")]
+        public string /*guess*/ ReasonName { get; set; }
+
+        [DataMember(Name = "responsibleId")]
+        public int /*guess*/ ResponsibleId { get; set; }
+
+        [DataMember(Name = "stateId")]
+        public int /*guess*/ StateId { get; set; }
+
+        [DataMember(Name = "stateName")]
+        public string /*guess*/ StateName { get; set; }
+
+        [DataMember(Name = "stringStateColor")]
+        public string StringStateColor { get; set; }
+
+        [DataMember(Name = "title")]
+        public string Title { get; set; }
+
+        [DataMember(Name = "typeId")]
+        public int /*guess*/ TypeId { get; set; }
+
+        [DataMember(Name = "typeName")]
+        public string /*guess*/ TypeName { get; set; }
+
+        [DataMember(Name = "url")]
+        public string Url { get; set; }
     }
 }

@@ -1,10 +1,28 @@
 namespace Renlaza.Application.Services.Entities
 {
+    using System;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
 
     [DataContract]
     public partial class BannerInfo
     {
+        [DataMember(Name = "active")]
+        public bool /*guess*/ Active { get; set; }
+
+        [DataMember(Name = "description")]
+        public string /*guess*/ Description { get; set; }
+
+        [DataMember(Name = "id")]
+        public int /*guess*/ Id { get; set; }
+
+        [DataMember(Name = "name")]
+        public string /*guess*/ Name { get; set; }
+
+        [DataMember(Name = "projectId")]
+        public int /*guess*/ ProjectId { get; set; }
+
+        [DataMember(Name = "text")]
+        public string /*guess*/ Text { get; set; }
     }
 }

@@ -1,10 +1,34 @@
 namespace Renlaza.Application.Services.Entities
 {
+    using System;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
 
     [DataContract]
     public partial class CategoryData
     {
+        [DataMember(Name = "childrenCount")]
+        public int ChildrenCount { get; set; }
+
+        [DataMember(Name = "hierarchy")]
+        public string /*guess*/ Hierarchy { get; set; }
+
+        [DataMember(Name = "id")]
+        public int /*guess*/ Id { get; set; }
+
+        [DataMember(Name = "imageIndex")]
+        public string /*guess*/ ImageIndex { get; set; }
+
+        [DataMember(Name = "name")]
+        public string /*guess*/ Name { get; set; }
+
+        [DataMember(Name = "parentId")]
+        public int /*guess*/ ParentId { get; set; }
+
+        [DataMember(Name = "serviceId")]
+        public int /*guess*/ ServiceId { get; set; }
+
+        [DataMember(Name = "stateId")]
+        public int /*guess*/ StateId { get; set; }
     }
 }

@@ -1,10 +1,142 @@
 namespace Renlaza.Application.Services.Entities
 {
+    using System;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
 
     [DataContract]
     public partial class CiInfoAdd
     {
+        [DataMember(Name = "acceptDate")]
+        public long? AcceptDate { get; set; }
+
+        [DataMember(Name = "assetTag")]
+        public string AssetTag { get; set; }
+
+        [DataMember(Name = "barCode")]
+        public string BarCode { get; set; }
+
+        [DataMember(Name = "brandId")]
+        public int /*guess*/ BrandId { get; set; }
+
+        [DataMember(Name = "brandName")]
+        public string /*guess*/ BrandName { get; set; }
+
+        [DataMember(Name = "categoryId")]
+        public int /*guess*/ CategoryId { get; set; }
+
+        [DataMember(Name = "categoryName")]
+        public string /*guess*/ CategoryName { get; set; }
+
+        [DataMember(Name = "checkinDate")]
+        public long? CheckinDate { get; set; }
+
+        [DataMember(Name = "checkOutDate")]
+        public long? CheckOutDate { get; set; }
+
+        [DataMember(Name = "costCenterId")]
+        public int /*guess*/ CostCenterId { get; set; }
+
+        [DataMember(Name = "costCenterName")]
+        public string /*guess*/ CostCenterName { get; set; }
+
+        [DataMember(Name = "depreciationMethod")]
+        public string /*guess*/ DepreciationMethod { get; set; }
+
+        [DataMember(Name = "description")]
+        public string Description { get; set; }
+
+        [DataMember(Name = "id")]
+        public int? Id { get; set; }
+
+        [DataMember(Name = "imageFileName")]
+        public string /*guess*/ ImageFileName { get; set; }
+
+        [DataMember(Name = "impactId")]
+        public int /*guess*/ ImpactId { get; set; }
+
+        [DataMember(Name = "impactName")]
+        public string /*guess*/ ImpactName { get; set; }
+
+        [DataMember(Name = "installationDate")]
+        public long? InstallationDate { get; set; }
+
+        [DataMember(Name = "interfaceId")]
+        public int /*guess*/ InterfaceId { get; set; }
+
+        [DataMember(Name = "licenseNumber")]
+        public string LicenseNumber { get; set; }
+
+        [DataMember(Name = "manufacturerId")]
+        public int /*guess*/ ManufacturerId { get; set; }
+
+        [DataMember(Name = "manufacturerName")]
+        public string /*guess*/ ManufacturerName { get; set; }
+
+        [DataMember(Name = "modelId")]
+        public int /*guess*/ ModelId { get; set; }
+
+        [DataMember(Name = "modelName")]
+        public string /*guess*/ ModelName { get; set; }
+
+        [DataMember(Name = "name")]
+        public string Name { get; set; }
+
+        [DataMember(Name = "price")]
+        public string /*guess*/ Price { get; set; }
+
+        [DataMember(Name = "providerId")]
+        public int /*guess*/ ProviderId { get; set; }
+
+        [DataMember(Name = "providerName")]
+        public string /*guess*/ ProviderName { get; set; }
+
+        [DataMember(Name = "reasonId")]
+        public int /*guess*/ ReasonId { get; set; }
+
+        [DataMember(Name = "reasonName")]
+        public string /*guess*/ ReasonName { get; set; }
+
+        [DataMember(Name = "reponsibleDate")]
+        public long? ReponsibleDate { get; set; }
+
+        [DataMember(Name = "residualValue")]
+        public string /*guess*/ ResidualValue { get; set; }
+
+        [DataMember(Name = "responsibleId")]
+        public int /*guess*/ ResponsibleId { get; set; }
+
+        [DataMember(Name = "responsibleName")]
+        public string /*guess*/ ResponsibleName { get; set; }
+
+        [DataMember(Name = "rFID")]
+        public string RFID { get; set; }
+
+        [DataMember(Name = "serial")]
+        public string Serial { get; set; }
+
+        [DataMember(Name = "size")]
+        public string Size { get; set; }
+
+        [DataMember(Name = "stateId")]
+        public int /*guess*/ StateId { get; set; }
+
+        [DataMember(Name = "stateName")]
+        public string /*guess*/ StateName { get; set; }
+
+        [DataMember(Name = "stringStateColor")]
+        public string /*guess*/ StringStateColor { get; set; }
+
+        [DataMember(Name = "type")]
+        public Renlaza.ASMS.Entities.RenlazaType Type { get; set; }
+
+        [DataMember(Name = "unit")]
+        public string /*guess*/ Unit { get; set; }
+
+        [DataMember(Name = "usefulLife")]
+        public string /*guess*/ UsefulLife { get; set; }
+
+        [DataMember(Name = "version")]
+        public string /*guess*/ Version { get; set; }
     }
 }

@@ -1,10 +1,358 @@
 namespace Renlaza.Application.Services.Entities
 {
+    using System;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
 
     [DataContract]
     public partial class ItemObject
     {
+        [DataMember(Name = "authorId")]
+        public int AuthorId { get; set; }
+
+        [DataMember(Name = "authorName")]
+        public string /*guess*/ AuthorName { get; set; }
+
+        [DataMember(Name = "backgroundColorRgb")]
+        public string /*guess*/ BackgroundColorRgb { get; set; }
+
+        [DataMember(Name = "calendarOlaId")]
+        public int /*guess*/ CalendarOlaId { get; set; }
+
+        [DataMember(Name = "calendarSlaId")]
+        public int /*guess*/ CalendarSlaId { get; set; }
+
+        [DataMember(Name = "calendarUcId")]
+        public int /*guess*/ CalendarUcId { get; set; }
+
+        [DataMember(Name = "categoryHierarchy")]
+        public string /*guess*/ CategoryHierarchy { get; set; }
+
+        [DataMember(Name = "categoryId")]
+        public int /*guess*/ CategoryId { get; set; }
+
+        [DataMember(Name = "categoryName")]
+        public string /*guess*/ CategoryName { get; set; }
+
+        [DataMember(Name = "cause")]
+        public string Cause { get; set; }
+
+        [DataMember(Name = "causeNoHtml")]
+        public string CauseNoHtml { get; set; }
+
+        [DataMember(Name = "ciId")]
+        public int /*guess*/ CiId { get; set; }
+
+        [DataMember(Name = "ciName")]
+        public string /*guess*/ CiName { get; set; }
+
+        [DataMember(Name = "closedDate")]
+        public long? ClosedDate { get; set; }
+
+        [DataMember(Name = "commentary")]
+        public string Commentary { get; set; }
+
+        [DataMember(Name = "commentaryNoHtml")]
+        public string CommentaryNoHtml { get; set; }
+
+        [DataMember(Name = "companyId")]
+        public int /*guess*/ CompanyId { get; set; }
+
+        [DataMember(Name = "companyName")]
+        public string /*guess*/ CompanyName { get; set; }
+
+        [DataMember(Name = "constructionFinalDate")]
+        public long? ConstructionFinalDate { get; set; }
+
+        [DataMember(Name = "constructionInitialDate")]
+        public long? ConstructionInitialDate { get; set; }
+
+        [DataMember(Name = "correctActions")]
+        public string /*guess*/ CorrectActions { get; set; }
+
+        [DataMember(Name = "cost")]
+        public string /*guess*/ Cost { get; set; }
+
+        [DataMember(Name = "countFiles")]
+        public string /*guess*/ CountFiles { get; set; }
+
+        [DataMember(Name = "currentProgress")]
+        public string /*guess*/ CurrentProgress { get; set; }
+
+        [DataMember(Name = "currentTime")]
+        public double CurrentTime { get; set; }
+
+        [DataMember(Name = "customerId")]
+        public int /*guess*/ CustomerId { get; set; }
+
+        [DataMember(Name = "customerName")]
+        public string /*guess*/ CustomerName { get; set; }
+
+        [DataMember(Name = "description")]
+        public string Description { get; set; }
+
+        [DataMember(Name = "descriptionNoHtml")]
+        public string DescriptionNoHtml { get; set; }
+
+        [DataMember(Name = "duration")]
+        public string /*guess*/ Duration { get; set; }
+
+        [DataMember(Name = "effort")]
+        public string /*guess*/ Effort { get; set; }
+
+        [DataMember(Name = "emailOriginationDate")]
+        public long? EmailOriginationDate { get; set; }
+
+        [DataMember(Name = "estimatedDate")]
+        public long? EstimatedDate { get; set; }
+
+        [DataMember(Name = "estimatedTime")]
+        public DateTime? /*guess*/ EstimatedTime { get; set; }
+
+        [DataMember(Name = "finalDate")]
+        public long? FinalDate { get; set; }
+
+        [DataMember(Name = "finalStatus")]
+        public string /*guess*/ FinalStatus { get; set; }
+
+        [DataMember(Name = "followUpActions")]
+        public string /*guess*/ FollowUpActions { get; set; }
+
+        [DataMember(Name = "foregroundColorRgb")]
+        public string /*guess*/ ForegroundColorRgb { get; set; }
+
+        [DataMember(Name = "groupId")]
+        public int /*guess*/ GroupId { get; set; }
+
+        [DataMember(Name = "groupName")]
+        public string /*guess*/ GroupName { get; set; }
+
+        [DataMember(Name = "haveRisk")]
+        public bool HaveRisk { get; set; }
+
+        [DataMember(Name = "id")]
+        public int /*guess*/ Id { get; set; }
+
+        [DataMember(Name = "idByProject")]
+        public string /*guess*/ IdByProject { get; set; }
+
+        [DataMember(Name = "impactId")]
+        public int /*guess*/ ImpactId { get; set; }
+
+        [DataMember(Name = "impactName")]
+        public string ImpactName { get; set; }
+
+        [DataMember(Name = "incorrectActions")]
+        public string /*guess*/ IncorrectActions { get; set; }
+
+        [DataMember(Name = "initialDate")]
+        public long? InitialDate { get; set; }
+
+        [DataMember(Name = "instalationFinalDate")]
+        public long? InstalationFinalDate { get; set; }
+
+        [DataMember(Name = "instalationInitialDate")]
+        public long? InstalationInitialDate { get; set; }
+
+        [DataMember(Name = "interfaceId")]
+        public int /*guess*/ InterfaceId { get; set; }
+
+        [DataMember(Name = "isClosed")]
+        public bool /*guess*/ IsClosed { get; set; }
+
+        [DataMember(Name = "isFeeAvailable")]
+        public bool IsFeeAvailable { get; set; }
+
+        [DataMember(Name = "isVotingProcess")]
+        public bool IsVotingProcess { get; set; }
+
+        [DataMember(Name = "itemType")]
+        public string /*guess*/ ItemType { get; set; }
+
+        [DataMember(Name = "itemTypeId")]
+        public int /*guess*/ ItemTypeId { get; set; }
+
+        [DataMember(Name = "itemTypeName")]
+        public string ItemTypeName { get; set; }
+
+        [DataMember(Name = "itemVersion")]
+        public string /*guess*/ ItemVersion { get; set; }
+
+        [DataMember(Name = "knownError")]
+        public string /*guess*/ KnownError { get; set; }
+
+        [DataMember(Name = "majorProblem")]
+        public string /*guess*/ MajorProblem { get; set; }
+
+        [DataMember(Name = "modelId")]
+        public int /*guess*/ ModelId { get; set; }
+
+        [DataMember(Name = "modelName")]
+        public string /*guess*/ ModelName { get; set; }
+
+        [DataMember(Name = "modifiedDate")]
+        public long? ModifiedDate { get; set; }
+
+        [DataMember(Name = "modifierId")]
+        public int /*guess*/ ModifierId { get; set; }
+
+        [DataMember(Name = "modifierName")]
+        public string /*guess*/ ModifierName { get; set; }
+
+        [DataMember(Name = "olaId")]
+        public int /*guess*/ OlaId { get; set; }
+
+        [DataMember(Name = "olaName")]
+        public string /*guess*/ OlaName { get; set; }
+
+        [DataMember(Name = "openedDate")]
+        public long? OpenedDate { get; set; }
+
+        [DataMember(Name = "parentId")]
+        public int /*guess*/ ParentId { get; set; }
+
+        [DataMember(Name = "parentIdByProject")]
+        public string /*guess*/ ParentIdByProject { get; set; }
+
+        [DataMember(Name = "parentItemType")]
+        public string ParentItemType { get; set; }
+
+        [DataMember(Name = "parentItemTypeId")]
+        public int /*guess*/ ParentItemTypeId { get; set; }
+
+        [DataMember(Name = "parentOpenedDate")]
+        public long? ParentOpenedDate { get; set; }
+
+        [DataMember(Name = "previousStateId")]
+        public int /*guess*/ PreviousStateId { get; set; }
+
+        [DataMember(Name = "price")]
+        public string /*guess*/ Price { get; set; }
+
+        [DataMember(Name = "priorityId")]
+        public int /*guess*/ PriorityId { get; set; }
+
+        [DataMember(Name = "priorityName")]
+        public string PriorityName { get; set; }
+
+        [DataMember(Name = "priorityReason")]
+        public string /*guess*/ PriorityReason { get; set; }
+
+        [DataMember(Name = "progress")]
+        public string /*guess*/ Progress { get; set; }
+
+        [DataMember(Name = "projectId")]
+        public int /*guess*/ ProjectId { get; set; }
+
+        [DataMember(Name = "projectName")]
+        public string /*guess*/ ProjectName { get; set; }
+
+        [DataMember(Name = "providerId")]
+        public int /*guess*/ ProviderId { get; set; }
+
+        [DataMember(Name = "providerName")]
+        public string /*guess*/ ProviderName { get; set; }
+
+        [DataMember(Name = "pSOFinalDate")]
+        public long? PSOFinalDate { get; set; }
+
+        [DataMember(Name = "pSOInitialDate")]
+        public long? PSOInitialDate { get; set; }
+
+        [DataMember(Name = "realDate")]
+        public long? RealDate { get; set; }
+
+        [DataMember(Name = "reasonId")]
+        public int /*guess*/ ReasonId { get; set; }
+
+        [DataMember(Name = "reasonName")]
+        public string /*guess*/ ReasonName { get; set; }
+
+        [DataMember(Name = "receptorId")]
+        public int /*guess*/ ReceptorId { get; set; }
+
+        [DataMember(Name = "receptorName")]
+        public string /*guess*/ ReceptorName { get; set; }
+
+        [DataMember(Name = "recomendations")]
+        public string /*guess*/ Recomendations { get; set; }
+
+        [DataMember(Name = "registryTypeId")]
+        public int /*guess*/ RegistryTypeId { get; set; }
+
+        [DataMember(Name = "registryTypeName")]
+        public string /*guess*/ RegistryTypeName { get; set; }
+
+        [DataMember(Name = "responsibleId")]
+        public int /*guess*/ ResponsibleId { get; set; }
+
+        [DataMember(Name = "responsibleName")]
+        public string /*guess*/ ResponsibleName { get; set; }
+
+        [DataMember(Name = "rev")]
+        public string /*guess*/ Rev { get; set; }
+
+        [DataMember(Name = "riskId")]
+        public int /*guess*/ RiskId { get; set; }
+
+        [DataMember(Name = "riskName")]
+        public string RiskName { get; set; }
+
+        [DataMember(Name = "serviceId")]
+        public int /*guess*/ ServiceId { get; set; }
+
+        [DataMember(Name = "serviceName")]
+        public string /*guess*/ ServiceName { get; set; }
+
+        [DataMember(Name = "slaId")]
+        public int /*guess*/ SlaId { get; set; }
+
+        [DataMember(Name = "slaName")]
+        public string /*guess*/ SlaName { get; set; }
+
+        [DataMember(Name = "stateId")]
+        public int StateId { get; set; }
+
+        [DataMember(Name = "stateName")]
+        public string /*guess*/ StateName { get; set; }
+
+        [DataMember(Name = "subject")]
+        public string /*guess*/ Subject { get; set; }
+
+        [DataMember(Name = "surveyToken")]
+        public string /*guess*/ SurveyToken { get; set; }
+
+        [DataMember(Name = "templateId")]
+        public int /*guess*/ TemplateId { get; set; }
+
+        [DataMember(Name = "testFinalDate")]
+        public long? TestFinalDate { get; set; }
+
+        [DataMember(Name = "testInitialDate")]
+        public long? TestInitialDate { get; set; }
+
+        [DataMember(Name = "thirdParty")]
+        public string /*guess*/ ThirdParty { get; set; }
+
+        [DataMember(Name = "type")]
+        public string /*guess*/ Type { get; set; }
+
+        [DataMember(Name = "ucId")]
+        public int /*guess*/ UcId { get; set; }
+
+        [DataMember(Name = "ucName")]
+        public string /*guess*/ UcName { get; set; }
+
+        [DataMember(Name = "unitId")]
+        public int /*guess*/ UnitId { get; set; }
+
+        [DataMember(Name = "unitName")]
+        public string /*guess*/ UnitName { get; set; }
+
+        [DataMember(Name = "urgencyId")]
+        public int /*guess*/ UrgencyId { get; set; }
+
+        [DataMember(Name = "urgencyName")]
+        public string UrgencyName { get; set; }
     }
 }

@@ -1,10 +1,19 @@
 namespace Renlaza.Application.Services.Entities
 {
+    using System;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
 
     [DataContract]
     public partial class RatingInfo
     {
+        [DataMember(Name = "comment")]
+        public string /*guess*/ Comment { get; set; }
+
+        [DataMember(Name = "id")]
+        public int /*guess*/ Id { get; set; }
+
+        [DataMember(Name = "rate")]
+        public string /*guess*/ Rate { get; set; }
     }
 }

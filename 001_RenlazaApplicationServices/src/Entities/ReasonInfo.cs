@@ -1,10 +1,19 @@
 namespace Renlaza.Application.Services.Entities
 {
+    using System;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
 
     [DataContract]
     public partial class ReasonInfo
     {
+        [DataMember(Name = "id")]
+        public int /*guess*/ Id { get; set; }
+
+        [DataMember(Name = "name")]
+        public string /*guess*/ Name { get; set; }
+
+        [DataMember(Name = "transitionId")]
+        public int /*guess*/ TransitionId { get; set; }
     }
 }

@@ -1,10 +1,19 @@
 namespace Renlaza.Application.Services.Entities
 {
+    using System;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
 
     [DataContract]
     public partial class RiskInfo
     {
+        [DataMember(Name = "itemId")]
+        public int /*guess*/ ItemId { get; set; }
+
+        [DataMember(Name = "questionId")]
+        public int /*guess*/ QuestionId { get; set; }
+
+        [DataMember(Name = "response")]
+        public string /*guess*/ Response { get; set; }
     }
 }

@@ -1,10 +1,34 @@
 namespace Renlaza.Application.Services.Entities
 {
+    using System;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
 
     [DataContract]
     public partial class StatusData
     {
+        [DataMember(Name = "backgroundColorRgb")]
+        public string /*guess*/ BackgroundColorRgb { get; set; }
+
+        [DataMember(Name = "description")]
+        public string /*guess*/ Description { get; set; }
+
+        [DataMember(Name = "foregroundColorRgb")]
+        public string /*guess*/ ForegroundColorRgb { get; set; }
+
+        [DataMember(Name = "haveRisk")]
+        public bool HaveRisk { get; set; }
+
+        [DataMember(Name = "id")]
+        public int /*guess*/ Id { get; set; }
+
+        [DataMember(Name = "isFinal")]
+        public bool /*guess*/ IsFinal { get; set; }
+
+        [DataMember(Name = "isVotingProcess")]
+        public bool IsVotingProcess { get; set; }
+
+        [DataMember(Name = "name")]
+        public string /*guess*/ Name { get; set; }
     }
 }

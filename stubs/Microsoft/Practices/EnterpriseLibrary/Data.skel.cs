@@ -7,4 +7,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
     public partial class Database
     {
     }
+
+    public partial class DatabaseProviderFactory
+    {
+    }
 }

@@ -1,0 +1,23 @@
+// Stand-in for the maker's Renlaza.ASDK.Entities.CategoryInfo: the members the project calls.
+namespace Renlaza.ASDK.Entities
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial class CategoryInfo
+    {
+        public string Hierarchy { get; set; }
+
+        public int Id { get; set; }
+
+        public string /*guess*/ ImageIndex { get; set; }
+
+        public string /*guess*/ Name { get; set; }
+
+        public int /*guess*/ ParentId { get; set; }
+
+        public int /*guess*/ ServiceId { get; set; }
+
+        public int /*guess*/ StatusId { get; set; }
+    }
+}

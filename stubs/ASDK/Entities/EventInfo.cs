@@ -1,0 +1,55 @@
+// Stand-in for the maker's Renlaza.ASDK.Entities.EventInfo: the members the project calls.
+namespace Renlaza.ASDK.Entities
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial class EventInfo
+    {
+        public string /*guess*/ Additionals { get; set; }
+
+        public int /*guess*/ CiId { get; set; }
+
+        public DateTime? CreatedDate { get; set; }
+
+        public string /*guess*/ Description { get; set; }
+
+        public string /*guess*/ FinalStatus { get; set; }
+
+        public int /*guess*/ GroupId { get; set; }
+
+        public int Id { get; set; }
+
+        public string Identifier { get; set; }
+
+        public bool isClosed { get; set; }
+
+        public string LogName { get; set; }
+
+        public string MachineName { get; set; }
+
+        public int /*guess*/ PreviousStateId { get; set; }
+
+        public int /*guess*/ PriorityId { get; set; }
+
+        public int /*guess*/ ProjectId { get; set; }
+
+        public int /*guess*/ ReasonId { get; set; }
+
+        public string /*guess*/ Recurrence { get; set; }
+
+        public int /*guess*/ ResponsibleId { get; set; }
+
+        public string SourceName { get; set; }
+
+        public int? StateId { get; set; }
+
+        public string StateName { get; set; }
+
+        public string StringStatusColor { get; set; }
+
+        public EventType? Type { get; set; }
+
+        public string /*guess*/ Value { get; set; }
+    }
+}

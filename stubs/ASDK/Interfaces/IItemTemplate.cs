@@ -1,0 +1,19 @@
+// Stand-in for the maker's Renlaza.ASDK.Interfaces.IItemTemplate: the members the project calls.
+namespace Renlaza.ASDK.Interfaces
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial interface IItemTemplate
+    {
+        void Add(Renlaza.ASDK.Entities.ItemTemplateInfo newItemTemplate);
+
+        Renlaza.ASDK.Entities.ItemTemplateInfo GetObject(int value);
+
+        Renlaza.ASDK.Entities.ItemInfo GetObjectfromTemplate(int templateId);
+
+        object /*guess*/ ListbyProject(int projectId, Renlaza.ASMS.Entities.RenlazaType itemType);
+
+        void Update(Renlaza.ASDK.Entities.ItemTemplateInfo itemTemplateToUpdate);
+    }
+}

@@ -1,0 +1,23 @@
+// Stand-in for the maker's Renlaza.ASMS.Entities.FieldInfo: the members the project calls.
+namespace Renlaza.ASMS.Entities
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial class FieldInfo
+    {
+        public int /*guess*/ CatalogId { get; set; }
+
+        public string /*guess*/ Description { get; set; }
+
+        public string /*guess*/ FieldType { get; set; }
+
+        public int /*guess*/ Id { get; set; }
+
+        public string /*guess*/ Name { get; set; }
+
+        public int /*guess*/ Order { get; set; }
+
+        public string /*guess*/ Type { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+// Stand-in for the maker's Renlaza.ASMS.Entities.StatusInfo: the members the project calls.
+namespace Renlaza.ASMS.Entities
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial class StatusInfo
+    {
+        public string BackgroundColorRgb { get; set; }
+
+        public string Description { get; set; }
+
+        public string ForegroundColorRgb { get; set; }
+
+        public int? Id { get; set; }
+
+        public bool? IsFinal { get; set; }
+
+        public string Name { get; set; }
+
+        public string /*guess*/ Type { get; set; }
+    }
+}

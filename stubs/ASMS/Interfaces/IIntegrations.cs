@@ -1,0 +1,13 @@
+// Stand-in for the maker's Renlaza.ASMS.Interfaces.IIntegrations: the members the project calls.
+namespace Renlaza.ASMS.Interfaces
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial interface IIntegrations
+    {
+        Renlaza.ASMS.Entities.IntegrationInfo GetbyUser(object idUser, Renlaza.ASMS.Entities.RenlazaType configurationItem);
+
+        object /*guess*/ GetObject(object value);
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the maker's Renlaza.ASMS.Interfaces.IMetrics: the members the project calls.
+namespace Renlaza.ASMS.Interfaces
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial interface IMetrics
+    {
+        void AddData(object p0);
+
+        object /*guess*/ GetObject(object metricId);
+
+        object /*guess*/ ListbySLA(object id, bool isActive);
+    }
+}

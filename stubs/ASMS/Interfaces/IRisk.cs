@@ -1,0 +1,15 @@
+// Stand-in for the maker's Renlaza.ASMS.Interfaces.IRisk: the members the project calls.
+namespace Renlaza.ASMS.Interfaces
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial interface IRisk
+    {
+        object /*guess*/ EvaluateRiskLevel(object list, int stateId);
+
+        Renlaza.ASMS.Entities.RiskInfo GetbyModel(int id, int stateId);
+
+        object /*guess*/ ListAnswer(int _itemId);
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for the maker's Renlaza.ASMS.Interfaces.ITask: the members the project calls.
+namespace Renlaza.ASMS.Interfaces
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial interface ITask
+    {
+        List<Renlaza.ASMS.Entities.TaskPredecessorInfo> ListDependenciesbyModel(int modelId);
+
+        List<Renlaza.ASMS.Entities.TaskInfo> ListPredecessors(int value, int modelId);
+
+        object /*guess*/ ListStatusbyModel(int value);
+
+        object /*guess*/ ListStatusbyStatus(int stateId);
+
+        List<Renlaza.ASMS.Entities.TaskInfo> ListTasksbyModel(int modelId);
+    }
+}

@@ -1,0 +1,21 @@
+// Stand-in for the maker's Renlaza.Common.Entities.BasicSearchInfo: the members the project calls.
+namespace Renlaza.Common.Entities
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial class BasicSearchInfo
+    {
+        public string ColumnOrder { get; set; }
+
+        public string OrderType { get; set; }
+
+        public string /*guess*/ PageSize { get; set; }
+
+        public string Search { get; set; }
+
+        public string /*guess*/ SortDirection { get; set; }
+
+        public string /*guess*/ StartIndex { get; set; }
+    }
+}

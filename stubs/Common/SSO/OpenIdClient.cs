@@ -1,0 +1,14 @@
+// Stand-in for the maker's Renlaza.Common.SSO.OpenIdClient: the members the project calls.
+namespace Renlaza.Common.SSO
+{
+    using System;
+    using System.Collections.Generic;
+
+    public static partial class OpenIdClient
+    {
+        public static object /*guess*/ CreateSelfIssuedToken(string p0, int userIdentityId)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}
