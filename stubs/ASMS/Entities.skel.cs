@@ -464,4 +464,57 @@ namespace Renlaza.ASMS.Entities
     public partial class TimeInfo
     {
     }
+
+    public enum GroupingProperty
+    {
+        AuthorId = 1,
+        CiId = 2,
+        CustomerId = 3,
+        CompanyId = 4,
+        StateId = 5,
+        State = 6,
+        Type = 7,
+        Author = 8,
+        Ci = 9,
+        Client = 10,
+        Company = 11,
+    }
+
+    public enum InterfaceType
+    {
+        FormB = 1,
+        List = 2,
+        ListView = 3,
+    }
+
+    public enum RelationTypes
+    {
+        KnowledgeBasePqrSolution = 1,
+        KnowledgeBasePqr = 2,
+        KnowledgeBaseTicketSolution = 3,
+        KnowledgeBaseTicket = 4,
+        KnowledgeBaseRequestSolution = 5,
+        KnowledgeBaseRequest = 6,
+        KnowledgeBaseIncidentSolution = 7,
+        KnowledgeBaseIncident = 8,
+    }
+
+    public enum NoteType
+    {
+        AssignSecundaryGroup = 1,
+        UnAssingSecundaryGroup = 2,
+        FieldChanged = 3,
+        AdditionalFieldChanged = 4,
+        CommentarySolutionApprovalAcceptedStateChanged = 5,
+        CommentarySolutionApprovalDeniedStateChanged = 6,
+        CommentaryApprovalAcceptedStateChanged = 7,
+        CommentaryApprovalDeniedStateChanged = 8,
+        Note = 9,
+    }
+
+    public enum PermissionsType
+    {
+        Incidents = 1,
+        IncidentTasks = 2,
+    }
 }

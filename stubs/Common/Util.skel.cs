@@ -17,4 +17,8 @@ namespace Renlaza.Common.Util
     public static partial class Validator
     {
     }
+
+    public static partial class CommonValues
+    {
+    }
 }

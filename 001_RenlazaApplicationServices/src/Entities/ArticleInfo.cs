@@ -26,16 +26,16 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ GroupId { get; set; }
 
         [DataMember(Name = "hitTotal")]
-        public string /*guess*/ HitTotal { get; set; }
+        public double? HitTotal { get; set; }
 
         [DataMember(Name = "id")]
-        public int? Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "identifier")]
         public string Identifier { get; set; }
 
         [DataMember(Name = "interfaceId")]
-        public int /*guess*/ InterfaceId { get; set; }
+        public string InterfaceId { get; set; }
 
         [DataMember(Name = "isFavorite")]
         public bool /*guess*/ IsFavorite { get; set; }
@@ -59,10 +59,10 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ ProjectId { get; set; }
 
         [DataMember(Name = "public")]
-        public string /*guess*/ Public { get; set; }
+        public int Public { get; set; }
 
         [DataMember(Name = "ratingTotal")]
-        public string /*guess*/ RatingTotal { get; set; }
+        public double? RatingTotal { get; set; }
 
         [DataMember(Name = "reasonId")]
         public int /*guess*/ ReasonId { get; set; }

@@ -47,7 +47,7 @@ namespace Renlaza.Application.Services.Entities
         public string Description { get; set; }
 
         [DataMember(Name = "id")]
-        public int? Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "imageFileName")]
         public string /*guess*/ ImageFileName { get; set; }
@@ -131,12 +131,12 @@ namespace Renlaza.Application.Services.Entities
         public Renlaza.ASMS.Entities.RenlazaType Type { get; set; }
 
         [DataMember(Name = "unit")]
-        public string /*guess*/ Unit { get; set; }
+        public string Unit { get; set; }
 
         [DataMember(Name = "usefulLife")]
         public string /*guess*/ UsefulLife { get; set; }
 
         [DataMember(Name = "version")]
-        public string /*guess*/ Version { get; set; }
+        public int? Version { get; set; }
     }
 }

@@ -59,7 +59,7 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ StateId { get; set; }
 
         [DataMember(Name = "type")]
-        public string /*guess*/ Type { get; set; }
+        public Renlaza.ASDK.Entities.EventType? Type { get; set; }
 
         [DataMember(Name = "value")]
         public string /*guess*/ Value { get; set; }

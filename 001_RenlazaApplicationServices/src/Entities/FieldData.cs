@@ -38,7 +38,7 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ ItemId { get; set; }
 
         [DataMember(Name = "mandatory")]
-        public bool Mandatory { get; set; }
+        public string Mandatory { get; set; }
 
         [DataMember(Name = "name")]
         public string /*guess*/ Name { get; set; }
@@ -50,7 +50,7 @@ namespace Renlaza.Application.Services.Entities
         public string StringValue { get; set; }
 
         [DataMember(Name = "type")]
-        public string /*guess*/ Type { get; set; }
+        public string Type { get; set; }
 
         [DataMember(Name = "visible")]
         public bool /*guess*/ Visible { get; set; }

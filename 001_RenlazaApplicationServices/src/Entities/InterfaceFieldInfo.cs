@@ -14,7 +14,7 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ Id { get; set; }
 
         [DataMember(Name = "interfaceId")]
-        public int /*guess*/ InterfaceId { get; set; }
+        public int? InterfaceId { get; set; }
 
         [DataMember(Name = "label")]
         public string Label { get; set; }

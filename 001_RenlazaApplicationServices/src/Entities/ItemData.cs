@@ -56,7 +56,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ CustomerName { get; set; }
 
         [DataMember(Name = "duration")]
-        public string /*guess*/ Duration { get; set; }
+        public int Duration { get; set; }
 
         [DataMember(Name = "estimatedTime")]
         public DateTime? /*guess*/ EstimatedTime { get; set; }
@@ -83,7 +83,7 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ Id { get; set; }
 
         [DataMember(Name = "idByProject")]
-        public string /*guess*/ IdByProject { get; set; }
+        public string IdByProject { get; set; }
 
         [DataMember(Name = "impactId")]
         public int /*guess*/ ImpactId { get; set; }
@@ -101,7 +101,7 @@ namespace Renlaza.Application.Services.Entities
         public bool IsVotingProcess { get; set; }
 
         [DataMember(Name = "itemType")]
-        public string /*guess*/ ItemType { get; set; }
+        public Renlaza.ASMS.Entities.RenlazaType ItemType { get; set; }
 
         [DataMember(Name = "itemTypeName")]
         public string ItemTypeName { get; set; }

@@ -89,7 +89,7 @@ namespace Renlaza.Application.Services.Entities
         public string DescriptionNoHtml { get; set; }
 
         [DataMember(Name = "duration")]
-        public string /*guess*/ Duration { get; set; }
+        public int Duration { get; set; }
 
         [DataMember(Name = "effort")]
         public string /*guess*/ Effort { get; set; }
@@ -158,13 +158,13 @@ namespace Renlaza.Application.Services.Entities
         public string ItemTypeName { get; set; }
 
         [DataMember(Name = "itemVersion")]
-        public string /*guess*/ ItemVersion { get; set; }
+        public int? ItemVersion { get; set; }
 
         [DataMember(Name = "knownError")]
         public string /*guess*/ KnownError { get; set; }
 
         [DataMember(Name = "majorProblem")]
-        public bool? MajorProblem { get; set; }
+        public string MajorProblem { get; set; }
 
         [DataMember(Name = "modelId")]
         public int ModelId { get; set; }
@@ -194,7 +194,7 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ ParentId { get; set; }
 
         [DataMember(Name = "parentIdByProject")]
-        public string /*guess*/ ParentIdByProject { get; set; }
+        public int ParentIdByProject { get; set; }
 
         [DataMember(Name = "previousStateId")]
         public int /*guess*/ PreviousStateId { get; set; }
@@ -266,7 +266,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Rev { get; set; }
 
         [DataMember(Name = "riskId")]
-        public int /*guess*/ RiskId { get; set; }
+        public int RiskId { get; set; }
 
         [DataMember(Name = "riskName")]
         public string RiskName { get; set; }

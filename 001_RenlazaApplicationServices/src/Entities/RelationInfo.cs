@@ -140,7 +140,7 @@ namespace Renlaza.Application.Services.Entities
         public int RelationTypeId { get; set; }
 
         [DataMember(Name = "relationTypeIsReverse")]
-        public bool RelationTypeIsReverse { get; set; }
+        public bool? RelationTypeIsReverse { get; set; }
 
         [DataMember(Name = "relationTypeName")]
         public string RelationTypeName { get; set; }

@@ -14,6 +14,6 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ QuestionId { get; set; }
 
         [DataMember(Name = "response")]
-        public string /*guess*/ Response { get; set; }
+        public int? Response { get; set; }
     }
 }

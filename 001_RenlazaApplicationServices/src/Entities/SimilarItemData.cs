@@ -17,7 +17,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Filter { get; set; }
 
         [DataMember(Name = "itemType")]
-        public string /*guess*/ ItemType { get; set; }
+        public Renlaza.ASMS.Entities.RenlazaType ItemType { get; set; }
 
         [DataMember(Name = "projectId")]
         public int /*guess*/ ProjectId { get; set; }

@@ -8,7 +8,7 @@ namespace Renlaza.Application.Services.Entities
     public partial class UserInfo
     {
         [DataMember(Name = "active")]
-        public bool /*guess*/ Active { get; set; }
+        public int? Active { get; set; }
 
         [DataMember(Name = "address1")]
         public string /*guess*/ Address1 { get; set; }
@@ -35,10 +35,10 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ CountryId { get; set; }
 
         [DataMember(Name = "departmentCode")]
-        public string /*guess*/ DepartmentCode { get; set; }
+        public int? DepartmentCode { get; set; }
 
         [DataMember(Name = "departmentNumber")]
-        public string /*guess*/ DepartmentNumber { get; set; }
+        public int? DepartmentNumber { get; set; }
 
         [DataMember(Name = "documentNumber")]
         public string /*guess*/ DocumentNumber { get; set; }

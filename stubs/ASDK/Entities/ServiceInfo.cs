@@ -36,13 +36,13 @@ namespace Renlaza.ASDK.Entities
 
         public string ResponsibleName { get; set; }
 
-        public int? SlaId { get; set; }
+        public int SlaId { get; set; }
 
         public string SlaName { get; set; }
 
         public ServiceStage? Stage { get; set; }
 
-        public int? StateId { get; set; }
+        public int StateId { get; set; }
 
         public string StateName { get; set; }
 

@@ -12,7 +12,7 @@ namespace Renlaza.ASDK.Interfaces
 
         List<Renlaza.ASDK.Entities.CategoryInfo> ListbyServiceandTypes(int p0, Renlaza.ASMS.Entities.RenlazaType[] listTypes);
 
-        IEnumerable<Renlaza.ASDK.Entities.CategoryInfo> ListChildrenbyServiceandRegistry(int p0, int serviceId, Renlaza.ASMS.Entities.RenlazaType pROBLEM);
+        List<Renlaza.ASDK.Entities.CategoryInfo> ListChildrenbyServiceandRegistry(int p0, int serviceId, Renlaza.ASMS.Entities.RenlazaType pROBLEM);
 
         List<Renlaza.ASMS.Entities.CategoryTypeInfo> ListTypes(int value);
     }

@@ -34,9 +34,9 @@ namespace Renlaza.ASDK.Interfaces
 
         string ExportIcs(int p0, DateTime value1, DateTime value2);
 
-        string GetDescription(int id);
+        string GetDescription(int? id);
 
-        Renlaza.ASDK.Entities.ItemInfo GetObject(int id);
+        Renlaza.ASDK.Entities.ItemInfo GetObject(int? id);
 
         Renlaza.ASDK.Entities.ItemInfo GetResponsible(int id);
 
@@ -48,13 +48,13 @@ namespace Renlaza.ASDK.Interfaces
 
         List<Renlaza.ASDK.Entities.ItemInfo> List(int[] p0, Renlaza.ASMS.Entities.RenlazaType[] p1);
 
-        List<Renlaza.ASDK.Entities.ItemInfo> ListbyArticle(int id, int value, Renlaza.ASMS.Entities.RepositoryType repository);
+        List<Renlaza.ASDK.Entities.ItemInfo> ListbyArticle(int id, Renlaza.ASMS.Entities.RenlazaType value, Renlaza.ASMS.Entities.RepositoryType repository);
 
         object /*guess*/ ListbyChild(object id, Renlaza.ASMS.Entities.RenlazaType task);
 
         List<Renlaza.ASDK.Entities.ItemInfo> ListbyChild(int id, int value, Renlaza.ASMS.Entities.RepositoryType all);
 
-        List<Renlaza.ASDK.Entities.ItemInfo> ListbyCI(int id, int value, Renlaza.ASMS.Entities.RepositoryType repository);
+        List<Renlaza.ASDK.Entities.ItemInfo> ListbyCI(int id, Renlaza.ASMS.Entities.RenlazaType value, Renlaza.ASMS.Entities.RepositoryType repository);
 
         List<Renlaza.ASDK.Entities.ItemInfo> ListbyCI(int id, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType value);
 
@@ -84,7 +84,7 @@ namespace Renlaza.ASDK.Interfaces
 
         void Route(object routingManualInfo);
 
-        object /*guess*/ Search(List<Renlaza.ASDK.Entities.SearchCondition> listSearch, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] tabTypes);
+        object /*guess*/ Search(string listSearch, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] tabTypes);
 
         List<Renlaza.ASDK.Entities.ItemInfo> Search(List<Renlaza.ASDK.Entities.SearchCondition> searchConditionList, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType _Repository);
 
@@ -92,7 +92,7 @@ namespace Renlaza.ASDK.Interfaces
 
         List<Renlaza.ASDK.Entities.ItemInfo> SearchbyCI(string criteria, int id, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType value);
 
-        List<Renlaza.ASDK.Entities.ItemInfo> SearchbyClient(List<Renlaza.ASDK.Entities.SearchCondition> conditions, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType _Repository);
+        List<Renlaza.ASDK.Entities.ItemInfo> SearchbyClient(string conditions, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType _Repository);
 
         List<Renlaza.ASDK.Entities.ItemInfo> SearchbyClient(string criteria, int id, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType value);
 

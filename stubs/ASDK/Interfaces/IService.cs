@@ -16,7 +16,7 @@ namespace Renlaza.ASDK.Interfaces
 
         List<Renlaza.ASDK.Entities.ServiceInfo> ListbyClient(int value0, int value1, Renlaza.ASMS.Entities.RenlazaType[] p2, object p3);
 
-        IEnumerable<Renlaza.ASDK.Entities.ServiceInfo> ListbyCompany(int value, int? projectId, Renlaza.ASMS.Entities.RenlazaType[] p2, object p3);
+        List<Renlaza.ASDK.Entities.ServiceInfo> ListbyCompany(int value, int? projectId, Renlaza.ASMS.Entities.RenlazaType[] p2, object p3);
 
         object /*guess*/ ListbyFolder(int id, Renlaza.ASMS.Entities.RepositoryType serviceDesk);
 

@@ -20,7 +20,7 @@ namespace Renlaza.ASMS.Entities
 
         public string /*guess*/ Result { get; set; }
 
-        public int? ResultId { get; set; }
+        public int ResultId { get; set; }
 
         public int StatusId { get; set; }
 

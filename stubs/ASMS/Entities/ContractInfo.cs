@@ -26,6 +26,6 @@ namespace Renlaza.ASMS.Entities
 
         public string /*guess*/ StringStatusColor { get; set; }
 
-        public string /*guess*/ Type { get; set; }
+        public RenlazaType Type { get; set; }
     }
 }

@@ -16,7 +16,7 @@ namespace Renlaza.ASMS.Entities
 
         public bool /*guess*/ Enable { get; set; }
 
-        public int? FieldId { get; set; }
+        public int FieldId { get; set; }
 
         public string /*guess*/ FieldType { get; set; }
 
@@ -38,7 +38,7 @@ namespace Renlaza.ASMS.Entities
 
         public string StringValue { get; set; }
 
-        public RenlazaType Type { get; set; }
+        public string Type { get; set; }
 
         public bool /*guess*/ Visible { get; set; }
     }

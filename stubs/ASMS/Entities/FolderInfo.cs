@@ -8,17 +8,17 @@ namespace Renlaza.ASMS.Entities
     {
         public string Hierarchy { get; set; }
 
-        public int? Id { get; set; }
+        public int Id { get; set; }
 
-        public int? ImageIndex { get; set; }
+        public string ImageIndex { get; set; }
 
         public string Name { get; set; }
 
-        public int? ParentId { get; set; }
+        public int ParentId { get; set; }
 
-        public int? ProjectId { get; set; }
+        public int ProjectId { get; set; }
 
-        public int? StatusId { get; set; }
+        public int StatusId { get; set; }
 
         public string StatusName { get; set; }
     }

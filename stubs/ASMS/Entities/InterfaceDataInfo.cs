@@ -8,7 +8,7 @@ namespace Renlaza.ASMS.Entities
     {
         public bool Enable { get; set; }
 
-        public int? InterfaceId { get; set; }
+        public int InterfaceId { get; set; }
 
         public string Label { get; set; }
 

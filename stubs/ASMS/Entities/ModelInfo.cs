@@ -8,7 +8,7 @@ namespace Renlaza.ASMS.Entities
     {
         public string Description { get; set; }
 
-        public int? Id { get; set; }
+        public int Id { get; set; }
 
         public string Name { get; set; }
 

@@ -8,7 +8,7 @@ namespace Renlaza.ASMS.Entities
     {
         public int Count { get; set; }
 
-        public string /*guess*/ Direction { get; set; }
+        public SortDirectionCode Direction { get; set; }
 
         public string OrderBy { get; set; }
 

@@ -6,11 +6,11 @@ namespace Renlaza.ASMS.Entities
 
     public partial class RiskAnswerInfo
     {
-        public int? ItemId { get; set; }
+        public int ItemId { get; set; }
 
-        public int? QuestionId { get; set; }
+        public int QuestionId { get; set; }
 
-        public string Response { get; set; }
+        public int? Response { get; set; }
 
         public int? UserId { get; set; }
 

@@ -12,7 +12,7 @@ namespace Renlaza.ASMS.Entities
 
         public string ForegroundColorRgb { get; set; }
 
-        public int? Id { get; set; }
+        public int Id { get; set; }
 
         public bool? IsFinal { get; set; }
 

@@ -56,7 +56,7 @@ namespace Renlaza.ASMS.Entities
 
         public int? FloorId { get; set; }
 
-        public int? Id { get; set; }
+        public int Id { get; set; }
 
         public bool IsActive { get; set; }
 

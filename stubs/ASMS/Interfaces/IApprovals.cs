@@ -6,7 +6,7 @@ namespace Renlaza.ASMS.Interfaces
 
     public partial interface IApprovals
     {
-        object /*guess*/ GetObjectVoting(int p0);
+        object /*guess*/ GetObjectVoting(int? p0);
 
         bool HasPendingVotes(int id, int stateId);
 
@@ -16,6 +16,6 @@ namespace Renlaza.ASMS.Interfaces
 
         List<Renlaza.ASMS.Entities.ApprovalDetailInfo> ListPreviousbyItem(Renlaza.ASMS.Entities.RenlazaType _type, int _id, bool _isByParents);
 
-        void UpdateVoting(int id, int p1, int vote, string description);
+        bool UpdateVoting(int id, int p1, int vote, string description);
     }
 }

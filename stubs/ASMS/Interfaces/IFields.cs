@@ -36,6 +36,6 @@ namespace Renlaza.ASMS.Interfaces
 
         List<Renlaza.ASMS.Entities.FieldValueInfo> ListValues(int id);
 
-        void UpdateData(List<Renlaza.ASMS.Entities.FieldDataInfo> additionalFieldsList, int id, Renlaza.ASMS.Entities.RenlazaType company, int projectId);
+        void UpdateData(List<Renlaza.ASMS.Entities.FieldDataInfo> additionalFieldsList, int? id, Renlaza.ASMS.Entities.RenlazaType company, int projectId);
     }
 }

@@ -16,7 +16,7 @@ namespace Renlaza.ASMS.Interfaces
 
         Renlaza.Common.Entities.DocumentInfo GetFileInfobyPath(string p0);
 
-        List<Renlaza.Common.Entities.DocumentInfo> ListFilesInfo(int id, Renlaza.ASMS.Entities.RenlazaType type);
+        List<Renlaza.Common.Entities.DocumentInfo> ListFilesInfo(int? id, Renlaza.ASMS.Entities.RenlazaType? type);
 
         int UploadFile(string fileName, string description, System.IO.Stream fileStream, int itemId, Renlaza.ASMS.Entities.RenlazaType itemType, bool fileIsPublic);
     }

@@ -8,8 +8,8 @@ namespace Renlaza.ASMS.Interfaces
     {
         void AddData(object p0);
 
-        object /*guess*/ GetObject(object metricId);
+        Renlaza.ASDK.Entities.MetricInfo GetObject(object metricId);
 
-        object /*guess*/ ListbySLA(object id, bool isActive);
+        List<Renlaza.ASDK.Entities.SlaMetricInfo> ListbySLA(object id, bool isActive);
     }
 }

@@ -6,7 +6,7 @@ namespace Renlaza.ASMS.Interfaces
 
     public partial interface INews
     {
-        IEnumerable<Renlaza.ASMS.Entities.NewsInfo> ListbyProject(int id);
+        List<Renlaza.ASMS.Entities.NewsInfo> ListbyProject(int id);
 
         List<Renlaza.ASMS.Entities.NewsInfo> SearchbyProject(string p0, int id);
     }

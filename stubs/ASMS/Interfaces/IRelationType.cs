@@ -6,7 +6,7 @@ namespace Renlaza.ASMS.Interfaces
 
     public partial interface IRelationType
     {
-        List<Renlaza.ASMS.Entities.RelationTypeInfo> List(Renlaza.ASMS.Entities.RenlazaType itemType, Renlaza.ASMS.Entities.RenlazaType relatedItemType);
+        List<Renlaza.ASMS.Entities.RelationTypeInfo> List(Renlaza.ASMS.Entities.RenlazaType? itemType, Renlaza.ASMS.Entities.RenlazaType relatedItemType);
 
         List<Renlaza.ASMS.Entities.RelationClassInfo> ListTargets(Renlaza.ASMS.Entities.RenlazaType itemType);
     }

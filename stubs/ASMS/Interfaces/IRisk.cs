@@ -8,8 +8,8 @@ namespace Renlaza.ASMS.Interfaces
     {
         object /*guess*/ EvaluateRiskLevel(object list, int stateId);
 
-        Renlaza.ASMS.Entities.RiskInfo GetbyModel(int id, int stateId);
+        Renlaza.ASMS.Entities.RiskInfo GetbyModel(int id, int? stateId);
 
-        object /*guess*/ ListAnswer(int _itemId);
+        List<Renlaza.ASMS.Entities.RiskAnswerInfo> ListAnswer(int _itemId);
     }
 }

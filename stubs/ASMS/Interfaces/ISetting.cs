@@ -8,6 +8,6 @@ namespace Renlaza.ASMS.Interfaces
     {
         List<Renlaza.ASMS.Entities.SettingInfo> List(Renlaza.Common.Entities.ApplicationCode _AppicationCode);
 
-        object /*guess*/ List(Renlaza.Common.Entities.ApplicationCode value, int? projectId, Renlaza.ASMS.Entities.RenlazaType? type);
+        List<Renlaza.ASMS.Entities.SettingInfo> List(Renlaza.Common.Entities.ApplicationCode value, int? projectId, Renlaza.ASMS.Entities.RenlazaType? type);
     }
 }

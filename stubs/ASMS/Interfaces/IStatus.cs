@@ -10,7 +10,7 @@ namespace Renlaza.ASMS.Interfaces
 
         List<Renlaza.ASMS.Entities.StatusInfo> ListbyModel(Renlaza.ASMS.Entities.RenlazaType itemType, int id);
 
-        List<Renlaza.ASMS.Entities.StatusInfo> ListInitialbyModel(Renlaza.ASMS.Entities.RenlazaType itemType, int id);
+        List<Renlaza.ASMS.Entities.StatusInfo> ListInitialbyModel(Renlaza.ASMS.Entities.RenlazaType? itemType, int? id);
 
         List<Renlaza.ASMS.Entities.StatusInfo> ListInitialbyProject(Renlaza.ASMS.Entities.RenlazaType itemType, int id);
 
@@ -20,7 +20,7 @@ namespace Renlaza.ASMS.Interfaces
 
         List<Renlaza.ASMS.Entities.StatusReasonInfo> ListReasonbyState(int value, int id);
 
-        List<Renlaza.ASMS.Entities.StatusInfo> ListSequencebyModel(int value0, Renlaza.ASMS.Entities.RenlazaType type, int value2);
+        List<Renlaza.ASMS.Entities.StatusInfo> ListSequencebyModel(int? value0, Renlaza.ASMS.Entities.RenlazaType type, int value2);
 
         List<Renlaza.ASMS.Entities.StatusInfo> ListSequencebyProject(int value, Renlaza.ASMS.Entities.RenlazaType itemType, int id);
     }

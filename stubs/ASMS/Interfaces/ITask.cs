@@ -8,7 +8,7 @@ namespace Renlaza.ASMS.Interfaces
     {
         List<Renlaza.ASMS.Entities.TaskPredecessorInfo> ListDependenciesbyModel(int modelId);
 
-        List<Renlaza.ASMS.Entities.TaskInfo> ListPredecessors(int value, int modelId);
+        List<Renlaza.ASMS.Entities.TaskInfo> ListPredecessors(int? value, int modelId);
 
         object /*guess*/ ListStatusbyModel(int value);
 

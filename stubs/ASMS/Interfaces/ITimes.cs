@@ -8,7 +8,7 @@ namespace Renlaza.ASMS.Interfaces
     {
         object /*guess*/ ListbyModel(int modelId);
 
-        List<Renlaza.ASMS.Entities.TimeDataInfo> ListData(int id, Renlaza.ASMS.Entities.RenlazaType type, bool isClosed);
+        List<Renlaza.ASMS.Entities.TimeDataInfo> ListData(int id, Renlaza.ASMS.Entities.RenlazaType? type, bool isClosed);
 
         List<Renlaza.ASMS.Entities.SearchField> ListSearchField(Renlaza.ASMS.Entities.RenlazaType itemType);
     }

@@ -26,7 +26,7 @@ namespace Renlaza.ASS.Interfaces
 
         void DeleteFavorite(object id0, int id1);
 
-        Renlaza.ASS.Entities.ArticleInfo GetObject(int id);
+        Renlaza.ASS.Entities.ArticleInfo GetObject(int? id);
 
         bool HasRating(int id, object value);
 

@@ -18,11 +18,11 @@ namespace Renlaza.CMDB.Entities
 
         public string /*guess*/ BarCode { get; set; }
 
-        public int? BrandId { get; set; }
+        public int BrandId { get; set; }
 
         public string BrandName { get; set; }
 
-        public int? CategoryId { get; set; }
+        public int CategoryId { get; set; }
 
         public string CategoryImage { get; set; }
 
@@ -42,7 +42,7 @@ namespace Renlaza.CMDB.Entities
 
         public string Description { get; set; }
 
-        public int? Id { get; set; }
+        public int Id { get; set; }
 
         public string ImageFileName { get; set; }
 
@@ -66,7 +66,7 @@ namespace Renlaza.CMDB.Entities
 
         public string /*guess*/ ManufacturerName { get; set; }
 
-        public int? ModelId { get; set; }
+        public int ModelId { get; set; }
 
         public string ModelName { get; set; }
 
@@ -90,7 +90,7 @@ namespace Renlaza.CMDB.Entities
 
         public string /*guess*/ ResidualValue { get; set; }
 
-        public int? ResponsibleId { get; set; }
+        public int ResponsibleId { get; set; }
 
         public string ResponsibleName { get; set; }
 
@@ -100,22 +100,22 @@ namespace Renlaza.CMDB.Entities
 
         public string Serial { get; set; }
 
-        public int? StateId { get; set; }
+        public int StateId { get; set; }
 
         public string StateName { get; set; }
 
         public string StringStatusColor { get; set; }
 
-        public Renlaza.ASMS.Entities.RenlazaType Type { get; set; }
+        public string Type { get; set; }
 
-        public int /*guess*/ UnitId { get; set; }
+        public string UnitId { get; set; }
 
         public string /*guess*/ UnitName { get; set; }
 
-        public string /*guess*/ UnitSize { get; set; }
+        public string UnitSize { get; set; }
 
         public string /*guess*/ UsefulLife { get; set; }
 
-        public int? Version { get; set; }
+        public string Version { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace Renlaza.CMDB.Entities
 
     public partial class ComponentInfo
     {
-        public int? CategoryId { get; set; }
+        public int CategoryId { get; set; }
 
         public string CategoryName { get; set; }
 
@@ -14,7 +14,7 @@ namespace Renlaza.CMDB.Entities
 
         public string Description { get; set; }
 
-        public int? Id { get; set; }
+        public int Id { get; set; }
 
         public string Name { get; set; }
     }

@@ -30,13 +30,13 @@ namespace Renlaza.CMDB.Interfaces
 
         Renlaza.CMDB.Entities.CIInfo GetbyBaseLine(int baseLineId, int id);
 
-        Renlaza.CMDB.Entities.CIInfo GetObject(int id);
+        Renlaza.CMDB.Entities.CIInfo GetObject(int? id);
 
         List<Renlaza.CMDB.Entities.CIInfo> List(int[] projects, int[] folders, int[] stategories, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo page, Renlaza.ASMS.Entities.RepositoryType _Repository);
 
-        object /*guess*/ ListbyArticle(int id, int value, Renlaza.ASMS.Entities.RepositoryType repository);
+        List<Renlaza.CMDB.Entities.CIInfo> ListbyArticle(int id, Renlaza.ASMS.Entities.RenlazaType value, Renlaza.ASMS.Entities.RepositoryType repository);
 
-        object /*guess*/ ListbyBaseLine(int value0, int value1);
+        List<Renlaza.CMDB.Entities.CIInfo> ListbyBaseLine(int value0, int value1);
 
         List<Renlaza.CMDB.Entities.CIInfo> ListbyChild(int id0, int id1, Renlaza.ASMS.Entities.RepositoryType request);
 

@@ -10,12 +10,12 @@ namespace Renlaza.Common.Entities
 
         public string OrderType { get; set; }
 
-        public string /*guess*/ PageSize { get; set; }
+        public int PageSize { get; set; }
 
         public string Search { get; set; }
 
         public string /*guess*/ SortDirection { get; set; }
 
-        public string /*guess*/ StartIndex { get; set; }
+        public int StartIndex { get; set; }
     }
 }

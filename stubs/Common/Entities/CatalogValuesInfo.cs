@@ -10,13 +10,13 @@ namespace Renlaza.Common.Entities
 
         public string Description { get; set; }
 
-        public int? Id { get; set; }
+        public int Id { get; set; }
 
         public string Key { get; set; }
 
         public int Order { get; set; }
 
-        public int? ParentId { get; set; }
+        public int ParentId { get; set; }
 
         public int Status { get; set; }
 

@@ -12,7 +12,7 @@ namespace Renlaza.Common.Entities
 
         public string Description { get; set; }
 
-        public int? Id { get; set; }
+        public int Id { get; set; }
 
         public bool IsPublic { get; set; }
 

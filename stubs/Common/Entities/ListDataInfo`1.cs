@@ -8,6 +8,6 @@ namespace Renlaza.Common.Entities
     {
         public int Count { get; set; }
 
-        public List<Renlaza.Application.Services.Entities.RelationInfo> Data { get; set; }
+        public List<T> Data { get; set; }
     }
 }

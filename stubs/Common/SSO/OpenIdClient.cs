@@ -6,7 +6,7 @@ namespace Renlaza.Common.SSO
 
     public static partial class OpenIdClient
     {
-        public static object /*guess*/ CreateSelfIssuedToken(string p0, int userIdentityId)
+        public static IdToken CreateSelfIssuedToken(string p0, int userIdentityId)
         {
             throw new NotImplementedException();
         }

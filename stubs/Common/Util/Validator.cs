@@ -1,29 +1,92 @@
-// Stand-in for the maker's Renlaza.Common.Util.Validator: the members the project calls.
+// Stand-in for the maker's Renlaza.Common.Util.Validator: checks of request values; a value that
+// fails throws ArgumentException naming the field.
 namespace Renlaza.Common.Util
 {
     using System;
-    using System.Collections.Generic;
+    using System.Collections;
+    using System.ComponentModel;
+    using System.Globalization;
+    using System.Linq;
 
     public static partial class Validator
     {
-        public static void EnumDefined(Renlaza.Application.Services.Utils.Generic.Language _Language, string p1)
+        /// <summary>
+        /// The text must hold something other than white space.
+        /// </summary>
+        public static void NotEmpty(string value, string name)
         {
-            throw new NotImplementedException();
+            if (string.IsNullOrWhiteSpace(value))
+            {
+                throw new ArgumentException(name + "IsRequired");
+            }
         }
 
-        public static int? Parse(string effort, string p1)
+        /// <summary>
+        /// The value must be there.
+        /// </summary>
+        public static void NotNull(object value, string name)
         {
-            throw new NotImplementedException();
+            if (value == null)
+            {
+                throw new ArgumentException(name + "IsRequired");
+            }
         }
 
-        public static string ParseEnum(string consoleType, string p1)
+        /// <summary>
+        /// Reads the text as a <typeparamref name="T"/> (invariant culture).
+        /// </summary>
+        public static T Parse<T>(string value, string name)
         {
-            throw new NotImplementedException();
+            try
+            {
+                var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+                return (T)TypeDescriptor.GetConverter(type).ConvertFromString(null, CultureInfo.InvariantCulture, value.Trim());
+            }
+            catch (Exception)
+            {
+                throw new ArgumentException("Invalid" + name);
+            }
         }
 
-        public static void Validate(Renlaza.Application.Services.Authentication.CreateAuthenticationCommand.Request message)
+        /// <summary>
+        /// Reads the text as a defined member of the enum <typeparamref name="T"/>, by name or number, ignoring case.
+        /// </summary>
+        public static T ParseEnum<T>(string value, string name) where T : struct
         {
-            throw new NotImplementedException();
+            T result;
+            if (string.IsNullOrWhiteSpace(value) || !Enum.TryParse(value.Trim(), true, out result) || !Enum.IsDefined(typeof(T), result))
+            {
+                throw new ArgumentException("Invalid" + name);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// The value must be a defined member of its enum.
+        /// </summary>
+        public static void EnumDefined<T>(T value, string name)
+        {
+            if (value == null || !Enum.IsDefined(value.GetType(), value))
+            {
+                throw new ArgumentException("Invalid" + name);
+            }
+        }
+
+        /// <summary>
+        /// Every property marked [Required] must have a value (text not empty, list not empty).
+        /// </summary>
+        public static void Validate(object request)
+        {
+            NotNull(request, "request");
+            foreach (var property in request.GetType().GetProperties().Where(p => p.IsDefined(typeof(RequiredAttribute), true)))
+            {
+                var value = property.GetValue(request, null);
+                if (value == null || value is string text && string.IsNullOrWhiteSpace(text) || value is ICollection list && list.Count == 0)
+                {
+                    throw new ArgumentException(property.Name + "IsRequired");
+                }
+            }
         }
     }
 }

@@ -11,4 +11,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
     public partial class DatabaseProviderFactory
     {
     }
+
+    public static partial class DatabaseFactory
+    {
+    }
 }

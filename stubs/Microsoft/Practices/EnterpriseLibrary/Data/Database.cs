@@ -21,7 +21,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             throw new NotImplementedException();
         }
 
-        public void SetParameterValue(System.Data.Common.DbCommand command, string p1, int userId)
+        public void SetParameterValue(System.Data.Common.DbCommand command, string p1, string userId)
         {
             throw new NotImplementedException();
         }
