@@ -132,6 +132,7 @@ namespace Renlaza.ASMS.Entities
         ServiceCaseFlow = 124,
         ServiceManagement = 125,
         KnowledgeBaseArticle = 126,
+        CMDB = 127,
     }
 
     public enum RenlazaConsoleType
@@ -164,6 +165,7 @@ namespace Renlaza.ASMS.Entities
         AgenteWeb = 26,
         USDK = 27,
         End_user = 28,
+        Cmdb = 29,
     }
 
     public enum RepositoryType
@@ -331,6 +333,7 @@ namespace Renlaza.ASMS.Entities
         Combobox = 47,
         ComboBoxTree = 48,
         FileAttachment = 49,
+        Map = 50,
     }
 
     public partial class RiskInfo
@@ -342,6 +345,8 @@ namespace Renlaza.ASMS.Entities
         Personal = 1,
         Specialist = 2,
         State = 3,
+        View = 4,
+        Category = 5,
     }
 
     public partial class BrandInfo
@@ -443,6 +448,7 @@ namespace Renlaza.ASMS.Entities
     public enum SortDirectionCode
     {
         Asc = 1,
+        Desc = 2,
     }
 
     public partial class StatusReasonInfo

@@ -55,6 +55,9 @@ namespace Renlaza.Common.Entities
     public enum SortDirectionCode
     {
         Asc = 1,
+        Desc = 2,
+        Ascending = 3,
+        Descending = 4,
     }
 
     public partial class AlertCategoryInfo

@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using FieldInfo = Renlaza.Application.Services.Entities.FieldInfo;
+using CompanyInfo = Renlaza.ASMS.Entities.CompanyInfo;
 
 namespace Renlaza.Application.Services.AdditionalFields
 {

@@ -13,6 +13,7 @@ using Renlaza.ASS.Interfaces;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
 using static Renlaza.Application.Services.Utils.Generic;
+using FileInfo = System.IO.FileInfo;
 
 namespace Renlaza.Application.Services.Article
 {

@@ -7,6 +7,7 @@ using Renlaza.ASMS.Entities;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Util;
+using SortDirectionCode = Renlaza.ASMS.Entities.SortDirectionCode;
 using MediatR;
 
 namespace Renlaza.Application.Services.Article

@@ -46,7 +46,7 @@ namespace Renlaza.Application.Services.Article
                 // Files are always looked up with type Article, so Id must be an article id.
                 listFilesInfo = business.ListFilesInfo(message.Id, RenlazaType.Article);
                 
-                response.Data = ConstructList.ConstructListFile(listFilesInfo);
+                response.Data = ConstructList.ConstructListFile(listFilesInfo, (long?)null);
                 // Count comes from the source list, so a null result from ListFilesInfo throws
                 // here; the two counts match only if ConstructListFile keeps every entry.
                 response.Count = listFilesInfo.Count;

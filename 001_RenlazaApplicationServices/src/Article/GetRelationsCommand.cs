@@ -20,6 +20,8 @@ namespace Renlaza.Application.Services.Article
     using Renlaza.ASDK.Entities;
     using Renlaza.ASDK.Interfaces;
     using static Renlaza.Application.Services.Utils.Generic;
+    using CIInfo = Renlaza.CMDB.Entities.CIInfo;
+    using ItemInfo = Renlaza.ASDK.Entities.ItemInfo;
 
 
     #endregion

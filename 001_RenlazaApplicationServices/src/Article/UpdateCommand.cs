@@ -222,7 +222,7 @@ namespace Renlaza.Application.Services.Article
                             Utils.File.DeleteTempFiles(
                             concept: message.Concept,
                             itemId: message.Id,
-                            fieldId: param.FieldId);
+                            additionalFieldId: param.FieldId);
                         }
                     }
                 }

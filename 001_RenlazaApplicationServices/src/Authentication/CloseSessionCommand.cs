@@ -22,7 +22,7 @@ namespace Renlaza.Application.Services.Authentication
 
                     if (Directory.Exists(Utils.File.PathToDelete))
                     {
-                        Utils.File.DeleteTempFiles();
+                        Utils.File.DeleteTempFiles(null);
                     }
 
                     response.Result = true;

@@ -32,7 +32,7 @@ namespace Renlaza.Application.Services.Category
             {
                 // The category component is resolved on every request, and the id is passed
                 // through unchanged.
-                return ConstructCategory(Factory.Resolve<Interface.ICategory>().GetObject(message.Id));
+                return ConstructCategory(Factory.Resolve<Renlaza.ASDK.Interfaces.ICategory>().GetObject(message.Id));
             }
         }
 

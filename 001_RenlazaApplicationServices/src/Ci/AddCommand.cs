@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
+using FileInfo = System.IO.FileInfo;
 
 namespace Renlaza.Application.Services.Ci
 {
@@ -171,7 +172,7 @@ namespace Renlaza.Application.Services.Ci
                         var tempFolder = string.Empty;
                         // The cast to int throws if TempItemId is null, and the catch then runs
                         // the temp cleanup.
-                        Application.Services.Utils.File.SaveTempFiles(tempFolder, Utils.Generic.UploadType.CI, null, data.Id, Renlaza.ASMS.Entities.Generic.GetCurrentUser().Value, requestInfo.Type, Application.Services.Utils.Generic.RelatedType.CI, (int)message.TempItemId, true);
+                        Application.Services.Utils.File.SaveTempFiles(tempFolder, Utils.Generic.UploadType.CI, null, data.Id, Renlaza.ASMS.Entities.Generic.GetCurrentUser().Value, requestInfo.Type, Application.Services.Utils.Generic.RelatedType.Ci, (int)message.TempItemId, true);
 
 
                         //archivos del AdditionalField

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
+using SortDirectionCode = Renlaza.ASMS.Entities.SortDirectionCode;
 
 namespace Renlaza.Application.Services.Ci
 {

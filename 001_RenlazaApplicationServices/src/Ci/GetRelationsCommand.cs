@@ -16,6 +16,9 @@ using Renlaza.Application.Services.Utils;
 using Renlaza.Common.Util;
 using static Renlaza.Application.Services.Utils.Generic;
 using Generic = Renlaza.Application.Services.Utils.Generic;
+using ArticleInfo = Renlaza.ASS.Entities.ArticleInfo;
+using CIInfo = Renlaza.CMDB.Entities.CIInfo;
+using ItemInfo = Renlaza.ASDK.Entities.ItemInfo;
 
 namespace Renlaza.Application.Services.Ci
 {

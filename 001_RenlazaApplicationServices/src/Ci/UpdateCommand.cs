@@ -14,6 +14,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Threading;
+using CIInfo = Renlaza.CMDB.Entities.CIInfo;
+using FileInfo = System.IO.FileInfo;
 
 namespace Renlaza.Application.Services.Ci
 {

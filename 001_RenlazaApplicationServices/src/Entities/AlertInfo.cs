@@ -32,7 +32,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Severity { get; set; }
 
         [DataMember(Name = "state")]
-        public string /*guess*/ State { get; set; }
+        public Renlaza.Common.Entities.AlertStatusCode State { get; set; }
 
         [DataMember(Name = "title")]
         public string /*guess*/ Title { get; set; }

@@ -26,7 +26,7 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ ItemId { get; set; }
 
         [DataMember(Name = "result")]
-        public string /*guess*/ Result { get; set; }
+        public int? Result { get; set; }
 
         [DataMember(Name = "resultId")]
         public int /*guess*/ ResultId { get; set; }

@@ -8,10 +8,10 @@ namespace Renlaza.Application.Services.Entities
     public partial class ArticleInfo
     {
         [DataMember(Name = "autorId")]
-        public int /*guess*/ AutorId { get; set; }
+        public int? AutorId { get; set; }
 
         [DataMember(Name = "classId")]
-        public int /*guess*/ ClassId { get; set; }
+        public int? ClassId { get; set; }
 
         [DataMember(Name = "content")]
         public string Content { get; set; }
@@ -23,7 +23,7 @@ namespace Renlaza.Application.Services.Entities
         public string Description { get; set; }
 
         [DataMember(Name = "groupId")]
-        public int /*guess*/ GroupId { get; set; }
+        public int? GroupId { get; set; }
 
         [DataMember(Name = "hitTotal")]
         public double? HitTotal { get; set; }
@@ -38,25 +38,25 @@ namespace Renlaza.Application.Services.Entities
         public string InterfaceId { get; set; }
 
         [DataMember(Name = "isFavorite")]
-        public bool /*guess*/ IsFavorite { get; set; }
+        public bool IsFavorite { get; set; }
 
         [DataMember(Name = "isPublic")]
-        public bool /*guess*/ IsPublic { get; set; }
+        public bool IsPublic { get; set; }
 
         [DataMember(Name = "keyword")]
-        public string /*guess*/ Keyword { get; set; }
+        public string Keyword { get; set; }
 
         [DataMember(Name = "lastModified")]
         public long? LastModified { get; set; }
 
         [DataMember(Name = "modifierId")]
-        public int /*guess*/ ModifierId { get; set; }
+        public int? ModifierId { get; set; }
 
         [DataMember(Name = "openedDate")]
         public long? OpenedDate { get; set; }
 
         [DataMember(Name = "projectId")]
-        public int /*guess*/ ProjectId { get; set; }
+        public int? ProjectId { get; set; }
 
         [DataMember(Name = "public")]
         public int Public { get; set; }
@@ -65,19 +65,19 @@ namespace Renlaza.Application.Services.Entities
         public double? RatingTotal { get; set; }
 
         [DataMember(Name = "reasonId")]
-        public int /*guess*/ ReasonId { get; set; }
+        public int ReasonId { get; set; }
 
         [DataMember(Name = "reasonName")]
-        public string /*guess*/ ReasonName { get; set; }
+        public string ReasonName { get; set; }
 
         [DataMember(Name = "responsibleId")]
-        public int /*guess*/ ResponsibleId { get; set; }
+        public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "stateId")]
-        public int /*guess*/ StateId { get; set; }
+        public int? StateId { get; set; }
 
         [DataMember(Name = "stateName")]
-        public string /*guess*/ StateName { get; set; }
+        public string StateName { get; set; }
 
         [DataMember(Name = "stringStateColor")]
         public string StringStateColor { get; set; }
@@ -86,10 +86,10 @@ namespace Renlaza.Application.Services.Entities
         public string Title { get; set; }
 
         [DataMember(Name = "typeId")]
-        public int /*guess*/ TypeId { get; set; }
+        public int? TypeId { get; set; }
 
         [DataMember(Name = "typeName")]
-        public string /*guess*/ TypeName { get; set; }
+        public string TypeName { get; set; }
 
         [DataMember(Name = "url")]
         public string Url { get; set; }

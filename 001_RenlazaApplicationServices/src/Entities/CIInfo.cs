@@ -26,7 +26,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ BrandName { get; set; }
 
         [DataMember(Name = "categoryId")]
-        public int /*guess*/ CategoryId { get; set; }
+        public int? CategoryId { get; set; }
 
         [DataMember(Name = "categoryName")]
         public string /*guess*/ CategoryName { get; set; }
@@ -68,7 +68,7 @@ namespace Renlaza.Application.Services.Entities
         public long? InstallationDate { get; set; }
 
         [DataMember(Name = "interfaceId")]
-        public int /*guess*/ InterfaceId { get; set; }
+        public string InterfaceId { get; set; }
 
         [DataMember(Name = "licenseNumber")]
         public string /*guess*/ LicenseNumber { get; set; }
@@ -116,7 +116,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ ResidualValue { get; set; }
 
         [DataMember(Name = "responsibleId")]
-        public int /*guess*/ ResponsibleId { get; set; }
+        public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "responsibleName")]
         public string /*guess*/ ResponsibleName { get; set; }
@@ -134,10 +134,10 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Serial { get; set; }
 
         [DataMember(Name = "size")]
-        public int /*guess*/ Size { get; set; }
+        public string Size { get; set; }
 
         [DataMember(Name = "stateId")]
-        public int /*guess*/ StateId { get; set; }
+        public int? StateId { get; set; }
 
         [DataMember(Name = "stateName")]
         public string /*guess*/ StateName { get; set; }
@@ -146,7 +146,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ StringStateColor { get; set; }
 
         [DataMember(Name = "type")]
-        public string /*guess*/ Type { get; set; }
+        public Renlaza.ASMS.Entities.RenlazaType Type { get; set; }
 
         [DataMember(Name = "unit")]
         public string /*guess*/ Unit { get; set; }
@@ -161,6 +161,6 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ UsefulLife { get; set; }
 
         [DataMember(Name = "version")]
-        public string /*guess*/ Version { get; set; }
+        public int? Version { get; set; }
     }
 }

@@ -26,7 +26,7 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ Order { get; set; }
 
         [DataMember(Name = "parentId")]
-        public int /*guess*/ ParentId { get; set; }
+        public int? ParentId { get; set; }
 
         [DataMember(Name = "stateId")]
         public int /*guess*/ StateId { get; set; }

@@ -23,7 +23,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Name { get; set; }
 
         [DataMember(Name = "parentId")]
-        public int /*guess*/ ParentId { get; set; }
+        public int? ParentId { get; set; }
 
         [DataMember(Name = "serviceId")]
         public int /*guess*/ ServiceId { get; set; }

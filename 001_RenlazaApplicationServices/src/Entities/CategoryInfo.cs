@@ -29,6 +29,6 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Name { get; set; }
 
         [DataMember(Name = "parentId")]
-        public int /*guess*/ ParentId { get; set; }
+        public int? ParentId { get; set; }
     }
 }

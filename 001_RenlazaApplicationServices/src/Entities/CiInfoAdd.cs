@@ -23,7 +23,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ BrandName { get; set; }
 
         [DataMember(Name = "categoryId")]
-        public int /*guess*/ CategoryId { get; set; }
+        public int? CategoryId { get; set; }
 
         [DataMember(Name = "categoryName")]
         public string /*guess*/ CategoryName { get; set; }
@@ -47,7 +47,7 @@ namespace Renlaza.Application.Services.Entities
         public string Description { get; set; }
 
         [DataMember(Name = "id")]
-        public int Id { get; set; }
+        public int? Id { get; set; }
 
         [DataMember(Name = "imageFileName")]
         public string /*guess*/ ImageFileName { get; set; }
@@ -62,7 +62,7 @@ namespace Renlaza.Application.Services.Entities
         public long? InstallationDate { get; set; }
 
         [DataMember(Name = "interfaceId")]
-        public int /*guess*/ InterfaceId { get; set; }
+        public string InterfaceId { get; set; }
 
         [DataMember(Name = "licenseNumber")]
         public string LicenseNumber { get; set; }
@@ -104,7 +104,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ ResidualValue { get; set; }
 
         [DataMember(Name = "responsibleId")]
-        public int /*guess*/ ResponsibleId { get; set; }
+        public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "responsibleName")]
         public string /*guess*/ ResponsibleName { get; set; }
@@ -119,7 +119,7 @@ namespace Renlaza.Application.Services.Entities
         public string Size { get; set; }
 
         [DataMember(Name = "stateId")]
-        public int /*guess*/ StateId { get; set; }
+        public int? StateId { get; set; }
 
         [DataMember(Name = "stateName")]
         public string /*guess*/ StateName { get; set; }

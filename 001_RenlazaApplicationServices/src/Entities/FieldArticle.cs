@@ -8,18 +8,18 @@ namespace Renlaza.Application.Services.Entities
     public partial class FieldArticle
     {
         [DataMember(Name = "additionalBool")]
-        public string /*guess*/ AdditionalBool { get; set; }
+        public int AdditionalBool { get; set; }
 
         [DataMember(Name = "additionalDate")]
         public long? AdditionalDate { get; set; }
 
         [DataMember(Name = "additionalFloat")]
-        public string /*guess*/ AdditionalFloat { get; set; }
+        public short AdditionalFloat { get; set; }
 
         [DataMember(Name = "additionalInt")]
-        public string /*guess*/ AdditionalInt { get; set; }
+        public short AdditionalInt { get; set; }
 
         [DataMember(Name = "additionalString")]
-        public string /*guess*/ AdditionalString { get; set; }
+        public string AdditionalString { get; set; }
     }
 }

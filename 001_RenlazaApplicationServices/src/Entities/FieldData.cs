@@ -8,7 +8,7 @@ namespace Renlaza.Application.Services.Entities
     public partial class FieldData
     {
         [DataMember(Name = "boolValue")]
-        public string /*guess*/ BoolValue { get; set; }
+        public bool? BoolValue { get; set; }
 
         [DataMember(Name = "dateValue")]
         public long? DateValue { get; set; }
@@ -23,22 +23,22 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ FieldId { get; set; }
 
         [DataMember(Name = "fieldType")]
-        public string /*guess*/ FieldType { get; set; }
+        public Renlaza.ASMS.Entities.FieldType? FieldType { get; set; }
 
         [DataMember(Name = "floatValue")]
-        public string /*guess*/ FloatValue { get; set; }
+        public double? FloatValue { get; set; }
 
         [DataMember(Name = "identifier")]
         public string /*guess*/ Identifier { get; set; }
 
         [DataMember(Name = "intValue")]
-        public string /*guess*/ IntValue { get; set; }
+        public int? IntValue { get; set; }
 
         [DataMember(Name = "itemId")]
         public int /*guess*/ ItemId { get; set; }
 
         [DataMember(Name = "mandatory")]
-        public string Mandatory { get; set; }
+        public bool Mandatory { get; set; }
 
         [DataMember(Name = "name")]
         public string /*guess*/ Name { get; set; }
@@ -50,7 +50,7 @@ namespace Renlaza.Application.Services.Entities
         public string StringValue { get; set; }
 
         [DataMember(Name = "type")]
-        public string Type { get; set; }
+        public Renlaza.ASMS.Entities.RenlazaType Type { get; set; }
 
         [DataMember(Name = "visible")]
         public bool /*guess*/ Visible { get; set; }

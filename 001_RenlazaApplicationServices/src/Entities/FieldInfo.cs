@@ -8,7 +8,7 @@ namespace Renlaza.Application.Services.Entities
     public partial class FieldInfo
     {
         [DataMember(Name = "boolValue")]
-        public string /*guess*/ BoolValue { get; set; }
+        public bool? BoolValue { get; set; }
 
         [DataMember(Name = "catalogId")]
         public int /*guess*/ CatalogId { get; set; }
@@ -26,25 +26,28 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ FieldId { get; set; }
 
         [DataMember(Name = "fieldType")]
-        public string /*guess*/ FieldType { get; set; }
+        public Renlaza.ASMS.Entities.FieldType? FieldType { get; set; }
 
         [DataMember(Name = "fieldTypeName")]
         public string /*guess*/ FieldTypeName { get; set; }
 
         [DataMember(Name = "floatValue")]
-        public string /*guess*/ FloatValue { get; set; }
+        public double? FloatValue { get; set; }
 
         [DataMember(Name = "identifier")]
         public string /*guess*/ Identifier { get; set; }
 
+        [DataMember(Name = "inputStream")]
+        public System.IO.Stream InputStream { get; set; }
+
         [DataMember(Name = "intValue")]
-        public string /*guess*/ IntValue { get; set; }
+        public int? IntValue { get; set; }
 
         [DataMember(Name = "itemId")]
         public int /*guess*/ ItemId { get; set; }
 
         [DataMember(Name = "mandatory")]
-        public string /*guess*/ Mandatory { get; set; }
+        public bool Mandatory { get; set; }
 
         [DataMember(Name = "name")]
         public string /*guess*/ Name { get; set; }
@@ -59,7 +62,7 @@ namespace Renlaza.Application.Services.Entities
         public string StringValue { get; set; }
 
         [DataMember(Name = "type")]
-        public string /*guess*/ Type { get; set; }
+        public Renlaza.ASMS.Entities.RenlazaType Type { get; set; }
 
         [DataMember(Name = "url")]
         public string /*guess*/ Url { get; set; }

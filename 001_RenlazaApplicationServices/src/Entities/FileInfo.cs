@@ -23,7 +23,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Name { get; set; }
 
         [DataMember(Name = "size")]
-        public int /*guess*/ Size { get; set; }
+        public long Size { get; set; }
 
         [DataMember(Name = "userId")]
         public int /*guess*/ UserId { get; set; }

@@ -14,13 +14,13 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Hierarchy { get; set; }
 
         [DataMember(Name = "imageIndex")]
-        public string /*guess*/ ImageIndex { get; set; }
+        public int? ImageIndex { get; set; }
 
         [DataMember(Name = "name")]
         public string /*guess*/ Name { get; set; }
 
         [DataMember(Name = "parentId")]
-        public int /*guess*/ ParentId { get; set; }
+        public int? ParentId { get; set; }
 
         [DataMember(Name = "projectId")]
         public int /*guess*/ ProjectId { get; set; }

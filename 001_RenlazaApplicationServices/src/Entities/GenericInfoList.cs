@@ -8,7 +8,7 @@ namespace Renlaza.Application.Services.Entities
     public partial class GenericInfoList
     {
         [DataMember(Name = "id")]
-        public int Id { get; set; }
+        public int? Id { get; set; }
 
         [DataMember(Name = "name")]
         public string Name { get; set; }

@@ -20,7 +20,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ CategoryHierarchy { get; set; }
 
         [DataMember(Name = "categoryId")]
-        public int /*guess*/ CategoryId { get; set; }
+        public int? CategoryId { get; set; }
 
         [DataMember(Name = "categoryName")]
         public string /*guess*/ CategoryName { get; set; }
@@ -29,7 +29,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ CiAssetTag { get; set; }
 
         [DataMember(Name = "ciId")]
-        public int /*guess*/ CiId { get; set; }
+        public int? CiId { get; set; }
 
         [DataMember(Name = "ciName")]
         public string /*guess*/ CiName { get; set; }
@@ -44,22 +44,22 @@ namespace Renlaza.Application.Services.Entities
         public Renlaza.Application.Services.Utils.Generic.Expired ClosenessToExpiration { get; set; }
 
         [DataMember(Name = "companyId")]
-        public int /*guess*/ CompanyId { get; set; }
+        public int? CompanyId { get; set; }
 
         [DataMember(Name = "companyName")]
         public string /*guess*/ CompanyName { get; set; }
 
         [DataMember(Name = "customerId")]
-        public int /*guess*/ CustomerId { get; set; }
+        public int? CustomerId { get; set; }
 
         [DataMember(Name = "customerName")]
         public string /*guess*/ CustomerName { get; set; }
 
         [DataMember(Name = "duration")]
-        public int Duration { get; set; }
+        public int? Duration { get; set; }
 
         [DataMember(Name = "estimatedTime")]
-        public DateTime? /*guess*/ EstimatedTime { get; set; }
+        public double? EstimatedTime { get; set; }
 
         [DataMember(Name = "expectedDate")]
         public long? ExpectedDate { get; set; }
@@ -68,13 +68,13 @@ namespace Renlaza.Application.Services.Entities
         public long? FinalDate { get; set; }
 
         [DataMember(Name = "finalStateId")]
-        public int /*guess*/ FinalStateId { get; set; }
+        public int? FinalStateId { get; set; }
 
         [DataMember(Name = "foregroundColorRgb")]
         public string /*guess*/ ForegroundColorRgb { get; set; }
 
         [DataMember(Name = "groupId")]
-        public int /*guess*/ GroupId { get; set; }
+        public int? GroupId { get; set; }
 
         [DataMember(Name = "groupName")]
         public string /*guess*/ GroupName { get; set; }
@@ -86,7 +86,7 @@ namespace Renlaza.Application.Services.Entities
         public string IdByProject { get; set; }
 
         [DataMember(Name = "impactId")]
-        public int /*guess*/ ImpactId { get; set; }
+        public int? ImpactId { get; set; }
 
         [DataMember(Name = "impactName")]
         public string ImpactName { get; set; }
@@ -107,10 +107,10 @@ namespace Renlaza.Application.Services.Entities
         public string ItemTypeName { get; set; }
 
         [DataMember(Name = "itemVersion")]
-        public string /*guess*/ ItemVersion { get; set; }
+        public int? ItemVersion { get; set; }
 
         [DataMember(Name = "modelId")]
-        public int /*guess*/ ModelId { get; set; }
+        public int? ModelId { get; set; }
 
         [DataMember(Name = "modelName")]
         public string /*guess*/ ModelName { get; set; }
@@ -125,7 +125,7 @@ namespace Renlaza.Application.Services.Entities
         public long? OpenedDate { get; set; }
 
         [DataMember(Name = "parentId")]
-        public int /*guess*/ ParentId { get; set; }
+        public int? ParentId { get; set; }
 
         [DataMember(Name = "parentIdByProject")]
         public string /*guess*/ ParentIdByProject { get; set; }
@@ -134,25 +134,25 @@ namespace Renlaza.Application.Services.Entities
         public string ParentItemType { get; set; }
 
         [DataMember(Name = "parentItemTypeId")]
-        public int /*guess*/ ParentItemTypeId { get; set; }
+        public int? ParentItemTypeId { get; set; }
 
         [DataMember(Name = "priorityId")]
-        public int /*guess*/ PriorityId { get; set; }
+        public int? PriorityId { get; set; }
 
         [DataMember(Name = "priorityName")]
         public string PriorityName { get; set; }
 
         [DataMember(Name = "progress")]
-        public string /*guess*/ Progress { get; set; }
+        public double? Progress { get; set; }
 
         [DataMember(Name = "projectId")]
-        public int /*guess*/ ProjectId { get; set; }
+        public int? ProjectId { get; set; }
 
         [DataMember(Name = "projectName")]
         public string /*guess*/ ProjectName { get; set; }
 
         [DataMember(Name = "providerId")]
-        public int /*guess*/ ProviderId { get; set; }
+        public int? ProviderId { get; set; }
 
         [DataMember(Name = "providerName")]
         public string /*guess*/ ProviderName { get; set; }
@@ -161,7 +161,7 @@ namespace Renlaza.Application.Services.Entities
         public long? RealDate { get; set; }
 
         [DataMember(Name = "reasonId")]
-        public int /*guess*/ ReasonId { get; set; }
+        public int? ReasonId { get; set; }
 
         [DataMember(Name = "reasonName")]
         public string /*guess*/ ReasonName { get; set; }
@@ -173,31 +173,31 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ ReceptorName { get; set; }
 
         [DataMember(Name = "registryTypeId")]
-        public int /*guess*/ RegistryTypeId { get; set; }
+        public int? RegistryTypeId { get; set; }
 
         [DataMember(Name = "registryTypeName")]
         public string /*guess*/ RegistryTypeName { get; set; }
 
         [DataMember(Name = "responsibleId")]
-        public int /*guess*/ ResponsibleId { get; set; }
+        public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "responsibleName")]
         public string /*guess*/ ResponsibleName { get; set; }
 
         [DataMember(Name = "serviceId")]
-        public int /*guess*/ ServiceId { get; set; }
+        public int? ServiceId { get; set; }
 
         [DataMember(Name = "serviceName")]
         public string /*guess*/ ServiceName { get; set; }
 
         [DataMember(Name = "slaId")]
-        public int /*guess*/ SlaId { get; set; }
+        public int? SlaId { get; set; }
 
         [DataMember(Name = "slaName")]
         public string /*guess*/ SlaName { get; set; }
 
         [DataMember(Name = "stateId")]
-        public int StateId { get; set; }
+        public int? StateId { get; set; }
 
         [DataMember(Name = "stateName")]
         public string /*guess*/ StateName { get; set; }
@@ -206,13 +206,13 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Subject { get; set; }
 
         [DataMember(Name = "templateId")]
-        public int /*guess*/ TemplateId { get; set; }
+        public int? TemplateId { get; set; }
 
         [DataMember(Name = "time")]
         public double Time { get; set; }
 
         [DataMember(Name = "ucId")]
-        public int /*guess*/ UcId { get; set; }
+        public int? UcId { get; set; }
 
         [DataMember(Name = "ucName")]
         public string /*guess*/ UcName { get; set; }
@@ -221,7 +221,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ UnitName { get; set; }
 
         [DataMember(Name = "urgencyId")]
-        public int /*guess*/ UrgencyId { get; set; }
+        public double? UrgencyId { get; set; }
 
         [DataMember(Name = "urgencyName")]
         public string UrgencyName { get; set; }

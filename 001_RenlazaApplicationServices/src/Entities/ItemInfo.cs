@@ -29,7 +29,7 @@ namespace Renlaza.Application.Services.Entities
         public string CategoryHierarchy { get; set; }
 
         [DataMember(Name = "categoryId")]
-        public int /*guess*/ CategoryId { get; set; }
+        public int? CategoryId { get; set; }
 
         [DataMember(Name = "categoryName")]
         public string /*guess*/ CategoryName { get; set; }
@@ -38,7 +38,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Cause { get; set; }
 
         [DataMember(Name = "ciId")]
-        public int /*guess*/ CiId { get; set; }
+        public int? CiId { get; set; }
 
         [DataMember(Name = "ciName")]
         public string /*guess*/ CiName { get; set; }
@@ -53,7 +53,7 @@ namespace Renlaza.Application.Services.Entities
         public string CommentaryNoHtml { get; set; }
 
         [DataMember(Name = "companyId")]
-        public int /*guess*/ CompanyId { get; set; }
+        public int? CompanyId { get; set; }
 
         [DataMember(Name = "companyName")]
         public string /*guess*/ CompanyName { get; set; }
@@ -71,13 +71,13 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Cost { get; set; }
 
         [DataMember(Name = "currentProgress")]
-        public string /*guess*/ CurrentProgress { get; set; }
+        public double? CurrentProgress { get; set; }
 
         [DataMember(Name = "currentTime")]
-        public DateTime? /*guess*/ CurrentTime { get; set; }
+        public double? CurrentTime { get; set; }
 
         [DataMember(Name = "customerId")]
-        public int /*guess*/ CustomerId { get; set; }
+        public int? CustomerId { get; set; }
 
         [DataMember(Name = "customerName")]
         public string /*guess*/ CustomerName { get; set; }
@@ -101,13 +101,13 @@ namespace Renlaza.Application.Services.Entities
         public long? EstimatedDate { get; set; }
 
         [DataMember(Name = "estimatedTime")]
-        public DateTime? /*guess*/ EstimatedTime { get; set; }
+        public double? EstimatedTime { get; set; }
 
         [DataMember(Name = "finalDate")]
         public long? FinalDate { get; set; }
 
         [DataMember(Name = "finalStatus")]
-        public string /*guess*/ FinalStatus { get; set; }
+        public int? FinalStatus { get; set; }
 
         [DataMember(Name = "followUpActions")]
         public string FollowUpActions { get; set; }
@@ -116,7 +116,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ ForegroundColorRgb { get; set; }
 
         [DataMember(Name = "groupId")]
-        public int /*guess*/ GroupId { get; set; }
+        public int? GroupId { get; set; }
 
         [DataMember(Name = "groupName")]
         public string /*guess*/ GroupName { get; set; }
@@ -128,7 +128,7 @@ namespace Renlaza.Application.Services.Entities
         public string IdByProject { get; set; }
 
         [DataMember(Name = "impactId")]
-        public int /*guess*/ ImpactId { get; set; }
+        public int? ImpactId { get; set; }
 
         [DataMember(Name = "impactName")]
         public string /*guess*/ ImpactName { get; set; }
@@ -161,13 +161,13 @@ namespace Renlaza.Application.Services.Entities
         public int? ItemVersion { get; set; }
 
         [DataMember(Name = "knownError")]
-        public string /*guess*/ KnownError { get; set; }
+        public bool? KnownError { get; set; }
 
         [DataMember(Name = "majorProblem")]
-        public string MajorProblem { get; set; }
+        public bool? MajorProblem { get; set; }
 
         [DataMember(Name = "modelId")]
-        public int ModelId { get; set; }
+        public int? ModelId { get; set; }
 
         [DataMember(Name = "modelName")]
         public string /*guess*/ ModelName { get; set; }
@@ -203,7 +203,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Price { get; set; }
 
         [DataMember(Name = "priorityId")]
-        public int /*guess*/ PriorityId { get; set; }
+        public int? PriorityId { get; set; }
 
         [DataMember(Name = "priorityName")]
         public string /*guess*/ PriorityName { get; set; }
@@ -212,13 +212,13 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ PriorityReason { get; set; }
 
         [DataMember(Name = "projectId")]
-        public int /*guess*/ ProjectId { get; set; }
+        public int? ProjectId { get; set; }
 
         [DataMember(Name = "projectName")]
         public string /*guess*/ ProjectName { get; set; }
 
         [DataMember(Name = "providerId")]
-        public int /*guess*/ ProviderId { get; set; }
+        public int? ProviderId { get; set; }
 
         [DataMember(Name = "providerName")]
         public string /*guess*/ ProviderName { get; set; }
@@ -233,7 +233,7 @@ namespace Renlaza.Application.Services.Entities
         public long? RealDate { get; set; }
 
         [DataMember(Name = "reasonId")]
-        public int /*guess*/ ReasonId { get; set; }
+        public int? ReasonId { get; set; }
 
         [DataMember(Name = "reasonName")]
         public string /*guess*/ ReasonName { get; set; }
@@ -248,22 +248,22 @@ namespace Renlaza.Application.Services.Entities
         public string Recomendations { get; set; }
 
         [DataMember(Name = "registryTypeId")]
-        public int /*guess*/ RegistryTypeId { get; set; }
+        public int? RegistryTypeId { get; set; }
 
         [DataMember(Name = "registryTypeName")]
         public string /*guess*/ RegistryTypeName { get; set; }
 
         [DataMember(Name = "relation")]
-        public string /*guess*/ Relation { get; set; }
+        public List<Renlaza.ASMS.Entities.ResponseData> Relation { get; set; }
 
         [DataMember(Name = "responsibleId")]
-        public int /*guess*/ ResponsibleId { get; set; }
+        public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "responsibleName")]
         public string /*guess*/ ResponsibleName { get; set; }
 
         [DataMember(Name = "rev")]
-        public string /*guess*/ Rev { get; set; }
+        public int? Rev { get; set; }
 
         [DataMember(Name = "riskId")]
         public int RiskId { get; set; }
@@ -272,13 +272,13 @@ namespace Renlaza.Application.Services.Entities
         public string RiskName { get; set; }
 
         [DataMember(Name = "serviceId")]
-        public int /*guess*/ ServiceId { get; set; }
+        public int? ServiceId { get; set; }
 
         [DataMember(Name = "serviceName")]
         public string /*guess*/ ServiceName { get; set; }
 
         [DataMember(Name = "slaId")]
-        public int /*guess*/ SlaId { get; set; }
+        public int? SlaId { get; set; }
 
         [DataMember(Name = "slaName")]
         public string /*guess*/ SlaName { get; set; }
@@ -287,7 +287,7 @@ namespace Renlaza.Application.Services.Entities
         public long? StartDate { get; set; }
 
         [DataMember(Name = "stateId")]
-        public int StateId { get; set; }
+        public int? StateId { get; set; }
 
         [DataMember(Name = "stateName")]
         public string /*guess*/ StateName { get; set; }
@@ -308,25 +308,25 @@ namespace Renlaza.Application.Services.Entities
         public long? TestInitialDate { get; set; }
 
         [DataMember(Name = "thirdParty")]
-        public string /*guess*/ ThirdParty { get; set; }
+        public bool? ThirdParty { get; set; }
 
         [DataMember(Name = "type")]
         public Renlaza.ASMS.Entities.RenlazaType Type { get; set; }
 
         [DataMember(Name = "ucId")]
-        public int /*guess*/ UcId { get; set; }
+        public int? UcId { get; set; }
 
         [DataMember(Name = "ucName")]
         public string /*guess*/ UcName { get; set; }
 
         [DataMember(Name = "unitId")]
-        public int /*guess*/ UnitId { get; set; }
+        public int? UnitId { get; set; }
 
         [DataMember(Name = "unitName")]
         public string /*guess*/ UnitName { get; set; }
 
         [DataMember(Name = "urgencyId")]
-        public int /*guess*/ UrgencyId { get; set; }
+        public int? UrgencyId { get; set; }
 
         [DataMember(Name = "urgencyName")]
         public string /*guess*/ UrgencyName { get; set; }

@@ -29,7 +29,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ CategoryHierarchy { get; set; }
 
         [DataMember(Name = "categoryId")]
-        public int /*guess*/ CategoryId { get; set; }
+        public int? CategoryId { get; set; }
 
         [DataMember(Name = "categoryName")]
         public string /*guess*/ CategoryName { get; set; }
@@ -41,7 +41,7 @@ namespace Renlaza.Application.Services.Entities
         public string CauseNoHtml { get; set; }
 
         [DataMember(Name = "ciId")]
-        public int /*guess*/ CiId { get; set; }
+        public int? CiId { get; set; }
 
         [DataMember(Name = "ciName")]
         public string /*guess*/ CiName { get; set; }
@@ -56,7 +56,7 @@ namespace Renlaza.Application.Services.Entities
         public string CommentaryNoHtml { get; set; }
 
         [DataMember(Name = "companyId")]
-        public int /*guess*/ CompanyId { get; set; }
+        public int? CompanyId { get; set; }
 
         [DataMember(Name = "companyName")]
         public string /*guess*/ CompanyName { get; set; }
@@ -74,16 +74,16 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Cost { get; set; }
 
         [DataMember(Name = "countFiles")]
-        public string /*guess*/ CountFiles { get; set; }
+        public int CountFiles { get; set; }
 
         [DataMember(Name = "currentProgress")]
-        public string /*guess*/ CurrentProgress { get; set; }
+        public double? CurrentProgress { get; set; }
 
         [DataMember(Name = "currentTime")]
         public double CurrentTime { get; set; }
 
         [DataMember(Name = "customerId")]
-        public int /*guess*/ CustomerId { get; set; }
+        public int? CustomerId { get; set; }
 
         [DataMember(Name = "customerName")]
         public string /*guess*/ CustomerName { get; set; }
@@ -95,7 +95,7 @@ namespace Renlaza.Application.Services.Entities
         public string DescriptionNoHtml { get; set; }
 
         [DataMember(Name = "duration")]
-        public string /*guess*/ Duration { get; set; }
+        public int? Duration { get; set; }
 
         [DataMember(Name = "effort")]
         public string /*guess*/ Effort { get; set; }
@@ -107,13 +107,13 @@ namespace Renlaza.Application.Services.Entities
         public long? EstimatedDate { get; set; }
 
         [DataMember(Name = "estimatedTime")]
-        public DateTime? /*guess*/ EstimatedTime { get; set; }
+        public double? EstimatedTime { get; set; }
 
         [DataMember(Name = "finalDate")]
         public long? FinalDate { get; set; }
 
         [DataMember(Name = "finalStatus")]
-        public string /*guess*/ FinalStatus { get; set; }
+        public int? FinalStatus { get; set; }
 
         [DataMember(Name = "followUpActions")]
         public string /*guess*/ FollowUpActions { get; set; }
@@ -122,7 +122,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ ForegroundColorRgb { get; set; }
 
         [DataMember(Name = "groupId")]
-        public int /*guess*/ GroupId { get; set; }
+        public int? GroupId { get; set; }
 
         [DataMember(Name = "groupName")]
         public string /*guess*/ GroupName { get; set; }
@@ -137,7 +137,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ IdByProject { get; set; }
 
         [DataMember(Name = "impactId")]
-        public int /*guess*/ ImpactId { get; set; }
+        public int? ImpactId { get; set; }
 
         [DataMember(Name = "impactName")]
         public string ImpactName { get; set; }
@@ -167,25 +167,25 @@ namespace Renlaza.Application.Services.Entities
         public bool IsVotingProcess { get; set; }
 
         [DataMember(Name = "itemType")]
-        public string /*guess*/ ItemType { get; set; }
+        public Renlaza.ASMS.Entities.RenlazaType ItemType { get; set; }
 
         [DataMember(Name = "itemTypeId")]
-        public int /*guess*/ ItemTypeId { get; set; }
+        public Renlaza.ASMS.Entities.RenlazaType ItemTypeId { get; set; }
 
         [DataMember(Name = "itemTypeName")]
         public string ItemTypeName { get; set; }
 
         [DataMember(Name = "itemVersion")]
-        public string /*guess*/ ItemVersion { get; set; }
+        public int? ItemVersion { get; set; }
 
         [DataMember(Name = "knownError")]
-        public string /*guess*/ KnownError { get; set; }
+        public bool? KnownError { get; set; }
 
         [DataMember(Name = "majorProblem")]
-        public string /*guess*/ MajorProblem { get; set; }
+        public bool? MajorProblem { get; set; }
 
         [DataMember(Name = "modelId")]
-        public int /*guess*/ ModelId { get; set; }
+        public int? ModelId { get; set; }
 
         [DataMember(Name = "modelName")]
         public string /*guess*/ ModelName { get; set; }
@@ -209,7 +209,7 @@ namespace Renlaza.Application.Services.Entities
         public long? OpenedDate { get; set; }
 
         [DataMember(Name = "parentId")]
-        public int /*guess*/ ParentId { get; set; }
+        public int? ParentId { get; set; }
 
         [DataMember(Name = "parentIdByProject")]
         public string /*guess*/ ParentIdByProject { get; set; }
@@ -218,7 +218,7 @@ namespace Renlaza.Application.Services.Entities
         public string ParentItemType { get; set; }
 
         [DataMember(Name = "parentItemTypeId")]
-        public int /*guess*/ ParentItemTypeId { get; set; }
+        public int? ParentItemTypeId { get; set; }
 
         [DataMember(Name = "parentOpenedDate")]
         public long? ParentOpenedDate { get; set; }
@@ -230,7 +230,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Price { get; set; }
 
         [DataMember(Name = "priorityId")]
-        public int /*guess*/ PriorityId { get; set; }
+        public int? PriorityId { get; set; }
 
         [DataMember(Name = "priorityName")]
         public string PriorityName { get; set; }
@@ -239,16 +239,16 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ PriorityReason { get; set; }
 
         [DataMember(Name = "progress")]
-        public string /*guess*/ Progress { get; set; }
+        public double? Progress { get; set; }
 
         [DataMember(Name = "projectId")]
-        public int /*guess*/ ProjectId { get; set; }
+        public int? ProjectId { get; set; }
 
         [DataMember(Name = "projectName")]
         public string /*guess*/ ProjectName { get; set; }
 
         [DataMember(Name = "providerId")]
-        public int /*guess*/ ProviderId { get; set; }
+        public int? ProviderId { get; set; }
 
         [DataMember(Name = "providerName")]
         public string /*guess*/ ProviderName { get; set; }
@@ -263,7 +263,7 @@ namespace Renlaza.Application.Services.Entities
         public long? RealDate { get; set; }
 
         [DataMember(Name = "reasonId")]
-        public int /*guess*/ ReasonId { get; set; }
+        public int? ReasonId { get; set; }
 
         [DataMember(Name = "reasonName")]
         public string /*guess*/ ReasonName { get; set; }
@@ -278,40 +278,40 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Recomendations { get; set; }
 
         [DataMember(Name = "registryTypeId")]
-        public int /*guess*/ RegistryTypeId { get; set; }
+        public int? RegistryTypeId { get; set; }
 
         [DataMember(Name = "registryTypeName")]
         public string /*guess*/ RegistryTypeName { get; set; }
 
         [DataMember(Name = "responsibleId")]
-        public int /*guess*/ ResponsibleId { get; set; }
+        public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "responsibleName")]
         public string /*guess*/ ResponsibleName { get; set; }
 
         [DataMember(Name = "rev")]
-        public string /*guess*/ Rev { get; set; }
+        public int? Rev { get; set; }
 
         [DataMember(Name = "riskId")]
-        public int /*guess*/ RiskId { get; set; }
+        public int? RiskId { get; set; }
 
         [DataMember(Name = "riskName")]
         public string RiskName { get; set; }
 
         [DataMember(Name = "serviceId")]
-        public int /*guess*/ ServiceId { get; set; }
+        public int? ServiceId { get; set; }
 
         [DataMember(Name = "serviceName")]
         public string /*guess*/ ServiceName { get; set; }
 
         [DataMember(Name = "slaId")]
-        public int /*guess*/ SlaId { get; set; }
+        public int? SlaId { get; set; }
 
         [DataMember(Name = "slaName")]
         public string /*guess*/ SlaName { get; set; }
 
         [DataMember(Name = "stateId")]
-        public int StateId { get; set; }
+        public int? StateId { get; set; }
 
         [DataMember(Name = "stateName")]
         public string /*guess*/ StateName { get; set; }
@@ -323,7 +323,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ SurveyToken { get; set; }
 
         [DataMember(Name = "templateId")]
-        public int /*guess*/ TemplateId { get; set; }
+        public int? TemplateId { get; set; }
 
         [DataMember(Name = "testFinalDate")]
         public long? TestFinalDate { get; set; }
@@ -332,25 +332,25 @@ namespace Renlaza.Application.Services.Entities
         public long? TestInitialDate { get; set; }
 
         [DataMember(Name = "thirdParty")]
-        public string /*guess*/ ThirdParty { get; set; }
+        public bool? ThirdParty { get; set; }
 
         [DataMember(Name = "type")]
-        public string /*guess*/ Type { get; set; }
+        public Renlaza.ASMS.Entities.RenlazaType Type { get; set; }
 
         [DataMember(Name = "ucId")]
-        public int /*guess*/ UcId { get; set; }
+        public int? UcId { get; set; }
 
         [DataMember(Name = "ucName")]
         public string /*guess*/ UcName { get; set; }
 
         [DataMember(Name = "unitId")]
-        public int /*guess*/ UnitId { get; set; }
+        public int? UnitId { get; set; }
 
         [DataMember(Name = "unitName")]
         public string /*guess*/ UnitName { get; set; }
 
         [DataMember(Name = "urgencyId")]
-        public int /*guess*/ UrgencyId { get; set; }
+        public int? UrgencyId { get; set; }
 
         [DataMember(Name = "urgencyName")]
         public string UrgencyName { get; set; }

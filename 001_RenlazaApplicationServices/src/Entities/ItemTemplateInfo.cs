@@ -8,93 +8,93 @@ namespace Renlaza.Application.Services.Entities
     public partial class ItemTemplateInfo
     {
         [DataMember(Name = "categoryId")]
-        public int /*guess*/ CategoryId { get; set; }
+        public int? CategoryId { get; set; }
 
         [DataMember(Name = "categoryName")]
-        public string /*guess*/ CategoryName { get; set; }
+        public string CategoryName { get; set; }
 
         [DataMember(Name = "ciId")]
-        public int /*guess*/ CiId { get; set; }
+        public int? CiId { get; set; }
 
         [DataMember(Name = "ciName")]
-        public string /*guess*/ CiName { get; set; }
+        public string CiName { get; set; }
 
         [DataMember(Name = "companyId")]
-        public int /*guess*/ CompanyId { get; set; }
+        public int? CompanyId { get; set; }
 
         [DataMember(Name = "companyName")]
-        public string /*guess*/ CompanyName { get; set; }
+        public string CompanyName { get; set; }
 
         [DataMember(Name = "customerId")]
-        public int /*guess*/ CustomerId { get; set; }
+        public int? CustomerId { get; set; }
 
         [DataMember(Name = "customerName")]
-        public string /*guess*/ CustomerName { get; set; }
+        public string CustomerName { get; set; }
 
         [DataMember(Name = "groupId")]
-        public int /*guess*/ GroupId { get; set; }
+        public int? GroupId { get; set; }
 
         [DataMember(Name = "groupName")]
-        public string /*guess*/ GroupName { get; set; }
+        public string GroupName { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int? Id { get; set; }
 
         [DataMember(Name = "impactId")]
-        public int /*guess*/ ImpactId { get; set; }
+        public int? ImpactId { get; set; }
 
         [DataMember(Name = "impactName")]
         public string ImpactName { get; set; }
 
         [DataMember(Name = "itemType")]
-        public string /*guess*/ ItemType { get; set; }
+        public Renlaza.ASMS.Entities.RenlazaType? ItemType { get; set; }
 
         [DataMember(Name = "modelId")]
-        public int /*guess*/ ModelId { get; set; }
+        public int? ModelId { get; set; }
 
         [DataMember(Name = "modelName")]
-        public string /*guess*/ ModelName { get; set; }
+        public string ModelName { get; set; }
 
         [DataMember(Name = "name")]
         public string Name { get; set; }
 
         [DataMember(Name = "priorityId")]
-        public int /*guess*/ PriorityId { get; set; }
+        public int? PriorityId { get; set; }
 
         [DataMember(Name = "priorityName")]
         public string PriorityName { get; set; }
 
         [DataMember(Name = "projectId")]
-        public int /*guess*/ ProjectId { get; set; }
+        public int? ProjectId { get; set; }
 
         [DataMember(Name = "responsibleId")]
-        public int /*guess*/ ResponsibleId { get; set; }
+        public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "responsibleName")]
-        public string /*guess*/ ResponsibleName { get; set; }
+        public string ResponsibleName { get; set; }
 
         [DataMember(Name = "serviceId")]
-        public int /*guess*/ ServiceId { get; set; }
+        public int? ServiceId { get; set; }
 
         [DataMember(Name = "serviceName")]
-        public string /*guess*/ ServiceName { get; set; }
+        public string ServiceName { get; set; }
 
         [DataMember(Name = "stateId")]
-        public int /*guess*/ stateId { get; set; }
+        public int? stateId { get; set; }
 
         [DataMember(Name = "stateName")]
-        public string /*guess*/ StateName { get; set; }
+        public string StateName { get; set; }
 
         [DataMember(Name = "urgencyId")]
-        public int /*guess*/ UrgencyId { get; set; }
+        public int? UrgencyId { get; set; }
 
         [DataMember(Name = "urgencyName")]
         public string UrgencyName { get; set; }
 
         [DataMember(Name = "userId")]
-        public int /*guess*/ UserId { get; set; }
+        public int? UserId { get; set; }
 
         [DataMember(Name = "userName")]
-        public string /*guess*/ UserName { get; set; }
+        public string UserName { get; set; }
     }
 }

@@ -8,7 +8,7 @@ namespace Renlaza.Application.Services.Entities
     public partial class NoteInfo
     {
         [DataMember(Name = "actionId")]
-        public int /*guess*/ ActionId { get; set; }
+        public Renlaza.ASMS.Entities.NoteType ActionId { get; set; }
 
         [DataMember(Name = "actionName")]
         public string ActionName { get; set; }
@@ -29,7 +29,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ DescriptionNoHtml { get; set; }
 
         [DataMember(Name = "detail")]
-        public string /*guess*/ Detail { get; set; }
+        public List<HistoryDetailInfo> Detail { get; set; }
 
         [DataMember(Name = "itemId")]
         public int /*guess*/ ItemId { get; set; }

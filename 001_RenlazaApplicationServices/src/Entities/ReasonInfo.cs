@@ -8,12 +8,12 @@ namespace Renlaza.Application.Services.Entities
     public partial class ReasonInfo
     {
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int? Id { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "transitionId")]
-        public int /*guess*/ TransitionId { get; set; }
+        public int? TransitionId { get; set; }
     }
 }

@@ -26,7 +26,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ CategoryHierarchy { get; set; }
 
         [DataMember(Name = "categoryId")]
-        public int /*guess*/ CategoryId { get; set; }
+        public int? CategoryId { get; set; }
 
         [DataMember(Name = "categoryName")]
         public string /*guess*/ CategoryName { get; set; }
@@ -35,7 +35,7 @@ namespace Renlaza.Application.Services.Entities
         public long? CheckOutDate { get; set; }
 
         [DataMember(Name = "ciId")]
-        public int /*guess*/ CiId { get; set; }
+        public int? CiId { get; set; }
 
         [DataMember(Name = "ciName")]
         public string /*guess*/ CiName { get; set; }
@@ -44,7 +44,7 @@ namespace Renlaza.Application.Services.Entities
         public long? ClosedDate { get; set; }
 
         [DataMember(Name = "companyId")]
-        public int /*guess*/ CompanyId { get; set; }
+        public int? CompanyId { get; set; }
 
         [DataMember(Name = "companyName")]
         public string /*guess*/ CompanyName { get; set; }
@@ -53,7 +53,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Content { get; set; }
 
         [DataMember(Name = "customerId")]
-        public int /*guess*/ CustomerId { get; set; }
+        public int? CustomerId { get; set; }
 
         [DataMember(Name = "customerName")]
         public string /*guess*/ CustomerName { get; set; }
@@ -68,7 +68,7 @@ namespace Renlaza.Application.Services.Entities
         public long? FinalDate { get; set; }
 
         [DataMember(Name = "groupId")]
-        public int /*guess*/ GroupId { get; set; }
+        public int? GroupId { get; set; }
 
         [DataMember(Name = "groupName")]
         public string /*guess*/ GroupName { get; set; }
@@ -86,7 +86,7 @@ namespace Renlaza.Application.Services.Entities
         public long? InitialDate { get; set; }
 
         [DataMember(Name = "interfaceId")]
-        public int /*guess*/ InterfaceId { get; set; }
+        public string InterfaceId { get; set; }
 
         [DataMember(Name = "isFolder")]
         public bool /*guess*/ IsFolder { get; set; }
@@ -107,7 +107,7 @@ namespace Renlaza.Application.Services.Entities
         public long? LastModified { get; set; }
 
         [DataMember(Name = "modelId")]
-        public int /*guess*/ ModelId { get; set; }
+        public int? ModelId { get; set; }
 
         [DataMember(Name = "modelName")]
         public string /*guess*/ ModelName { get; set; }
@@ -125,19 +125,19 @@ namespace Renlaza.Application.Services.Entities
         public int ParentId { get; set; }
 
         [DataMember(Name = "projectId")]
-        public int /*guess*/ ProjectId { get; set; }
+        public int? ProjectId { get; set; }
 
         [DataMember(Name = "projectName")]
         public string /*guess*/ ProjectName { get; set; }
 
         [DataMember(Name = "published")]
-        public string /*guess*/ Published { get; set; }
+        public int Published { get; set; }
 
         [DataMember(Name = "ratingTotal")]
-        public string /*guess*/ RatingTotal { get; set; }
+        public double? RatingTotal { get; set; }
 
         [DataMember(Name = "relationTypeId")]
-        public int RelationTypeId { get; set; }
+        public int? RelationTypeId { get; set; }
 
         [DataMember(Name = "relationTypeIsReverse")]
         public bool? RelationTypeIsReverse { get; set; }
@@ -146,7 +146,7 @@ namespace Renlaza.Application.Services.Entities
         public string RelationTypeName { get; set; }
 
         [DataMember(Name = "responsibleId")]
-        public int /*guess*/ ResponsibleId { get; set; }
+        public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "responsibleName")]
         public string /*guess*/ ResponsibleName { get; set; }
@@ -155,7 +155,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Serial { get; set; }
 
         [DataMember(Name = "serviceId")]
-        public int /*guess*/ ServiceId { get; set; }
+        public int? ServiceId { get; set; }
 
         [DataMember(Name = "serviceName")]
         public string /*guess*/ ServiceName { get; set; }
@@ -164,7 +164,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ StateColor { get; set; }
 
         [DataMember(Name = "stateId")]
-        public int /*guess*/ StateId { get; set; }
+        public int? StateId { get; set; }
 
         [DataMember(Name = "stateName")]
         public string /*guess*/ StateName { get; set; }
@@ -179,10 +179,10 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Title { get; set; }
 
         [DataMember(Name = "totalHit")]
-        public string /*guess*/ TotalHit { get; set; }
+        public double? TotalHit { get; set; }
 
         [DataMember(Name = "typeId")]
-        public int /*guess*/ TypeId { get; set; }
+        public int? TypeId { get; set; }
 
         [DataMember(Name = "typeName")]
         public string /*guess*/ TypeName { get; set; }

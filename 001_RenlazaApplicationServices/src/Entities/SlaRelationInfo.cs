@@ -20,7 +20,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ ServiceName { get; set; }
 
         [DataMember(Name = "slaId")]
-        public int /*guess*/ SlaId { get; set; }
+        public int? SlaId { get; set; }
 
         [DataMember(Name = "slaName")]
         public string /*guess*/ SlaName { get; set; }

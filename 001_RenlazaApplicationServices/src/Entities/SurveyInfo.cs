@@ -8,7 +8,7 @@ namespace Renlaza.Application.Services.Entities
     public partial class SurveyInfo
     {
         [DataMember(Name = "composedItemId")]
-        public int /*guess*/ ComposedItemId { get; set; }
+        public string ComposedItemId { get; set; }
 
         [DataMember(Name = "conceptItemId")]
         public int ConceptItemId { get; set; }
@@ -17,10 +17,10 @@ namespace Renlaza.Application.Services.Entities
         public long? EndDate { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "idByProject")]
-        public string /*guess*/ IdByProject { get; set; }
+        public string IdByProject { get; set; }
 
         [DataMember(Name = "itemType")]
         public string ItemType { get; set; }
@@ -29,12 +29,12 @@ namespace Renlaza.Application.Services.Entities
         public int ItemTypeId { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "statusName")]
-        public string /*guess*/ StatusName { get; set; }
+        public string StatusName { get; set; }
 
         [DataMember(Name = "token")]
-        public string /*guess*/ Token { get; set; }
+        public string Token { get; set; }
     }
 }

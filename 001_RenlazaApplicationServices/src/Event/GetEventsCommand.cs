@@ -13,6 +13,7 @@ namespace Renlaza.Application.Services.Event
     using Renlaza.Common.Entities;
     using Renlaza.Common.Util;
     using ASDK.Entities;
+    using SortDirectionCode = Renlaza.ASMS.Entities.SortDirectionCode;
 
     /// <summary>
     /// Class Get events command.

@@ -14,6 +14,7 @@ namespace Renlaza.Application.Services.File
     using Renlaza.ASMS.Interfaces;
     using Renlaza.ASMS.Entities;
     using Renlaza.Common.Util;
+    using FileInfo = System.IO.FileInfo;
 
     /// <summary>
     /// Class Add file.

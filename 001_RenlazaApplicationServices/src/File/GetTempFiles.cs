@@ -3,6 +3,7 @@ using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.ASMS.Entities;
 using System;
 using System.IO;
+using FileInfo = System.IO.FileInfo;
 
 namespace Renlaza.Application.Services.File
 {

@@ -14,6 +14,7 @@ using Renlaza.ASMS.Interfaces;
 using Renlaza.Common.Util;
 using MediatR;
 using File = Renlaza.Application.Services.Utils.File;
+using FileInfo = System.IO.FileInfo;
 
 namespace Renlaza.Application.Services.Item
 {
@@ -119,7 +120,7 @@ namespace Renlaza.Application.Services.Item
 
                         foreach (FieldDataInfo fileField in typeItemAdditionals)
                         {
-                            path = File.PathToFileAdditionals + "\\" + message.Concept.ToString() + "\\" + message.TempItemId +
+                            path = Utils.File.PathToFileAdditionals + "\\" + message.Concept.ToString() + "\\" + message.TempItemId +
                                    "\\AdditionalField\\" + fileField.FieldId + "\\";
                             if (Directory.Exists(path))
                             {
@@ -149,20 +150,20 @@ namespace Renlaza.Application.Services.Item
                     if (inputStream != null)
                         inputStream.Close();
 
-                    File.SaveTempFiles(message.DescriptionFile, UploadType.Description, null, response.Id, Generic.GetCurrentUser().Value, item.Type, RelatedType.NoConcept, (int)message.TempItemId, message.FileIsPublic);
-                    File.DeleteTempFiles(message.Concept, message.TempItemId, null);
+                    Utils.File.SaveTempFiles(message.DescriptionFile, UploadType.Description, null, response.Id, Renlaza.ASMS.Entities.Generic.GetCurrentUser().Value, item.Type, RelatedType.NoConcept, (int)message.TempItemId, message.FileIsPublic);
+                    Utils.File.DeleteTempFiles(message.Concept, message.TempItemId, null);
 
                     if (typeItemAdditionals.Count > 0)
                     {
                         foreach (FieldDataInfo fileField in typeItemAdditionals)
                         {
-                            File.DeleteTempFiles(message.Concept, message.TempItemId, fileField.FieldId);
+                            Utils.File.DeleteTempFiles(message.Concept, message.TempItemId, fileField.FieldId);
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    File.DeleteTempFiles(message.Concept, message.TempItemId, null);
+                    Utils.File.DeleteTempFiles(message.Concept, message.TempItemId, null);
                     throw new WebFaultException<string>(ex.Message, HttpStatusCode.InternalServerError);
                 }
                 return response;

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using ItemInfo = Renlaza.ASDK.Entities.ItemInfo;
+using SortDirectionCode = Renlaza.ASMS.Entities.SortDirectionCode;
 
 namespace Renlaza.Application.Services.Item
 {

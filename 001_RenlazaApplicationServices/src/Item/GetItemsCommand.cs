@@ -15,6 +15,9 @@ using Renlaza.Common.Util;
 using MediatR;
 using Newtonsoft.Json.Linq;
 using RenlazaType = Renlaza.ASMS.Entities.RenlazaType;
+using ItemInfo = Renlaza.ASDK.Entities.ItemInfo;
+using ApprovalInfo = Renlaza.ASMS.Entities.ApprovalInfo;
+using SortDirectionCode = Renlaza.ASMS.Entities.SortDirectionCode;
 
 namespace Renlaza.Application.Services.Item
 {

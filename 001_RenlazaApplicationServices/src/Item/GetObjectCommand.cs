@@ -9,6 +9,7 @@ using System.ServiceModel;
 using Renlaza.ASMS.Business;
 using Renlaza.ASDK.Interfaces;
 using Renlaza.Application.Services.Entities;
+using ItemInfo = Renlaza.ASDK.Entities.ItemInfo;
 
 namespace Renlaza.Application.Services.Item
 {

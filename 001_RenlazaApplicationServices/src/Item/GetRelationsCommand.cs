@@ -17,6 +17,8 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.ServiceModel;
+using ItemInfo = Renlaza.ASDK.Entities.ItemInfo;
+using CIInfo = Renlaza.CMDB.Entities.CIInfo;
 
 namespace Renlaza.Application.Services.Item
 {
@@ -108,11 +110,11 @@ namespace Renlaza.Application.Services.Item
                                 }
 
                                 response.Data = Utils.ConstructList.ConstructListItemRelated(
-                                    _data: relations,
-                                    _itemRelatedId: message.RelationTypeId.Value,
-                                    _name: nameRelation,
-                                    _language: message.Language,
-                                    _isReverse: message.TypeIsReverse.Value);
+                                    list: relations,
+                                    relationId: message.RelationTypeId.Value,
+                                    relationName: nameRelation,
+                                    language: message.Language,
+                                    isReverse: message.TypeIsReverse.Value);
                             }
                             #endregion
                             #region :: General Items ::
@@ -140,11 +142,11 @@ namespace Renlaza.Application.Services.Item
                                     }
 
                                     data = ConstructList.ConstructListItemRelated(
-                                        _data: relations,
-                                        _itemRelatedId: message.Id,
-                                        _type: message.RelatedItemType.Value,
-                                        _language: message.Language,
-                                        _isReverse: message.TypeIsReverse.Value);
+                                        list: relations,
+                                        parentId: message.Id,
+                                        itemType: message.RelatedItemType.Value,
+                                        language: message.Language,
+                                        isReverse: message.TypeIsReverse.Value);
                                 }
                                 else
                                 {
@@ -154,14 +156,14 @@ namespace Renlaza.Application.Services.Item
                                     renlazaType = new RenlazaType[] { message.RelatedItemType.Value };
 
                                     data = ConstructList.ConstructListItemRelated(
-                                        _data: itemBusiness.ListbyParent(
+                                        list: itemBusiness.ListbyParent(
                                         _id: message.Id,
                                         _type: renlazaType,
                                         _repository: message.Repository),
-                                        _itemRelatedId: message.Id,
-                                        _type: message.RelatedItemType.Value,
-                                        _language: message.Language,
-                                        _isReverse: false);
+                                        parentId: message.Id,
+                                        itemType: message.RelatedItemType.Value,
+                                        language: message.Language,
+                                        isReverse: false);
 
                                     relationsIsParent = itemBusiness.ListbyChild(
                                         _child: message.Id,
@@ -169,11 +171,11 @@ namespace Renlaza.Application.Services.Item
                                         _repository: message.Repository);
 
                                     data.AddRange(ConstructList.ConstructListItemRelated(
-                                        _data: relationsIsParent,
-                                        _itemRelatedId: message.Id,
-                                        _type: message.RelatedItemType.Value,
-                                        _language: message.Language,
-                                        _isReverse: true));
+                                        list: relationsIsParent,
+                                        parentId: message.Id,
+                                        itemType: message.RelatedItemType.Value,
+                                        language: message.Language,
+                                        isReverse: true));
                                 }
                                 response.Data = data;
                             }
@@ -196,15 +198,15 @@ namespace Renlaza.Application.Services.Item
                                     nameRelation = findRelationType.TargetName;
                                 }
                                 response.Data = Utils.ConstructList.ConstructListCiRelated(
-                                    _itemId: message.Id,
-                                    _data: ciBusiness.ListbyItem(
+                                    parentId: message.Id,
+                                    list: ciBusiness.ListbyItem(
                                             _id: message.Id,
                                             _type: message.RelationTypeId.Value,
                                             _repository: message.Repository),
-                                    _relatedId: message.RelationTypeId.Value,
-                                    _relatedName: nameRelation,
-                                    _itemRelatedId: message.RelatedItemType.Value,
-                                    _language: message.Language);
+                                    relationId: message.RelationTypeId.Value,
+                                    relationName: nameRelation,
+                                    itemType: message.RelatedItemType.Value,
+                                    language: message.Language);
                             }
                             else
                             {
@@ -217,10 +219,10 @@ namespace Renlaza.Application.Services.Item
                                     _repository: message.Repository);    
 
                                 response.Data = Utils.ConstructList.ConstructListCiRelated(
-                                    _ci: ci,
-                                    _itemRelatedId: message.Id,
-                                    _type: message.RelatedItemType.Value,
-                                    _language: message.Language
+                                    list: ci,
+                                    parentId: message.Id,
+                                    itemType: message.RelatedItemType.Value,
+                                    language: message.Language
                                     );
                             }
 
@@ -251,15 +253,15 @@ namespace Renlaza.Application.Services.Item
                                 // Articles filtered by relation type always come from Production,
                                 // whatever repository was requested.
                                 response.Data = Utils.ConstructList.ConstructListArticleRelated(
-                                        _data: articleBusiness.ListbyItem(
+                                        list: articleBusiness.ListbyItem(
                                         _id: message.Id,
                                         _type: message.RelationTypeId.Value,
                                         _repository: RepositoryType.Production),
-                                        _relatedId: message.RelationTypeId.Value,
-                                        _relatedName: nameRelation,
-                                        _itemRelatedId: message.RelatedItemType.Value,                                        
-                                        _language: message.Language,
-                                        _isReverse: false);
+                                        relationId: message.RelationTypeId.Value,
+                                        relationName: nameRelation,
+                                        itemType: message.RelatedItemType.Value,                                        
+                                        language: message.Language,
+                                        isReverse: false);
                             }
                             else
                             {
@@ -271,9 +273,9 @@ namespace Renlaza.Application.Services.Item
                                         _id: message.Id,
                                         _repository: message.Repository);
                                 response.Data = Utils.ConstructList.ConstructListArticleRelated(
-                                        _data: articles,
-                                        _itemRelatedId: message.RelatedItemType.Value,
-                                        _language: message.Language);
+                                        list: articles,
+                                        itemType: message.RelatedItemType.Value,
+                                        language: message.Language);
                             }
                             #endregion
                             break;
@@ -288,14 +290,14 @@ namespace Renlaza.Application.Services.Item
                     RenlazaType[] renlazaType = { RenlazaType.Incident, RenlazaType.Problem, RenlazaType.Request, RenlazaType.Change, RenlazaType.Task, RenlazaType.ChangeRequest };
 
                     data = ConstructList.ConstructListItemRelated(
-                                            _data: itemBusiness.ListbyParent(
+                                            list: itemBusiness.ListbyParent(
                                             _id: message.Id,
                                             _type: renlazaType,
                                             _repository: message.Repository),
-                                            _itemRelatedId: message.Id,
-                                            _type: message.RelatedItemType,
-                                            _language: message.Language,
-                                            _isReverse: false);
+                                            parentId: message.Id,
+                                            itemType: message.RelatedItemType,
+                                            language: message.Language,
+                                            isReverse: false);
 
                     relationsIsParent = itemBusiness.ListbyChild(
                         _child: message.Id,
@@ -303,11 +305,11 @@ namespace Renlaza.Application.Services.Item
                         _repository: message.Repository);
 
                     data.AddRange(ConstructList.ConstructListItemRelated(
-                                        _data: relationsIsParent,
-                                        _itemRelatedId: message.Id,
-                                        _type: message.RelatedItemType,
-                                        _language: message.Language,
-                                        _isReverse: true));
+                                        list: relationsIsParent,
+                                        parentId: message.Id,
+                                        itemType: message.RelatedItemType,
+                                        language: message.Language,
+                                        isReverse: true));
 
                     response.Data = data;
                 }

@@ -15,6 +15,8 @@ using Renlaza.ASMS.Entities;
 using Renlaza.ASDK.Interfaces;
 using Renlaza.ASDK.Entities;
 using Renlaza.Application.Services.Entities;
+using ItemInfo = Renlaza.ASDK.Entities.ItemInfo;
+using SortDirectionCode = Renlaza.ASMS.Entities.SortDirectionCode;
 
 namespace Renlaza.Application.Services.Item
 {

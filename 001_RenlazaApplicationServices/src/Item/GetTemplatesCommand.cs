@@ -7,6 +7,7 @@ using Renlaza.ASDK.Interfaces;
 using Renlaza.ASMS.Business;
 using Renlaza.ASMS.Entities;
 using Renlaza.Application.Services.Entities;
+using ItemTemplateInfo = Renlaza.ASDK.Entities.ItemTemplateInfo;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Util;
 using MediatR;

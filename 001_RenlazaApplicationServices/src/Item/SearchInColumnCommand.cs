@@ -19,6 +19,8 @@ using System.Runtime.Serialization;
 using Renlaza.Common.Util;
 using System.Linq.Expressions;
 using System.Linq.Dynamic;
+using ItemInfo = Renlaza.ASDK.Entities.ItemInfo;
+using SortDirectionCode = Renlaza.ASMS.Entities.SortDirectionCode;
 
 
 namespace Renlaza.Application.Services.Item

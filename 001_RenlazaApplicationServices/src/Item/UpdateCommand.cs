@@ -15,6 +15,7 @@ using Renlaza.Common.Configuration;
 using Renlaza.Common.Security;
 using Renlaza.Common.Util;
 using MediatR;
+using FileInfo = System.IO.FileInfo;
 
 namespace Renlaza.Application.Services.Item
 {
@@ -294,7 +295,7 @@ namespace Renlaza.Application.Services.Item
                 // The modifier is recorded only when the category changes.
                 if (message.CategoryId != itemObject.CategoryId)
                 {
-                    message.ModifierId = Generic.GetCurrentUser().Value;
+                    message.ModifierId = Renlaza.ASMS.Entities.Generic.GetCurrentUser().Value;
                 }
 
                 ASDK.Entities.ItemInfo item = ConstructObject.ConstructItemUpdate(message, itemObject);

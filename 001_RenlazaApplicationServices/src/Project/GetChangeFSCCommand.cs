@@ -7,6 +7,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
+using ItemInfo = Renlaza.ASDK.Entities.ItemInfo;
 
 namespace Renlaza.Application.Services.Project
 {

@@ -11,6 +11,7 @@ using Renlaza.Common.Entities;
 using Renlaza.Common.Util;
 using Renlaza.CMDB.Entities;
 using Renlaza.CMDB.Interfaces;
+using SlaRelationInfo = Renlaza.ASDK.Entities.SlaRelationInfo;
 using MediatR;
 namespace Renlaza.Application.Services.Project
 {

@@ -4,6 +4,7 @@ using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Util;
+using SlaRelationInfo = Renlaza.ASDK.Entities.SlaRelationInfo;
 using MediatR;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,7 +36,7 @@ namespace Renlaza.Application.Services.Project
                 // The client filter is checked first, so when both ClientId and ServiceId are sent
                 // and both settings are on, only the client filter applies. Each setting is read
                 // for this project, item type and application.
-                if (message.ClientId.HasValue && Setting.GetBool("FilterCompanyAndUsers", message.ItemType, message.Application, message.Id))
+                if (message.ClientId.HasValue && Utils.Setting.GetBool("FilterCompanyAndUsers", message.ItemType, message.Application, message.Id))
                 {
                     foreach (var itemRe in bizCompany.SearchCompanybyClient(message.Criteria, message.ClientId.Value, message.Id))
                     {
@@ -46,7 +47,7 @@ namespace Renlaza.Application.Services.Project
                         });
                     }
                 }
-                else if (message.ServiceId.HasValue && Setting.GetBool("FilterServices", message.ItemType, message.Application, message.Id))
+                else if (message.ServiceId.HasValue && Utils.Setting.GetBool("FilterServices", message.ItemType, message.Application, message.Id))
                 {
                     // The service search already returns SlaRelationInfo, so its list replaces the
                     // empty one.

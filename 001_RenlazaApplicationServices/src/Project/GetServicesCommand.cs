@@ -6,6 +6,8 @@ using Renlaza.ASMS.Interfaces;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Util;
+using ServiceInfo = Renlaza.ASDK.Entities.ServiceInfo;
+using SlaRelationInfo = Renlaza.ASDK.Entities.SlaRelationInfo;
 using MediatR;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,6 +8,7 @@ using Renlaza.Common.Entities;
 using Renlaza.Common.Util;
 using MediatR;
 using Renlaza.Application.Services.Entities;
+using UserInfo = Renlaza.ASMS.Entities.UserInfo;
 
 namespace Renlaza.Application.Services.Project
 {

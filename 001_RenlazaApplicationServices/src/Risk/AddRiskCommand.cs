@@ -44,7 +44,7 @@ namespace Renlaza.Application.Services.Risk
             public Response Handle(Request message)
             {
                 Response response = new Response();
-                RiskServices _RiskServices = ASMS.Business.Factory.Resolve<ASMS.Interfaces.IRisk>();
+                ASMS.Interfaces.IRisk _RiskServices = ASMS.Business.Factory.Resolve<ASMS.Interfaces.IRisk>();
                 RiskAnswerInfo objRiskAnswerInfo = null;
                 response.Result = false;
                 // Every answer is stamped with the current user, so the caller cannot set who

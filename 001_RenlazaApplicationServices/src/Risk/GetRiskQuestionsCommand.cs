@@ -57,7 +57,7 @@ namespace Renlaza.Application.Services.Risk
             public Response Handle(Request message)
             {
                 Response response = new Response();
-                RiskServices _RiskServices = ASMS.Business.Factory.Resolve<ASMS.Interfaces.IRisk>();
+                ASMS.Interfaces.IRisk _RiskServices = ASMS.Business.Factory.Resolve<ASMS.Interfaces.IRisk>();
 
                 List<ASMS.Entities.RiskQuestionInfo> data = null;
 

@@ -15,6 +15,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using ItemInfo = Renlaza.ASDK.Entities.ItemInfo;
+using ApprovalInfo = Renlaza.ASMS.Entities.ApprovalInfo;
+using SortDirectionCode = Renlaza.ASMS.Entities.SortDirectionCode;
 
 namespace Renlaza.Application.Services.Task
 {

@@ -26,7 +26,7 @@ namespace Renlaza.Application.Services.Task
             // Each task request type maps to one handler; MediatR resolves a handler through Unity
             // by this closed interface, so a request with no line here has no handler.
             container.RegisterType<IRequestHandler<AddCommand.Request, AddCommand.Response>, AddCommand.Handler>();
-            container.RegisterType<IRequestHandler<AddEffortCommand.Request, AddEffortCommand.Response>, AddEffortCommand.Handler>();
+            container.RegisterType<IRequestHandler<Services.Item.AddEffortCommand.Request, Services.Item.AddEffortCommand.Response>, Services.Item.AddEffortCommand.Handler>();
             container.RegisterType<IRequestHandler<DeleteCommand.Request, DeleteCommand.Response>, DeleteCommand.Handler>();
             container.RegisterType<IRequestHandler<GanttListCommand.Request, GanttListCommand.Response>, GanttListCommand.Handler>();
             container.RegisterType<IRequestHandler<GanttSearchListCommand.Request, GanttSearchListCommand.Response>, GanttSearchListCommand.Handler>();

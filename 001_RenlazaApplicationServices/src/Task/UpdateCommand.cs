@@ -58,7 +58,7 @@ namespace Renlaza.Application.Services.Task
             };
             // Recomputed after the merge so the plain-text copy tracks the merged description; an
             // empty or null description stores an empty string, not null.
-            item.DescriptionNoHtml = string.IsNullOrEmpty(item.Description) ? string.Empty : Item.GetNohtmlText(item.Description);
+            item.DescriptionNoHtml = string.IsNullOrEmpty(item.Description) ? string.Empty : Utils.Item.GetNohtmlText(item.Description);
             return item;
         }
 

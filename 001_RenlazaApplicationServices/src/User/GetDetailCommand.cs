@@ -11,6 +11,7 @@ namespace Renlaza.Application.Services.User
     using Renlaza.Common.Entities;
     using Renlaza.ASMS.Interfaces;
     using UserInfo = Renlaza.ASMS.Entities.UserInfo;
+    using Generic = Renlaza.ASMS.Entities.Generic;
 
     /// <summary>
     /// Command to be executed when this action is requested

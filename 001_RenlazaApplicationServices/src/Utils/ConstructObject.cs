@@ -6,6 +6,7 @@ using Renlaza.ASMS.Interfaces;
 using Renlaza.ASS.Entities;
 using Renlaza.CMDB.Entities;
 using Renlaza.Common.Util;
+using RiskInfo = Renlaza.ASMS.Entities.RiskInfo;
 
 namespace Renlaza.Application.Services.Utils
 {

@@ -163,10 +163,10 @@ namespace Renlaza.Application.Services.Utils
         /// <returns>archivo a leer</returns>
         public static Stream ReadArchive(string currentPath)
         {
-            var memory = new MemoryStream(File.ReadAllBytes(currentPath));
+            var memory = new MemoryStream(System.IO.File.ReadAllBytes(currentPath));
             // The file is deleted once its bytes are in memory; the caller owns the returned
             // stream, positioned at 0.
-            File.Delete(currentPath);
+            System.IO.File.Delete(currentPath);
 
             return memory;
         }

@@ -36,13 +36,13 @@ using FileInfo = System.IO.FileInfo;
 		public static string PathToFileAdditionals { get => pathToFileAdditionals; set => pathToFileAdditionals = value; }
 
 		/// <summary>Gets path to file temp</summary>
-		private static string pathToDelete = string.Format(@"{0}TempFiles\{1}\{2}\", GetCurrent(), RenlazaPrincipal.Current.TenantId, Generic.GetCurrentUser().Value.ToString());
+		private static string pathToDelete = string.Format(@"{0}TempFiles\{1}\{2}\", GetCurrent(), RenlazaPrincipal.Current.TenantId, ASMS.Entities.Generic.GetCurrentUser().Value.ToString());
 
 		/// <summary>Gets path of current file </summary>
-		private static string pathToFile = string.Format(@"{0}TempFiles\{1}\{2}\{3}\", GetCurrent(), RenlazaPrincipal.Current.TenantId, Generic.GetCurrentUser().Value.ToString(), RenlazaPrincipal.Current.Token.ToString());
+		private static string pathToFile = string.Format(@"{0}TempFiles\{1}\{2}\{3}\", GetCurrent(), RenlazaPrincipal.Current.TenantId, ASMS.Entities.Generic.GetCurrentUser().Value.ToString(), RenlazaPrincipal.Current.Token.ToString());
 
 		/// <summary>Gets path of current file </summary>
-		private static string pathToFileAdditionals = string.Format(@"{0}TempFiles\{1}\{2}\{3}", GetCurrent(), RenlazaPrincipal.Current.TenantId, Generic.GetCurrentUser().Value.ToString(), RenlazaPrincipal.Current.Token.ToString());
+		private static string pathToFileAdditionals = string.Format(@"{0}TempFiles\{1}\{2}\{3}", GetCurrent(), RenlazaPrincipal.Current.TenantId, ASMS.Entities.Generic.GetCurrentUser().Value.ToString(), RenlazaPrincipal.Current.Token.ToString());
 
 		/// <summary>Gets the application base directory</summary>
 		/// <returns>Returns the base directory</returns>

@@ -87,6 +87,7 @@ namespace Renlaza.Application.Services.Utils
             Article = 5,
             Activo = 6,
             User = 7,
+            NoConcept = 8,
         }
 
         /// <summary>
@@ -183,6 +184,26 @@ namespace Renlaza.Application.Services.Utils
             /// Location
             /// </summary>
             Location = 2,
+            /// <summary>
+            /// Description
+            /// </summary>
+            Description = 3,
+            /// <summary>
+            /// Attachment
+            /// </summary>
+            Attachment = 4,
+            /// <summary>
+            /// File
+            /// </summary>
+            File = 5,
+            /// <summary>
+            /// Common
+            /// </summary>
+            COMMON = 6,
+            /// <summary>
+            /// CI
+            /// </summary>
+            CI = 7,
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Renlaza.ASDK.Entities
 
         public string /*guess*/ Name { get; set; }
 
-        public int /*guess*/ ParentId { get; set; }
+        public int? ParentId { get; set; }
 
         public int /*guess*/ ServiceId { get; set; }
 

@@ -6,17 +6,17 @@ namespace Renlaza.ASDK.Entities
 
     public partial class EventInfo
     {
-        public string /*guess*/ Additionals { get; set; }
+        public List<Renlaza.ASMS.Entities.FieldDataInfo> Additionals { get; set; }
 
-        public int /*guess*/ CiId { get; set; }
+        public int? CiId { get; set; }
 
         public DateTime? CreatedDate { get; set; }
 
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
         public string /*guess*/ FinalStatus { get; set; }
 
-        public int /*guess*/ GroupId { get; set; }
+        public int? GroupId { get; set; }
 
         public int Id { get; set; }
 
@@ -28,17 +28,17 @@ namespace Renlaza.ASDK.Entities
 
         public string MachineName { get; set; }
 
-        public int /*guess*/ PreviousStateId { get; set; }
+        public int? PreviousStateId { get; set; }
 
-        public int /*guess*/ PriorityId { get; set; }
+        public int? PriorityId { get; set; }
 
-        public int /*guess*/ ProjectId { get; set; }
+        public int? ProjectId { get; set; }
 
-        public int /*guess*/ ReasonId { get; set; }
+        public int? ReasonId { get; set; }
 
         public string /*guess*/ Recurrence { get; set; }
 
-        public int /*guess*/ ResponsibleId { get; set; }
+        public int? ResponsibleId { get; set; }
 
         public string SourceName { get; set; }
 

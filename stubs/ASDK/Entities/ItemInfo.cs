@@ -6,11 +6,11 @@ namespace Renlaza.ASDK.Entities
 
     public partial class ItemInfo
     {
-        public string /*guess*/ AddBool1 { get; set; }
+        public bool? AddBool1 { get; set; }
 
-        public string /*guess*/ AddBool2 { get; set; }
+        public bool? AddBool2 { get; set; }
 
-        public string /*guess*/ AddBool3 { get; set; }
+        public bool? AddBool3 { get; set; }
 
         public DateTime? AddDate1 { get; set; }
 
@@ -28,19 +28,19 @@ namespace Renlaza.ASDK.Entities
 
         public DateTime? AddDate8 { get; set; }
 
-        public string AddInt1 { get; set; }
+        public int? AddInt1 { get; set; }
 
-        public int AddInt2 { get; set; }
+        public int? AddInt2 { get; set; }
 
-        public int AddInt3 { get; set; }
+        public int? AddInt3 { get; set; }
 
-        public int AddInt4 { get; set; }
+        public int? AddInt4 { get; set; }
 
-        public int AddInt6 { get; set; }
+        public int? AddInt6 { get; set; }
 
         public int? AddInt8 { get; set; }
 
-        public string /*guess*/ Additionals { get; set; }
+        public List<Renlaza.ASMS.Entities.FieldDataInfo> Additionals { get; set; }
 
         public string AddStr1 { get; set; }
 
@@ -66,7 +66,7 @@ namespace Renlaza.ASDK.Entities
 
         public string CategoryHierarchy { get; set; }
 
-        public int CategoryId { get; set; }
+        public int? CategoryId { get; set; }
 
         public string CategoryName { get; set; }
 
@@ -76,7 +76,7 @@ namespace Renlaza.ASDK.Entities
 
         public string /*guess*/ CiAssetTag { get; set; }
 
-        public int CiId { get; set; }
+        public int? CiId { get; set; }
 
         public string CiName { get; set; }
 
@@ -88,7 +88,7 @@ namespace Renlaza.ASDK.Entities
 
         public string CommentaryNoHtml { get; set; }
 
-        public int CompanyId { get; set; }
+        public int? CompanyId { get; set; }
 
         public string CompanyName { get; set; }
 
@@ -96,11 +96,11 @@ namespace Renlaza.ASDK.Entities
 
         public DateTime? CreatedDate { get; set; }
 
-        public string CurrentProgress { get; set; }
+        public double? CurrentProgress { get; set; }
 
-        public DateTime? CurrentTime { get; set; }
+        public double? CurrentTime { get; set; }
 
-        public int CustomerId { get; set; }
+        public int? CustomerId { get; set; }
 
         public string CustomerName { get; set; }
 
@@ -112,13 +112,13 @@ namespace Renlaza.ASDK.Entities
 
         public DateTime? EstimatedDate { get; set; }
 
-        public DateTime? EstimatedTime { get; set; }
+        public double? EstimatedTime { get; set; }
 
-        public string FinalStatus { get; set; }
+        public int? FinalStatus { get; set; }
 
         public string ForegroundColorRgb { get; set; }
 
-        public int GroupId { get; set; }
+        public int? GroupId { get; set; }
 
         public string GroupName { get; set; }
 
@@ -126,7 +126,7 @@ namespace Renlaza.ASDK.Entities
 
         public string IdbyProject { get; set; }
 
-        public int ImpactId { get; set; }
+        public int? ImpactId { get; set; }
 
         public string ImpactName { get; set; }
 
@@ -134,7 +134,7 @@ namespace Renlaza.ASDK.Entities
 
         public bool isClosed { get; set; }
 
-        public int ModelId { get; set; }
+        public int? ModelId { get; set; }
 
         public string ModelName { get; set; }
 
@@ -154,21 +154,21 @@ namespace Renlaza.ASDK.Entities
 
         public string /*guess*/ Price { get; set; }
 
-        public int PriorityId { get; set; }
+        public int? PriorityId { get; set; }
 
         public string PriorityName { get; set; }
 
-        public int ProjectId { get; set; }
+        public int? ProjectId { get; set; }
 
         public string ProjectName { get; set; }
 
-        public int ProviderId { get; set; }
+        public int? ProviderId { get; set; }
 
         public string ProviderName { get; set; }
 
         public DateTime? RealDate { get; set; }
 
-        public int ReasonId { get; set; }
+        public int? ReasonId { get; set; }
 
         public string ReasonName { get; set; }
 
@@ -176,25 +176,25 @@ namespace Renlaza.ASDK.Entities
 
         public string ReceptorName { get; set; }
 
-        public int RegistryTypeId { get; set; }
+        public int? RegistryTypeId { get; set; }
 
         public string RegistryTypeName { get; set; }
 
-        public int ResponsibleId { get; set; }
+        public int? ResponsibleId { get; set; }
 
         public string ResponsibleName { get; set; }
 
-        public string Rev { get; set; }
+        public int? Rev { get; set; }
 
-        public int ServiceId { get; set; }
+        public int? ServiceId { get; set; }
 
         public string ServiceName { get; set; }
 
-        public int SlaId { get; set; }
+        public int? SlaId { get; set; }
 
         public string SlaName { get; set; }
 
-        public int StateId { get; set; }
+        public int? StateId { get; set; }
 
         public string StateName { get; set; }
 
@@ -206,15 +206,15 @@ namespace Renlaza.ASDK.Entities
 
         public string TypeName { get; set; }
 
-        public int UcId { get; set; }
+        public int? UcId { get; set; }
 
         public string /*guess*/ UcName { get; set; }
 
-        public int UnitId { get; set; }
+        public int? UnitId { get; set; }
 
         public string /*guess*/ UnitName { get; set; }
 
-        public int UrgencyId { get; set; }
+        public int? UrgencyId { get; set; }
 
         public string UrgencyName { get; set; }
     }

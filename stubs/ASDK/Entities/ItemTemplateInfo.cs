@@ -6,50 +6,50 @@ namespace Renlaza.ASDK.Entities
 
     public partial class ItemTemplateInfo
     {
-        public string /*guess*/ CaseType { get; set; }
+        public Renlaza.ASMS.Entities.RenlazaType? CaseType { get; set; }
 
-        public int /*guess*/ CategoryId { get; set; }
+        public int? CategoryId { get; set; }
 
-        public string /*guess*/ CategoryName { get; set; }
+        public string CategoryName { get; set; }
 
-        public int /*guess*/ CiId { get; set; }
+        public int? CiId { get; set; }
 
-        public string /*guess*/ CiName { get; set; }
+        public string CiName { get; set; }
 
-        public int /*guess*/ CompanyId { get; set; }
+        public int? CompanyId { get; set; }
 
-        public string /*guess*/ CompanyName { get; set; }
+        public string CompanyName { get; set; }
 
-        public int /*guess*/ CustomerId { get; set; }
+        public int? CustomerId { get; set; }
 
-        public string /*guess*/ CustomerName { get; set; }
+        public string CustomerName { get; set; }
 
-        public int /*guess*/ GroupId { get; set; }
+        public int? GroupId { get; set; }
 
-        public string /*guess*/ GroupName { get; set; }
+        public string GroupName { get; set; }
 
-        public int /*guess*/ Id { get; set; }
+        public int? Id { get; set; }
 
-        public int /*guess*/ ImpactId { get; set; }
+        public int? ImpactId { get; set; }
 
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
-        public int /*guess*/ PriorityId { get; set; }
+        public int? PriorityId { get; set; }
 
-        public int /*guess*/ ProjectId { get; set; }
+        public int? ProjectId { get; set; }
 
-        public int /*guess*/ ResponsibleId { get; set; }
+        public int? ResponsibleId { get; set; }
 
-        public string /*guess*/ ResponsibleName { get; set; }
+        public string ResponsibleName { get; set; }
 
-        public int /*guess*/ ServiceId { get; set; }
+        public int? ServiceId { get; set; }
 
-        public string /*guess*/ ServiceName { get; set; }
+        public string ServiceName { get; set; }
 
-        public int /*guess*/ UrgencyId { get; set; }
+        public int? UrgencyId { get; set; }
 
-        public int /*guess*/ UserId { get; set; }
+        public int? UserId { get; set; }
 
-        public string /*guess*/ UserName { get; set; }
+        public string UserName { get; set; }
     }
 }

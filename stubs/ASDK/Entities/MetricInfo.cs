@@ -10,6 +10,6 @@ namespace Renlaza.ASDK.Entities
 
         public int? LimitType { get; set; }
 
-        public string /*guess*/ Schedule { get; set; }
+        public ScheduleInfo Schedule { get; set; }
     }
 }

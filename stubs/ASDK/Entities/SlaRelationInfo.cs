@@ -14,7 +14,7 @@ namespace Renlaza.ASDK.Entities
 
         public string ServiceName { get; set; }
 
-        public int SlaId { get; set; }
+        public int? SlaId { get; set; }
 
         public string SlaName { get; set; }
     }

@@ -6,6 +6,8 @@ namespace Renlaza.ASDK.Interfaces
 
     public partial interface ICategory
     {
+        Renlaza.ASDK.Entities.CategoryInfo GetObject(int id);
+
         List<Renlaza.ASDK.Entities.CategoryInfo> ListAllbyService(int id, bool p1);
 
         List<Renlaza.ASDK.Entities.CategoryInfo> ListbyServiceandRegistry(int serviceId, Renlaza.ASMS.Entities.RenlazaType itemType);

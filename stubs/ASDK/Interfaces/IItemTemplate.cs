@@ -8,11 +8,13 @@ namespace Renlaza.ASDK.Interfaces
     {
         void Add(Renlaza.ASDK.Entities.ItemTemplateInfo newItemTemplate);
 
+        void Delete(int id);
+
         Renlaza.ASDK.Entities.ItemTemplateInfo GetObject(int value);
 
         Renlaza.ASDK.Entities.ItemInfo GetObjectfromTemplate(int templateId);
 
-        object /*guess*/ ListbyProject(int projectId, Renlaza.ASMS.Entities.RenlazaType itemType);
+        List<Renlaza.ASDK.Entities.ItemTemplateInfo> ListbyProject(int projectId, Renlaza.ASMS.Entities.RenlazaType itemType);
 
         void Update(Renlaza.ASDK.Entities.ItemTemplateInfo itemTemplateToUpdate);
     }

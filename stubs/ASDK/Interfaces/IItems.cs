@@ -20,9 +20,9 @@ namespace Renlaza.ASDK.Interfaces
 
         bool ConvertItem(Renlaza.ASDK.Entities.ItemInfo itemInfo, Renlaza.ASMS.Entities.RenlazaType newItemType);
 
-        List<Renlaza.ASDK.Entities.ItemInfo> CountByGroup(object p0, int id, List<Renlaza.ASDK.Entities.SearchCondition> filters, object state, object view, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.RepositoryType repository);
+        List<Renlaza.ASDK.Entities.ItemInfo> CountByGroup(System.Linq.Expressions.Expression<Func<Renlaza.ASDK.Entities.ItemInfo, object>> groupBy, int id, List<Renlaza.ASDK.Entities.SearchCondition> filters, Renlaza.ASMS.Entities.GroupingProperty grouping, Renlaza.ASMS.Entities.Board board, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.RepositoryType repository);
 
-        int CountCaseMatch(Renlaza.ASDK.Entities.ItemInfo itemInfo, object itemType);
+        int CountCaseMatch(Renlaza.ASDK.Entities.ItemInfo itemInfo, Renlaza.ASMS.Entities.RenlazaType itemType);
 
         void Delete(int id);
 
@@ -36,7 +36,7 @@ namespace Renlaza.ASDK.Interfaces
 
         string GetDescription(int? id);
 
-        Renlaza.ASDK.Entities.ItemInfo GetObject(int? id);
+        Renlaza.ASDK.Entities.ItemInfo GetObject(int? _id);
 
         Renlaza.ASDK.Entities.ItemInfo GetResponsible(int id);
 
@@ -50,11 +50,19 @@ namespace Renlaza.ASDK.Interfaces
 
         List<Renlaza.ASDK.Entities.ItemInfo> ListbyArticle(int id, Renlaza.ASMS.Entities.RenlazaType value, Renlaza.ASMS.Entities.RepositoryType repository);
 
-        object /*guess*/ ListbyChild(object id, Renlaza.ASMS.Entities.RenlazaType task);
+        List<Renlaza.ASDK.Entities.ItemInfo> ListbyArticle(int id, int relationTypeId, Renlaza.ASMS.Entities.RepositoryType repository);
 
-        List<Renlaza.ASDK.Entities.ItemInfo> ListbyChild(int id, int value, Renlaza.ASMS.Entities.RepositoryType all);
+        List<Renlaza.ASDK.Entities.ItemInfo> ListbyChild(int id, Renlaza.ASMS.Entities.RenlazaType type);
+
+        List<Renlaza.ASDK.Entities.ItemInfo> ListbyChild(int _child, int _type, Renlaza.ASMS.Entities.RepositoryType _repository);
+
+        List<Renlaza.ASDK.Entities.ItemInfo> ListbyChild(int _child, Renlaza.ASMS.Entities.RenlazaType _type, Renlaza.ASMS.Entities.RepositoryType _repository);
+
+        List<Renlaza.ASDK.Entities.ItemInfo> ListbyChild(int _child, Renlaza.ASMS.Entities.RenlazaType[] _type, Renlaza.ASMS.Entities.RepositoryType _repository);
 
         List<Renlaza.ASDK.Entities.ItemInfo> ListbyCI(int id, Renlaza.ASMS.Entities.RenlazaType value, Renlaza.ASMS.Entities.RepositoryType repository);
+
+        List<Renlaza.ASDK.Entities.ItemInfo> ListbyCI(int id, int relationTypeId, Renlaza.ASMS.Entities.RepositoryType repository);
 
         List<Renlaza.ASDK.Entities.ItemInfo> ListbyCI(int id, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType value);
 
@@ -62,47 +70,55 @@ namespace Renlaza.ASDK.Interfaces
 
         List<Renlaza.ASDK.Entities.ItemInfo> ListbyClient(int id, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType value);
 
-        object /*guess*/ ListbyCompany(int id, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType value);
+        List<Renlaza.ASDK.Entities.ItemInfo> ListbyCompany(int id, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType value);
 
-        object /*guess*/ ListbyParent(object id, Renlaza.ASMS.Entities.RenlazaType task);
+        List<Renlaza.ASDK.Entities.ItemInfo> ListbyParent(int id, Renlaza.ASMS.Entities.RenlazaType type);
 
-        List<Renlaza.ASDK.Entities.ItemInfo> ListbyParent(int id, int value, Renlaza.ASMS.Entities.RepositoryType all);
+        List<Renlaza.ASDK.Entities.ItemInfo> ListbyParent(int _id, int _type, Renlaza.ASMS.Entities.RepositoryType _repository);
+
+        List<Renlaza.ASDK.Entities.ItemInfo> ListbyParent(int _id, Renlaza.ASMS.Entities.RenlazaType _type, Renlaza.ASMS.Entities.RepositoryType _repository);
+
+        List<Renlaza.ASDK.Entities.ItemInfo> ListbyParent(int _id, Renlaza.ASMS.Entities.RenlazaType[] _type, Renlaza.ASMS.Entities.RepositoryType _repository);
 
         List<Renlaza.ASDK.Entities.ItemInfo> ListbyTypes(Renlaza.ASMS.Entities.RenlazaType type, Renlaza.ASMS.Entities.RenlazaType project, int projectId);
 
-        object /*guess*/ ListCaseMatch(object itemInfo, object itemType, Renlaza.ASMS.Entities.RepositoryType _Repository, Renlaza.ASMS.Entities.PageInfo page);
+        List<Renlaza.ASDK.Entities.ItemInfo> ListCaseMatch(Renlaza.ASDK.Entities.ItemInfo itemInfo, Renlaza.ASMS.Entities.RenlazaType itemType, Renlaza.ASMS.Entities.RepositoryType _Repository, Renlaza.ASMS.Entities.PageInfo page);
 
-        object /*guess*/ ListFSC(int? id, object p1);
+        List<Renlaza.ASDK.Entities.ItemInfo> ListFSC(int? id, object p1);
 
-        object /*guess*/ ListFSC(int? id, DateTime value1, DateTime value2, object p3);
+        List<Renlaza.ASDK.Entities.ItemInfo> ListFSC(int? id, DateTime value1, DateTime value2, object p3);
 
-        object /*guess*/ ListFSCbyUser(int? id, object p1);
+        List<Renlaza.ASDK.Entities.ItemInfo> ListFSCbyUser(int? id, object p1);
 
-        object /*guess*/ ListFSCbyUser(int? id, DateTime value1, DateTime value2, object p3);
+        List<Renlaza.ASDK.Entities.ItemInfo> ListFSCbyUser(int? id, DateTime value1, DateTime value2, object p3);
 
-        object /*guess*/ ReOpen(int id);
+        int? ReOpen(int id);
 
-        void Route(object routingManualInfo);
+        void Route(Renlaza.ASMS.Entities.RoutingManualInfo routingManualInfo);
 
-        object /*guess*/ Search(string listSearch, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] tabTypes);
+        List<Renlaza.ASDK.Entities.ItemInfo> Search(List<Renlaza.ASDK.Entities.SearchCondition> listSearch, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] tabTypes);
 
         List<Renlaza.ASDK.Entities.ItemInfo> Search(List<Renlaza.ASDK.Entities.SearchCondition> searchConditionList, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType _Repository);
 
-        object /*guess*/ Search(System.Linq.Expressions.BinaryExpression p0, int[] projectProject, Renlaza.ASMS.Entities.RenlazaType[] itemType, Renlaza.ASMS.Entities.PageInfo page, Renlaza.ASMS.Entities.RepositoryType repository, Renlaza.Common.Entities.AccessLevel access);
+        List<Renlaza.ASDK.Entities.ItemInfo> Search(string filterText, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType repository);
+
+        List<Renlaza.ASDK.Entities.ItemInfo> Search(System.Linq.Expressions.Expression<Func<Renlaza.ASDK.Entities.ItemInfo, bool>> filter, int[] projectProject, Renlaza.ASMS.Entities.RenlazaType[] itemType, Renlaza.ASMS.Entities.PageInfo page, Renlaza.ASMS.Entities.RepositoryType repository, Renlaza.Common.Entities.AccessLevel access);
 
         List<Renlaza.ASDK.Entities.ItemInfo> SearchbyCI(string criteria, int id, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType value);
+
+        List<Renlaza.ASDK.Entities.ItemInfo> SearchbyClient(List<Renlaza.ASDK.Entities.SearchCondition> conditions, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType _Repository);
 
         List<Renlaza.ASDK.Entities.ItemInfo> SearchbyClient(string conditions, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType _Repository);
 
         List<Renlaza.ASDK.Entities.ItemInfo> SearchbyClient(string criteria, int id, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType value);
 
-        object /*guess*/ SearchbyCompany(string criteria, int id, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType value);
+        List<Renlaza.ASDK.Entities.ItemInfo> SearchbyCompany(string criteria, int id, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType value);
 
-        object /*guess*/ SearchnoChild(string criteria, int projectId, int id, int relationTypeId, Renlaza.ASMS.Entities.RenlazaType relatedItemType);
+        List<Renlaza.ASDK.Entities.ItemInfo> SearchnoChild(string criteria, int projectId, int id, int relationTypeId, Renlaza.ASMS.Entities.RenlazaType relatedItemType);
 
         void Update(Renlaza.ASDK.Entities.ItemInfo item);
 
-        object /*guess*/ View(int viewId, List<Renlaza.ASDK.Entities.SearchCondition> searchConditionList, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType _Repository);
+        List<Renlaza.ASDK.Entities.ItemInfo> View(int viewId, List<Renlaza.ASDK.Entities.SearchCondition> searchConditionList, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType _Repository);
 
         List<Renlaza.ASDK.Entities.ItemInfo> View(int id, List<Renlaza.ASDK.Entities.SearchCondition> filters, string filterText, int[] projects, Renlaza.ASMS.Entities.RenlazaType[] types, Renlaza.ASMS.Entities.PageInfo page, Renlaza.ASMS.Entities.RepositoryType repository);
 

@@ -10,7 +10,7 @@ namespace Renlaza.ASDK.Interfaces
 
         List<Renlaza.ASDK.Entities.ServiceInfo> List(int projectId);
 
-        object /*guess*/ ListbyCi(int value, int? projectId, object p2, object p3);
+        List<Renlaza.ASDK.Entities.ServiceInfo> ListbyCi(int value, int? projectId, Renlaza.ASMS.Entities.RenlazaType[] p2, object p3);
 
         List<Renlaza.ASDK.Entities.ServiceInfo> ListbyClient(int userId, int id);
 
@@ -18,12 +18,12 @@ namespace Renlaza.ASDK.Interfaces
 
         List<Renlaza.ASDK.Entities.ServiceInfo> ListbyCompany(int value, int? projectId, Renlaza.ASMS.Entities.RenlazaType[] p2, object p3);
 
-        object /*guess*/ ListbyFolder(int id, Renlaza.ASMS.Entities.RepositoryType serviceDesk);
+        List<Renlaza.ASDK.Entities.ServiceInfo> ListbyFolder(int id, Renlaza.ASMS.Entities.RepositoryType serviceDesk);
 
         List<Renlaza.ASDK.Entities.ServiceInfo> ListResultSearch(List<Renlaza.ASDK.Entities.SearchCondition> search, object value, int projectId);
 
-        object /*guess*/ Search(string criteria, int id, Renlaza.ASMS.Entities.RenlazaType itemType, object p3, object p4, object p5);
+        List<Renlaza.ASDK.Entities.ServiceInfo> Search(string criteria, int id, Renlaza.ASMS.Entities.RenlazaType itemType, object p3, object p4, object p5);
 
-        object /*guess*/ SearchActive(string criteria, int id, Renlaza.ASMS.Entities.RenlazaType itemType, object p3, object p4);
+        List<Renlaza.ASDK.Entities.ServiceInfo> SearchActive(string criteria, int id, Renlaza.ASMS.Entities.RenlazaType itemType, object p3, object p4);
     }
 }

@@ -16,6 +16,6 @@ namespace Renlaza.ASDK.Interfaces
 
         List<Renlaza.ASDK.Entities.SlaRelationInfo> SearchItembyService(string criteria, int p1, int id, Renlaza.ASMS.Entities.RenlazaType provider);
 
-        object /*guess*/ SearchServicebyItem(string criteria, int id, int value, Renlaza.ASMS.Entities.RenlazaType user, Renlaza.ASMS.Entities.RenlazaType itemType);
+        List<Renlaza.ASDK.Entities.SlaRelationInfo> SearchServicebyItem(string criteria, int id, int value, Renlaza.ASMS.Entities.RenlazaType user, Renlaza.ASMS.Entities.RenlazaType itemType);
     }
 }

@@ -18,7 +18,7 @@ namespace Renlaza.ASMS.Entities
 
         public int /*guess*/ ItemId { get; set; }
 
-        public string /*guess*/ Result { get; set; }
+        public int? Result { get; set; }
 
         public int ResultId { get; set; }
 

@@ -8,14 +8,14 @@ namespace Renlaza.ASMS.Entities
     {
         public int? BrandId { get; set; }
 
-        public string /*guess*/ Carusel { get; set; }
+        public Dictionary<string, string> Carusel { get; set; }
 
-        public string /*guess*/ Colors { get; set; }
+        public Dictionary<string, string> Colors { get; set; }
 
         public string File { get; set; }
 
-        public string /*guess*/ Images { get; set; }
+        public Dictionary<string, string> Images { get; set; }
 
-        public string /*guess*/ Texts { get; set; }
+        public Dictionary<string, string> Texts { get; set; }
     }
 }

@@ -6,7 +6,9 @@ namespace Renlaza.ASMS.Entities
 
     public partial class BrandInfo
     {
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
+
+        public bool isDefault { get; set; }
 
         public string Name { get; set; }
     }

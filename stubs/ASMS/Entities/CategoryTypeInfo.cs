@@ -6,10 +6,10 @@ namespace Renlaza.ASMS.Entities
 
     public partial class CategoryTypeInfo
     {
-        public int CategoryId { get; set; }
+        public int? CategoryId { get; set; }
 
-        public int ModelId { get; set; }
+        public int? ModelId { get; set; }
 
-        public RenlazaType Type { get; set; }
+        public RenlazaType? Type { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace Renlaza.ASMS.Entities
 
     public partial class FieldDataInfo
     {
-        public string /*guess*/ BoolValue { get; set; }
+        public bool? BoolValue { get; set; }
 
         public int /*guess*/ CatalogId { get; set; }
 
@@ -18,19 +18,19 @@ namespace Renlaza.ASMS.Entities
 
         public int FieldId { get; set; }
 
-        public string /*guess*/ FieldType { get; set; }
+        public FieldType? FieldType { get; set; }
 
-        public string /*guess*/ FloatValue { get; set; }
+        public double? FloatValue { get; set; }
 
         public string /*guess*/ Identifier { get; set; }
 
         public System.IO.Stream InputStream { get; set; }
 
-        public string /*guess*/ IntValue { get; set; }
+        public int? IntValue { get; set; }
 
         public int ItemId { get; set; }
 
-        public string /*guess*/ Mandatory { get; set; }
+        public bool Mandatory { get; set; }
 
         public string /*guess*/ Name { get; set; }
 
@@ -38,7 +38,7 @@ namespace Renlaza.ASMS.Entities
 
         public string StringValue { get; set; }
 
-        public string Type { get; set; }
+        public RenlazaType Type { get; set; }
 
         public bool /*guess*/ Visible { get; set; }
     }

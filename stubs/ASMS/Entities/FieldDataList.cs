@@ -6,6 +6,6 @@ namespace Renlaza.ASMS.Entities
 
     public partial class FieldDataList
     {
-        public string /*guess*/ Fields { get; set; }
+        public List<FieldDataInfo> Fields { get; set; }
     }
 }

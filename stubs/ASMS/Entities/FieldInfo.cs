@@ -10,7 +10,7 @@ namespace Renlaza.ASMS.Entities
 
         public string /*guess*/ Description { get; set; }
 
-        public string /*guess*/ FieldType { get; set; }
+        public FieldType FieldType { get; set; }
 
         public int /*guess*/ Id { get; set; }
 
@@ -18,6 +18,6 @@ namespace Renlaza.ASMS.Entities
 
         public int /*guess*/ Order { get; set; }
 
-        public string /*guess*/ Type { get; set; }
+        public RenlazaType Type { get; set; }
     }
 }

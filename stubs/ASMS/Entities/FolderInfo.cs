@@ -10,7 +10,7 @@ namespace Renlaza.ASMS.Entities
 
         public int Id { get; set; }
 
-        public string ImageIndex { get; set; }
+        public int? ImageIndex { get; set; }
 
         public string Name { get; set; }
 

@@ -6,12 +6,12 @@ namespace Renlaza.ASMS.Entities
 
     public static partial class Generic
     {
-        public static object /*guess*/ GetCurrentUser()
+        public static int? GetCurrentUser()
         {
             throw new NotImplementedException();
         }
 
-        public static string ReplaceText(Renlaza.CMDB.Entities.CIInfo ciInfo, object uIUrl)
+        public static string ReplaceText(Renlaza.CMDB.Entities.CIInfo ciInfo, string uIUrl)
         {
             throw new NotImplementedException();
         }

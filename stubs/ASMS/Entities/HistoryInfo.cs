@@ -20,7 +20,7 @@ namespace Renlaza.ASMS.Entities
 
         public RenlazaType ItemType { get; set; }
 
-        public int Type { get; set; }
+        public NoteType Type { get; set; }
 
         public int /*guess*/ UserId { get; set; }
 

@@ -6,6 +6,8 @@ namespace Renlaza.ASMS.Entities
 
     public partial class MailTemplateInfo
     {
+        public string Body { get; set; }
+
         public int Id { get; set; }
 
         public string Name { get; set; }
@@ -13,5 +15,7 @@ namespace Renlaza.ASMS.Entities
         public string Sender { get; set; }
 
         public string SenderName { get; set; }
+
+        public string Subject { get; set; }
     }
 }

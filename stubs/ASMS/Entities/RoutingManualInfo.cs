@@ -12,7 +12,7 @@ namespace Renlaza.ASMS.Entities
 
         public int CauseId { get; set; }
 
-        public string /*guess*/ CreateUser { get; set; }
+        public int CreateUser { get; set; }
 
         public int UserInactive { get; set; }
 

@@ -14,10 +14,10 @@ namespace Renlaza.ASMS.Entities
 
         public int Id { get; set; }
 
-        public bool? IsFinal { get; set; }
+        public bool IsFinal { get; set; }
 
         public string Name { get; set; }
 
-        public string /*guess*/ Type { get; set; }
+        public RenlazaType? Type { get; set; }
     }
 }

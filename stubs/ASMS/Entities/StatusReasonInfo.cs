@@ -6,10 +6,10 @@ namespace Renlaza.ASMS.Entities
 
     public partial class StatusReasonInfo
     {
-        public int Id { get; set; }
+        public int? Id { get; set; }
 
         public string Name { get; set; }
 
-        public int TransitionId { get; set; }
+        public int? TransitionId { get; set; }
     }
 }

@@ -10,6 +10,10 @@ namespace Renlaza.ASMS.Entities
 
         public bool? Depend { get; set; }
 
+        public int StatusId { get; set; }
+
+        public string StatusName { get; set; }
+
         public int? TaskId { get; set; }
     }
 }

@@ -6,6 +6,8 @@ namespace Renlaza.ASMS.Entities
 
     public partial class TimeInfo
     {
+        public int Id { get; set; }
+
         public bool IsBuiltin { get; set; }
     }
 }

@@ -6,11 +6,11 @@ namespace Renlaza.ASMS.Interfaces
 
     public partial interface IApprovals
     {
-        object /*guess*/ GetObjectVoting(int? p0);
+        Renlaza.ASMS.Entities.ApprovalInfo GetObjectVoting(int? p0);
 
         bool HasPendingVotes(int id, int stateId);
 
-        object /*guess*/ ListbyModel(Renlaza.ASMS.Entities.RenlazaType tabType, object id);
+        List<Renlaza.ASMS.Entities.ApprovalInfo> ListbyModel(Renlaza.ASMS.Entities.RenlazaType tabType, int id);
 
         List<Renlaza.ASMS.Entities.ApprovalDetailInfo> ListCurrentbyItem(Renlaza.ASMS.Entities.RenlazaType _type, int _id, bool _isByParents);
 

@@ -6,7 +6,9 @@ namespace Renlaza.ASMS.Interfaces
 
     public partial interface IAuthentication
     {
-        object /*guess*/ ListServers();
+        int ChangePassword(int? id, string oldPassword, string newPassword);
+
+        List<Renlaza.ASMS.Entities.DirectoryServerInfo> ListServers();
 
         bool RememberPassword(string userName);
 

@@ -6,8 +6,8 @@ namespace Renlaza.ASMS.Interfaces
 
     public partial interface IBrands
     {
-        Renlaza.ASMS.Entities.BrandConsoleInfo GetConsole(object id, Renlaza.ASMS.Entities.RenlazaConsoleType _Console);
+        Renlaza.ASMS.Entities.BrandConsoleInfo GetConsole(int id, Renlaza.ASMS.Entities.RenlazaConsoleType _Console);
 
-        object /*guess*/ List();
+        List<Renlaza.ASMS.Entities.BrandInfo> List();
     }
 }

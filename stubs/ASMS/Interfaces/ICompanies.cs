@@ -14,11 +14,11 @@ namespace Renlaza.ASMS.Interfaces
 
         List<Renlaza.ASMS.Entities.CompanyInfo> SearchAllProviderbyProject(string criteria, int id);
 
-        object /*guess*/ SearchCompanybyClient(string criteria, int value, int id);
+        List<Renlaza.ASMS.Entities.CompanyInfo> SearchCompanybyClient(string criteria, int value, int id);
 
-        object /*guess*/ SearchCompanybyProject(string criteria, int id);
+        List<Renlaza.ASMS.Entities.CompanyInfo> SearchCompanybyProject(string criteria, int id);
 
-        object /*guess*/ SearchCompanybyProjects(string criteria, int[] projects, Renlaza.ASMS.Entities.PageInfo pageClient);
+        List<Renlaza.ASMS.Entities.CompanyInfo> SearchCompanybyProjects(string criteria, int[] projects, Renlaza.ASMS.Entities.PageInfo pageClient);
 
         void Update(Renlaza.ASMS.Entities.CompanyInfo company);
     }

@@ -12,7 +12,7 @@ namespace Renlaza.ASMS.Interfaces
 
         void DownloadFile(int id, System.IO.MemoryStream data);
 
-        object /*guess*/ GetFileInfo(int id);
+        Renlaza.Common.Entities.DocumentInfo GetFileInfo(int id);
 
         Renlaza.Common.Entities.DocumentInfo GetFileInfobyPath(string p0);
 

@@ -6,8 +6,8 @@ namespace Renlaza.ASMS.Interfaces
 
     public partial interface IIntegrations
     {
-        Renlaza.ASMS.Entities.IntegrationInfo GetbyUser(object idUser, Renlaza.ASMS.Entities.RenlazaType configurationItem);
+        Renlaza.ASMS.Entities.IntegrationInfo GetbyUser(int idUser, Renlaza.ASMS.Entities.RenlazaType configurationItem);
 
-        object /*guess*/ GetObject(object value);
+        Renlaza.ASMS.Entities.IntegrationInfo GetObject(int id);
     }
 }

@@ -6,6 +6,8 @@ namespace Renlaza.ASMS.Interfaces
 
     public partial interface IMail
     {
+        Renlaza.ASMS.Entities.MailTemplateInfo GetTemplate(int id);
+
         List<Renlaza.ASMS.Entities.MailTemplateInfo> ListTemplatesbyModel(int modelId, Renlaza.ASMS.Entities.RenlazaType itemType);
 
         void SendMail(Renlaza.ASMS.Entities.MailInfo mail, Renlaza.Common.Entities.ApplicationCode app, int? projectId);

@@ -8,7 +8,7 @@ namespace Renlaza.ASMS.Interfaces
     {
         Renlaza.ASMS.Entities.ModelInfo GetDefault(int categoryId, Renlaza.ASMS.Entities.RenlazaType itemType);
 
-        object /*guess*/ GetObject(int value);
+        Renlaza.ASMS.Entities.ModelInfo GetObject(int value);
 
         List<Renlaza.ASMS.Entities.ModelInfo> ListbyType(Renlaza.ASMS.Entities.RenlazaType tabType);
     }

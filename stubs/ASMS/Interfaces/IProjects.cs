@@ -8,7 +8,7 @@ namespace Renlaza.ASMS.Interfaces
     {
         List<Renlaza.ASMS.Entities.ProjectInfo> ListAll();
 
-        object /*guess*/ ListAllByClient(int value);
+        List<Renlaza.ASMS.Entities.ProjectInfo> ListAllByClient(int value);
 
         List<Renlaza.ASMS.Entities.ProjectInfo> ListByClient(object value);
 

@@ -6,10 +6,14 @@ namespace Renlaza.ASMS.Interfaces
 
     public partial interface IRisk
     {
-        object /*guess*/ EvaluateRiskLevel(object list, int stateId);
+        Renlaza.ASMS.Entities.RiskLevel EvaluateRiskLevel(List<Renlaza.ASMS.Entities.RiskAnswerInfo> list, int stateId);
 
         Renlaza.ASMS.Entities.RiskInfo GetbyModel(int id, int? stateId);
 
         List<Renlaza.ASMS.Entities.RiskAnswerInfo> ListAnswer(int _itemId);
+
+        List<Renlaza.ASMS.Entities.RiskQuestionInfo> ListQuestion(int id);
+
+        void SaveAnswers(List<Renlaza.ASMS.Entities.RiskAnswerInfo> answers, int stateId);
     }
 }

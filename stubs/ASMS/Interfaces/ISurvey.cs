@@ -6,8 +6,10 @@ namespace Renlaza.ASMS.Interfaces
 
     public partial interface ISurvey
     {
-        object /*guess*/ GetRespondents(object id);
+        List<Renlaza.Component.Survey.Entities.SurveyUserInfo> GetRespondents(int id);
 
-        object /*guess*/ ListbyItem(int id, Renlaza.ASMS.Entities.RenlazaType? type);
+        List<Renlaza.Component.Survey.Entities.SurveyInfo> ListbyItem(int id, Renlaza.ASMS.Entities.RenlazaType? type);
+
+        List<Renlaza.Component.Survey.Entities.SurveyInfo> ListbyUser(int userId);
     }
 }

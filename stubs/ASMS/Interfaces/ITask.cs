@@ -10,9 +10,9 @@ namespace Renlaza.ASMS.Interfaces
 
         List<Renlaza.ASMS.Entities.TaskInfo> ListPredecessors(int? value, int modelId);
 
-        object /*guess*/ ListStatusbyModel(int value);
+        List<Renlaza.ASMS.Entities.TaskStatusInfo> ListStatusbyModel(int value);
 
-        object /*guess*/ ListStatusbyStatus(int stateId);
+        List<Renlaza.ASMS.Entities.TaskStatusInfo> ListStatusbyStatus(int stateId);
 
         List<Renlaza.ASMS.Entities.TaskInfo> ListTasksbyModel(int modelId);
     }

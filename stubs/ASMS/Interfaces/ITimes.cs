@@ -6,7 +6,7 @@ namespace Renlaza.ASMS.Interfaces
 
     public partial interface ITimes
     {
-        object /*guess*/ ListbyModel(int modelId);
+        List<Renlaza.ASMS.Entities.TimeInfo> ListbyModel(int modelId);
 
         List<Renlaza.ASMS.Entities.TimeDataInfo> ListData(int id, Renlaza.ASMS.Entities.RenlazaType? type, bool isClosed);
 

@@ -16,16 +16,20 @@ namespace Renlaza.ASMS.Interfaces
 
         List<Renlaza.ASMS.Entities.UserInfo> ListAllSpecialistbyGroup(int id, int projectId);
 
-        List<Renlaza.ASMS.Entities.UserInfo> ListAvailableSpecialistbyGroup(int id, int p1);
+        List<Renlaza.ASMS.Entities.UserInfo> ListAvailableSpecialistbyGroup(int id, int? projectId);
 
-        List<Renlaza.ASMS.Entities.UserInfo> ListSpecialistbyGroup(int id, int p1);
+        List<Renlaza.ASMS.Entities.UserInfo> ListSpecialistbyGroup(int id, int? projectId);
 
-        object /*guess*/ SearchAllSpecialistbyProject(string criteria, int id);
+        List<Renlaza.ASMS.Entities.UserInfo> SearchAllSpecialistbyProject(string criteria, int id);
 
-        object /*guess*/ SearchClientbyCompany(string criteria, int value, int id);
+        List<Renlaza.ASMS.Entities.UserInfo> SearchClientbyCompany(string criteria, int value, int id);
 
-        object /*guess*/ SearchClientbyProject(string criteria, int id);
+        List<Renlaza.ASMS.Entities.UserInfo> SearchClientbyProject(string criteria, int id);
 
-        object /*guess*/ SearchClientbyProjects(string criteria, int[] projects, Renlaza.ASMS.Entities.PageInfo pageClient);
+        List<Renlaza.ASMS.Entities.UserInfo> SearchClientbyProjects(string criteria, int[] projects, Renlaza.ASMS.Entities.PageInfo pageClient);
+
+        List<Renlaza.ASMS.Entities.UserInfo> SearchbyItem(string criteria, int itemId, Renlaza.ASMS.Entities.RenlazaType itemType, int projectId);
+
+        void Update(Renlaza.ASMS.Entities.UserInfo user, int[] projects, Renlaza.ASMS.Entities.RenlazaType _RegisterType);
     }
 }

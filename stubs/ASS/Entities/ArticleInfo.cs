@@ -6,29 +6,29 @@ namespace Renlaza.ASS.Entities
 
     public partial class ArticleInfo
     {
-        public string /*guess*/ Additionals { get; set; }
+        public List<Renlaza.ASMS.Entities.FieldDataInfo> Additionals { get; set; }
 
         public int AuthorId { get; set; }
 
         public string AuthorName { get; set; }
 
-        public int ClassId { get; set; }
+        public int? ClassId { get; set; }
 
         public string Content { get; set; }
 
         public string Description { get; set; }
 
-        public string /*guess*/ Fields { get; set; }
+        public Renlaza.ASS.Entities.FieldArticle Fields { get; set; }
 
-        public int GroupId { get; set; }
+        public int? GroupId { get; set; }
 
         public string GroupName { get; set; }
 
-        public string HitTotal { get; set; }
+        public double? HitTotal { get; set; }
 
         public int Id { get; set; }
 
-        public int InterfaceId { get; set; }
+        public string InterfaceId { get; set; }
 
         public bool isFavorite { get; set; }
 
@@ -42,23 +42,23 @@ namespace Renlaza.ASS.Entities
 
         public DateTime? OpenedDate { get; set; }
 
-        public int ProjectId { get; set; }
+        public int? ProjectId { get; set; }
 
-        public string /*guess*/ ProjectName { get; set; }
+        public string ProjectName { get; set; }
 
-        public string Public { get; set; }
+        public int Public { get; set; }
 
-        public string RatingTotal { get; set; }
+        public double? RatingTotal { get; set; }
 
         public int ReasonId { get; set; }
 
         public string ReasonName { get; set; }
 
-        public int ResponsibleId { get; set; }
+        public int? ResponsibleId { get; set; }
 
         public string ResponsibleName { get; set; }
 
-        public int StateId { get; set; }
+        public int? StateId { get; set; }
 
         public string StateName { get; set; }
 
@@ -68,7 +68,7 @@ namespace Renlaza.ASS.Entities
 
         public string Title { get; set; }
 
-        public int TypeId { get; set; }
+        public int? TypeId { get; set; }
 
         public string TypeName { get; set; }
 

@@ -12,7 +12,7 @@ namespace Renlaza.ASS.Interfaces
 
         void AddCI(int id, int relatedItemId, int relationTypeId);
 
-        void AddFavorite(object id0, int id1);
+        void AddFavorite(int userId, int articleId);
 
         void AddHit(Renlaza.ASS.Entities.HitInfo hitInfo);
 
@@ -24,13 +24,13 @@ namespace Renlaza.ASS.Interfaces
 
         void DeleteCI(int id, int relatedItemId, int relationTypeId);
 
-        void DeleteFavorite(object id0, int id1);
+        void DeleteFavorite(int userId, int articleId);
 
         Renlaza.ASS.Entities.ArticleInfo GetObject(int? id);
 
-        bool HasRating(int id, object value);
+        bool HasRating(int id, int userId);
 
-        bool IsFavorite(int id0, object id1);
+        bool IsFavorite(int id, int userId);
 
         List<Renlaza.ASS.Entities.ArticleInfo> List(int[] projects, int[] categories, int[] models, Renlaza.ASMS.Entities.PageInfo pageInfo, Renlaza.ASMS.Entities.RepositoryType _Repository);
 
@@ -38,15 +38,15 @@ namespace Renlaza.ASS.Interfaces
 
         List<Renlaza.ASS.Entities.ArticleInfo> ListbyChild(int id, int value, Renlaza.ASMS.Entities.RepositoryType repository);
 
-        object /*guess*/ ListbyCI(int id, Renlaza.ASMS.Entities.RepositoryType repository);
+        List<Renlaza.ASS.Entities.ArticleInfo> ListbyCI(int id, Renlaza.ASMS.Entities.RepositoryType repository);
 
         List<Renlaza.ASS.Entities.ArticleInfo> ListbyCI(int id, int value, Renlaza.ASMS.Entities.RepositoryType repository);
 
-        object /*guess*/ ListbyItem(int? id);
+        List<Renlaza.ASS.Entities.ArticleInfo> ListbyItem(int id);
 
         List<Renlaza.ASS.Entities.ArticleInfo> ListbyItem(int _id, Renlaza.ASMS.Entities.RepositoryType _repository);
 
-        object /*guess*/ ListbyItem(int _id, int _type, Renlaza.ASMS.Entities.RepositoryType _repository);
+        List<Renlaza.ASS.Entities.ArticleInfo> ListbyItem(int _id, int _type, Renlaza.ASMS.Entities.RepositoryType _repository);
 
         List<Renlaza.ASS.Entities.ArticleInfo> ListbyParent(int id, Renlaza.ASMS.Entities.RepositoryType repository);
 
@@ -58,31 +58,31 @@ namespace Renlaza.ASS.Interfaces
 
         List<Renlaza.ASS.Entities.ArticleInfo> ListLastTenAdded(object p0, int id);
 
-        List<Renlaza.ASS.Entities.ArticleInfo> ListLastTenAdded(int p0, int projectId, object p2, int categoryId);
+        List<Renlaza.ASS.Entities.ArticleInfo> ListLastTenAdded(int? p0, int? projectId, object p2, int? categoryId);
 
-        List<Renlaza.ASS.Entities.ArticleInfo> ListLastTenAddedPublic(int id);
+        List<Renlaza.ASS.Entities.ArticleInfo> ListLastTenAddedPublic(int idCategory);
 
-        List<Renlaza.ASS.Entities.ArticleInfo> ListLastTenAddedPublic(int p0, int projectId, object p2, int categoryId);
+        List<Renlaza.ASS.Entities.ArticleInfo> ListLastTenAddedPublic(int? p0, int? projectId, object p2, int? categoryId);
 
         List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenMostVisited(int idCategory);
 
         List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenMostVisited(object p0, int id);
 
-        List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenMostVisited(int p0, int projectId, object p2, int categoryId);
+        List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenMostVisited(int? p0, int? projectId, object p2, int? categoryId);
 
-        List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenMostVisitedPublic(int id);
+        List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenMostVisitedPublic(int idCategory);
 
-        List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenMostVisitedPublic(int p0, int projectId, object p2, int categoryId);
+        List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenMostVisitedPublic(int? p0, int? projectId, object p2, int? categoryId);
 
         List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenQualified(int idCategory);
 
         List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenQualified(object p0, int id);
 
-        List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenQualified(int p0, int projectId, object p2, int categoryId);
+        List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenQualified(int? p0, int? projectId, object p2, int? categoryId);
 
-        List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenQualifiedPublic(int id);
+        List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenQualifiedPublic(int idCategory);
 
-        List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenQualifiedPublic(int p0, int projectId, object p2, int categoryId);
+        List<Renlaza.ASS.Entities.ArticleInfo> ListTopTenQualifiedPublic(int? p0, int? projectId, object p2, int? categoryId);
 
         void ReOpen(int id);
 
@@ -96,7 +96,7 @@ namespace Renlaza.ASS.Interfaces
 
         List<Renlaza.ASS.Entities.ArticleInfo> SearchnoFolder(string filter, int projectId, int itemId);
 
-        object /*guess*/ SearchnoItem(string criteria, int projectId, int id, int relationTypeId);
+        List<Renlaza.ASS.Entities.ArticleInfo> SearchnoItem(string criteria, int projectId, int id, int relationTypeId);
 
         List<Renlaza.ASS.Entities.ArticleInfo> SearchNotPublic(string search, int[] projects, int[] categories, int[] models, Renlaza.ASMS.Entities.PageInfo pageInfo);
 

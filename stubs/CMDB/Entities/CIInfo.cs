@@ -8,7 +8,7 @@ namespace Renlaza.CMDB.Entities
     {
         public DateTime? AcceptDate { get; set; }
 
-        public string /*guess*/ Additionals { get; set; }
+        public List<Renlaza.ASMS.Entities.FieldDataInfo> Additionals { get; set; }
 
         public string AssetTag { get; set; }
 
@@ -22,7 +22,7 @@ namespace Renlaza.CMDB.Entities
 
         public string BrandName { get; set; }
 
-        public int CategoryId { get; set; }
+        public int? CategoryId { get; set; }
 
         public string CategoryImage { get; set; }
 
@@ -52,9 +52,9 @@ namespace Renlaza.CMDB.Entities
 
         public DateTime? InstallationDate { get; set; }
 
-        public int /*guess*/ IntegrationId { get; set; }
+        public int? IntegrationId { get; set; }
 
-        public int /*guess*/ InterfaceId { get; set; }
+        public string InterfaceId { get; set; }
 
         public bool? isClosed { get; set; }
 
@@ -90,23 +90,23 @@ namespace Renlaza.CMDB.Entities
 
         public string /*guess*/ ResidualValue { get; set; }
 
-        public int ResponsibleId { get; set; }
+        public int? ResponsibleId { get; set; }
 
         public string ResponsibleName { get; set; }
 
         public string /*guess*/ RFID { get; set; }
 
-        public string /*guess*/ RiskLevel { get; set; }
+        public Renlaza.ASMS.Entities.RiskLevel? RiskLevel { get; set; }
 
         public string Serial { get; set; }
 
-        public int StateId { get; set; }
+        public int? StateId { get; set; }
 
         public string StateName { get; set; }
 
         public string StringStatusColor { get; set; }
 
-        public string Type { get; set; }
+        public Renlaza.ASMS.Entities.RenlazaType Type { get; set; }
 
         public string UnitId { get; set; }
 
@@ -116,6 +116,6 @@ namespace Renlaza.CMDB.Entities
 
         public string /*guess*/ UsefulLife { get; set; }
 
-        public string Version { get; set; }
+        public int? Version { get; set; }
     }
 }

@@ -36,15 +36,23 @@ namespace Renlaza.CMDB.Interfaces
 
         List<Renlaza.CMDB.Entities.CIInfo> ListbyArticle(int id, Renlaza.ASMS.Entities.RenlazaType value, Renlaza.ASMS.Entities.RepositoryType repository);
 
+        List<Renlaza.CMDB.Entities.CIInfo> ListbyArticle(int id, int relationTypeId, Renlaza.ASMS.Entities.RepositoryType repository);
+
         List<Renlaza.CMDB.Entities.CIInfo> ListbyBaseLine(int value0, int value1);
 
         List<Renlaza.CMDB.Entities.CIInfo> ListbyChild(int id0, int id1, Renlaza.ASMS.Entities.RepositoryType request);
 
-        object /*guess*/ ListbyItem(int? id, Renlaza.ASMS.Entities.RenlazaType configurationItem);
+        List<Renlaza.CMDB.Entities.CIInfo> ListbyChild(int id, Renlaza.ASMS.Entities.RenlazaType relatedItemType, Renlaza.ASMS.Entities.RepositoryType repository);
 
-        object /*guess*/ ListbyItem(int _id, int _type, Renlaza.ASMS.Entities.RepositoryType _repository);
+        List<Renlaza.CMDB.Entities.CIInfo> ListbyItem(int id, Renlaza.ASMS.Entities.RenlazaType type);
+
+        List<Renlaza.CMDB.Entities.CIInfo> ListbyItem(int _id, int _type, Renlaza.ASMS.Entities.RepositoryType _repository);
+
+        List<Renlaza.CMDB.Entities.CIInfo> ListbyItem(int _id, Renlaza.ASMS.Entities.RenlazaType _type, Renlaza.ASMS.Entities.RepositoryType _repository);
 
         List<Renlaza.CMDB.Entities.CIInfo> ListbyParent(int id0, int id1, Renlaza.ASMS.Entities.RepositoryType request);
+
+        List<Renlaza.CMDB.Entities.CIInfo> ListbyParent(int id, Renlaza.ASMS.Entities.RenlazaType relatedItemType, Renlaza.ASMS.Entities.RepositoryType repository);
 
         List<Renlaza.CMDB.Entities.CIInfo> ListbyResponsible(int id, int[] projectsArray, object p2, object p3, object p4, Renlaza.ASMS.Entities.PageInfo page, Renlaza.ASMS.Entities.RepositoryType value);
 
@@ -52,7 +60,7 @@ namespace Renlaza.CMDB.Interfaces
 
         List<Renlaza.CMDB.Entities.CIInfo> Search(string filter, int id, object p2, object p3, Renlaza.ASMS.Entities.RenlazaType ci);
 
-        object /*guess*/ Search(string criteria, int id, object p2, object p3, Renlaza.ASMS.Entities.RenlazaType service, object p5);
+        List<Renlaza.CMDB.Entities.CIInfo> Search(string criteria, int id, object p2, object p3, Renlaza.ASMS.Entities.RenlazaType service, object p5);
 
         List<Renlaza.CMDB.Entities.CIInfo> Search(string criteria, int[] projects, int[] p2, int[] p3, Renlaza.ASMS.Entities.RenlazaType[] projectRenlazaType, Renlaza.ASMS.Entities.PageInfo pageClient, Renlaza.ASMS.Entities.RepositoryType production);
 
@@ -60,7 +68,7 @@ namespace Renlaza.CMDB.Interfaces
 
         List<Renlaza.CMDB.Entities.CIInfo> SearchnoChild(string filter, int projectId, int id, int relationTypeId, Renlaza.ASMS.Entities.RenlazaType relatedItemType);
 
-        object /*guess*/ SearchnoItem(string criteria, int projectId, int id, int relationTypeId, Renlaza.ASMS.Entities.RenlazaType relatedItemType);
+        List<Renlaza.CMDB.Entities.CIInfo> SearchnoItem(string criteria, int projectId, int id, int relationTypeId, Renlaza.ASMS.Entities.RenlazaType relatedItemType);
 
         void Update(Renlaza.CMDB.Entities.CIInfo ciInfo);
 

@@ -22,7 +22,7 @@ namespace Renlaza.Common.Entities
 
         public string /*guess*/ Severity { get; set; }
 
-        public string Status { get; set; }
+        public AlertStatusCode Status { get; set; }
 
         public string /*guess*/ Title { get; set; }
     }

@@ -14,7 +14,7 @@ namespace Renlaza.Common.Entities
 
         public string Search { get; set; }
 
-        public string /*guess*/ SortDirection { get; set; }
+        public SortDirectionCode SortDirection { get; set; }
 
         public int StartIndex { get; set; }
     }

@@ -16,7 +16,7 @@ namespace Renlaza.Common.Entities
 
         public int Order { get; set; }
 
-        public int ParentId { get; set; }
+        public int? ParentId { get; set; }
 
         public int Status { get; set; }
 

@@ -6,7 +6,7 @@ namespace Renlaza.Common.Entities
 
     public partial class DocumentInfo
     {
-        public string /*guess*/ CreatedBy { get; set; }
+        public int CreatedBy { get; set; }
 
         public DateTime? CreationDate { get; set; }
 

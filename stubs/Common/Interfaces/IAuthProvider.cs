@@ -6,6 +6,6 @@ namespace Renlaza.Common.Interfaces
 
     public partial interface IAuthProvider
     {
-        object /*guess*/ Get(int providerId);
+        Renlaza.Common.Entities.AuthProviderInfo Get(int providerId);
     }
 }

@@ -6,6 +6,14 @@ namespace Renlaza.Common.Security
 
     public partial class RenlazaIdentity
     {
-        public static string /*guess*/ Current { get; set; }
+        public static RenlazaIdentity Current { get; set; }
+
+        public int Id { get; set; }
+
+        public string Name { get; set; }
+
+        public int ProviderId { get; set; }
+
+        public TimeZoneInfo TimeZone { get; set; }
     }
 }

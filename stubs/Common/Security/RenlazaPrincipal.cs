@@ -6,8 +6,19 @@ namespace Renlaza.Common.Security
 
     public partial class RenlazaPrincipal
     {
-        public static string /*guess*/ Current { get; set; }
+        public static RenlazaPrincipal Current { get; set; }
 
-        public string /*guess*/ RenlazaIdentity { get; set; }
+        public RenlazaIdentity RenlazaIdentity { get; set; }
+
+        public List<Renlaza.Common.Entities.PermissionAppInfo> Permissions { get; set; }
+
+        public int TenantId { get; set; }
+
+        public string Token { get; set; }
+
+        public bool HasPermission(string permissionKey)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -6,8 +6,8 @@ namespace Renlaza.Common.Util
 
     public static partial class CommonValues
     {
-        public static int NumberOne { get; set; }
+        public const int NumberOne = 1;
 
-        public static int? NumberZero { get; set; }
+        public const int NumberZero = 0;
     }
 }

@@ -6,6 +6,20 @@ namespace Renlaza.Common.Web
 
     public static partial class Controller
     {
-        public static string /*guess*/ Authentication { get; set; }
+        /// <summary>
+        /// The platform's session handling for the signed-in user.
+        /// </summary>
+        public static class Authentication
+        {
+            public static void StartSession(string userName, string password, int providerId)
+            {
+                throw new NotImplementedException();
+            }
+
+            public static void CloseSession()
+            {
+                throw new NotImplementedException();
+            }
+        }
     }
 }

@@ -21,7 +21,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             throw new NotImplementedException();
         }
 
-        public void SetParameterValue(System.Data.Common.DbCommand command, string p1, string userId)
+        public void SetParameterValue(System.Data.Common.DbCommand command, string parameterName, object value)
         {
             throw new NotImplementedException();
         }

@@ -1,0 +1,159 @@
+// Stand-in for the WCF-in-ASP.NET pieces that Mono's WCF lacks: System.ServiceModel.ServiceConfiguration
+// and System.ServiceModel.Activation.ServiceRoute. A route hands each request to Mono's own WCF
+// handler (SvcHttpHandler) with a host factory that builds a WebServiceHost, lets the service type
+// configure it through its static Configure(ServiceConfiguration) as .NET 4.5 does, and answers a
+// WebFaultException<T> with its status code and its detail as JSON.
+namespace System.ServiceModel
+{
+    using System.Collections.ObjectModel;
+    using System.Linq;
+    using System.ServiceModel.Channels;
+    using System.ServiceModel.Description;
+
+    /// <summary>
+    /// What a service type's static Configure method sees of its host.
+    /// </summary>
+    public class ServiceConfiguration
+    {
+        private readonly ServiceHost host;
+
+        public ServiceConfiguration(ServiceHost host)
+        {
+            this.host = host;
+        }
+
+        public ServiceDescription Description => host.Description;
+
+        public ReadOnlyCollection<Uri> BaseAddresses => host.BaseAddresses;
+
+        /// <summary>
+        /// Adds an endpoint with the binding for each contract of the service and each base address of
+        /// the binding's scheme; gives the endpoints added.
+        /// </summary>
+        public Collection<ServiceEndpoint> EnableProtocol(Binding binding)
+        {
+            var added = new Collection<ServiceEndpoint>();
+            var contracts = host.Description.ServiceType.GetInterfaces().Where(i => i.IsDefined(typeof(ServiceContractAttribute), false));
+            foreach (var address in host.BaseAddresses.Where(a => a.Scheme == binding.Scheme))
+            {
+                foreach (var contract in contracts)
+                {
+                    added.Add(host.AddServiceEndpoint(contract, binding, address));
+                }
+            }
+
+            return added;
+        }
+    }
+}
+
+namespace System.ServiceModel.Activation
+{
+    using System.Linq;
+    using System.Net;
+    using System.Reflection;
+    using System.ServiceModel.Channels;
+    using System.ServiceModel.Description;
+    using System.ServiceModel.Dispatcher;
+    using System.ServiceModel.Web;
+    using System.Web;
+    using System.Web.Routing;
+
+    /// <summary>
+    /// Serves a WCF service type under a route prefix.
+    /// </summary>
+    public class ServiceRoute : Route
+    {
+        private static readonly Type HandlerType = typeof(ServiceHost).Assembly.GetType("System.ServiceModel.Channels.SvcHttpHandler");
+
+        static ServiceRoute()
+        {
+            // Making Mono's handler factory once switches its WCF into ASP.NET mode, so that a host
+            // takes its requests from ASP.NET instead of opening its own listener.
+            Activator.CreateInstance(typeof(ServiceHost).Assembly.GetType("System.ServiceModel.Channels.SvcHttpHandlerFactory"), true);
+        }
+
+        public ServiceRoute(string routePrefix, ServiceHostFactoryBase serviceHostFactory, Type serviceType)
+            : base(routePrefix + "/{*pathInfo}", new RouteHandler(routePrefix, serviceType))
+        {
+        }
+
+        private class RouteHandler : IRouteHandler
+        {
+            private readonly IHttpHandler handler;
+
+            public RouteHandler(string routePrefix, Type serviceType)
+            {
+                handler = (IHttpHandler)Activator.CreateInstance(HandlerType, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                    new object[] { serviceType, typeof(RouteServiceHostFactory), "/" + routePrefix }, null);
+            }
+
+            public IHttpHandler GetHttpHandler(System.Web.Routing.RequestContext requestContext) => handler;
+        }
+    }
+
+    /// <summary>
+    /// Builds the WebServiceHost of a routed service and lets the service type configure it.
+    /// </summary>
+    public class RouteServiceHostFactory : ServiceHostFactory
+    {
+        public override ServiceHostBase CreateServiceHost(string constructorString, Uri[] baseAddresses)
+        {
+            var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(constructorString, false)).FirstOrDefault(t => t != null)
+                ?? Type.GetType(constructorString, true);
+            return CreateServiceHost(type, baseAddresses);
+        }
+
+        protected override ServiceHost CreateServiceHost(Type serviceType, Uri[] baseAddresses)
+        {
+            var host = new WebServiceHost(serviceType, baseAddresses);
+            var configure = serviceType.GetMethod("Configure", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy, null, new[] { typeof(ServiceConfiguration) }, null);
+            configure?.Invoke(null, new object[] { new ServiceConfiguration(host) });
+            host.Description.Behaviors.Add(new WebFaultBehavior());
+            return host;
+        }
+    }
+
+    /// <summary>
+    /// Answers a WebFaultException&lt;T&gt; with its status code and its detail in JSON.
+    /// </summary>
+    internal class WebFaultBehavior : IServiceBehavior, IErrorHandler
+    {
+        public void AddBindingParameters(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase, System.Collections.ObjectModel.Collection<ServiceEndpoint> endpoints, BindingParameterCollection bindingParameters)
+        {
+        }
+
+        public void ApplyDispatchBehavior(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase)
+        {
+            foreach (ChannelDispatcher dispatcher in serviceHostBase.ChannelDispatchers)
+            {
+                dispatcher.ErrorHandlers.Add(this);
+            }
+        }
+
+        public void Validate(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase)
+        {
+        }
+
+        public bool HandleError(Exception error) => true;
+
+        public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
+        {
+            var status = HttpStatusCode.InternalServerError;
+            object detail = error.Message;
+            var type = error.GetType();
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(WebFaultException<>))
+            {
+                status = (HttpStatusCode)type.GetProperty("StatusCode").GetValue(error, null);
+                detail = type.GetProperty("Detail").GetValue(error, null);
+            }
+
+            var serializer = new System.Runtime.Serialization.Json.DataContractJsonSerializer(detail?.GetType() ?? typeof(string));
+            fault = Message.CreateMessage(version, null, detail, serializer);
+            fault.Properties.Add(WebBodyFormatMessageProperty.Name, new WebBodyFormatMessageProperty(WebContentFormat.Json));
+            var response = new HttpResponseMessageProperty { StatusCode = status };
+            response.Headers[HttpResponseHeader.ContentType] = "application/json; charset=utf-8";
+            fault.Properties.Add(HttpResponseMessageProperty.Name, response);
+        }
+    }
+}
