@@ -6,6 +6,7 @@ namespace Renlaza.Stubs
     using System.Collections;
     using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using Newtonsoft.Json.Linq;
 
     /// <summary>
@@ -59,6 +60,50 @@ namespace Renlaza.Stubs
 
                 return (List<T>)table;
             }
+        }
+
+        /// <summary>
+        /// The entity of <typeparamref name="T"/> with that Id, or null.
+        /// </summary>
+        public static T Find<T>(int? id) where T : class
+        {
+            return id == null ? null : Table<T>().FirstOrDefault(x => Equals(IdOf(x), id.Value));
+        }
+
+        /// <summary>
+        /// Adds the entity, giving it the next Id of its table when it has none; gives its Id.
+        /// </summary>
+        public static int Add<T>(T item)
+        {
+            var property = typeof(T).GetProperty("Id");
+            lock (Sync)
+            {
+                var table = Table<T>();
+                if (property != null && (IdOf(item) ?? 0) == 0)
+                {
+                    property.SetValue(item, table.Select(x => IdOf(x) ?? 0).DefaultIfEmpty(0).Max() + 1, null);
+                }
+
+                table.Add(item);
+            }
+
+            return IdOf(item) ?? 0;
+        }
+
+        /// <summary>
+        /// Removes the entity with that Id; tells whether there was one.
+        /// </summary>
+        public static bool Remove<T>(int id)
+        {
+            lock (Sync)
+            {
+                return Table<T>().RemoveAll(x => Equals(IdOf(x), id)) > 0;
+            }
+        }
+
+        private static int? IdOf(object item)
+        {
+            return (int?)item?.GetType().GetProperty("Id")?.GetValue(item, null);
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ using Renlaza.Application.Services;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Article;
 using Renlaza.Common.Util;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Application.Services.Utils;
 using Article = Renlaza.Application.Services.Article;
 using Renlaza.Application.Services.AdditionalFields;

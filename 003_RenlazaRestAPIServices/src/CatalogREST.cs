@@ -1,7 +1,7 @@
 namespace Renlaza.Rest.API.Services
 {
     using Renlaza.Application.Services.Catalog;
-    using Renlaza.Application.Services.Utils.Generic;
+    using static Renlaza.Application.Services.Utils.Generic;
     using Renlaza.Common.Util;
     using Renlaza.Rest.API.Infraestructure;
 

@@ -1,4 +1,3 @@
-using Renlaza.ASDK.AGC.WCF;
 using Renlaza.ASMS.Business;
 using Renlaza.ASMS.Entities;
 using Renlaza.ASMS.Interfaces;
@@ -14,7 +13,7 @@ using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.File;
 using Renlaza.Application.Services.Item;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Rest.API.Infraestructure;
 using Renlaza.Rest.API.Services.Util;
 using MediatR;
@@ -27,6 +26,13 @@ using System.Threading.Tasks;
 using System.Web;
 using File = Renlaza.Application.Services.Utils.File;
 using GetCommand = Renlaza.Application.Services.Note.GetCommand;
+using AddCommand = Renlaza.Application.Services.Ci.AddCommand;
+using AddRelationCommand = Renlaza.Application.Services.Ci.AddRelationCommand;
+using DeleteCommand = Renlaza.Application.Services.Ci.DeleteCommand;
+using DeleteRelationCommand = Renlaza.Application.Services.Ci.DeleteRelationCommand;
+using GetRelationsCommand = Renlaza.Application.Services.Ci.GetRelationsCommand;
+using GetStatesCommand = Renlaza.Application.Services.Category.GetStatesCommand;
+using UpdateCommand = Renlaza.Application.Services.Ci.UpdateCommand;
 
 namespace Renlaza.Rest.API.Services
 {

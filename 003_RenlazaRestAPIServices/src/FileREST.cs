@@ -1,7 +1,6 @@
 using Renlaza.ASMS.Entities;
 using Renlaza.Common.Configuration;
 using Renlaza.Common.Util;
-using Renlaza.Common.Util.Configuration;
 using Renlaza.Rest.API.Infraestructure;
 using System;
 using System.Collections.Generic;
@@ -15,9 +14,9 @@ using System.Web.Hosting;
 namespace Renlaza.Rest.API.Services
 {
     using Application.Services.File;
-    using Application.Services.File.DeleteCommand;
+    using DeleteCommand = Application.Services.File.DeleteCommand;
     using static Application.Services.Utils.File;
-    using Application.Services.Utils.Generic;
+    using static Application.Services.Utils.Generic;
     using Util;
     using System.ServiceModel.Web;
 

@@ -1,6 +1,5 @@
 namespace Renlaza.Rest.API.Services
 {
-    using Renlaza.Common.Logger;
     using Renlaza.Common.Util;
     using Renlaza.Rest.API.Infraestructure;
     using System;

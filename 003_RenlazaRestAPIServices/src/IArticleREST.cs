@@ -4,6 +4,7 @@ using Renlaza.Application.Services.Article;
 using Renlaza.Application.Services.AdditionalFields;
 using Renlaza.Application.Services.File;
 using Renlaza.Application.Services.Note;
+using GetFilesCommand = Renlaza.Application.Services.File.GetFilesCommand;
 
 namespace Renlaza.Rest.API.Services
 {

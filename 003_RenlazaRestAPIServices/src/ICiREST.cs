@@ -8,6 +8,11 @@ using Renlaza.Application.Services.File;
 using Renlaza.Application.Services.Note;
 using Renlaza.Application.Services.Category;
 using Renlaza.Application.Services.Item;
+using AddRelationCommand = Renlaza.Application.Services.Ci.AddRelationCommand;
+using DeleteRelationCommand = Renlaza.Application.Services.Ci.DeleteRelationCommand;
+using GetRelationsCommand = Renlaza.Application.Services.Ci.GetRelationsCommand;
+using GetStatesCommand = Renlaza.Application.Services.Category.GetStatesCommand;
+using UpdateCommand = Renlaza.Application.Services.Ci.UpdateCommand;
 
 namespace Renlaza.Rest.API.Services
 {  

@@ -4,7 +4,7 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Threading.Tasks;
 using Renlaza.Application.Services.File;
-using Renlaza.Application.Services.Utils.File;
+using static Renlaza.Application.Services.Utils.File;
 
 namespace Renlaza.Rest.API.Services
 {

@@ -9,6 +9,7 @@ using System.IO;
 using System.Net;
 using System.ServiceModel;
 using System.ServiceModel.Web;
+using DeleteCommand = Renlaza.Application.Services.Item.DeleteCommand;
 
 namespace Renlaza.Rest.API.Services
 {

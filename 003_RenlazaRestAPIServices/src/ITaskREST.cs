@@ -5,6 +5,9 @@ namespace Renlaza.Rest.API.Services
     using Renlaza.Application.Services.Interface;
     using Renlaza.Application.Services.Item;
     using Renlaza.Application.Services.Task;
+    using AddCommand = Renlaza.Application.Services.Task.AddCommand;
+    using DeleteCommand = Renlaza.Application.Services.Task.DeleteCommand;
+    using UpdateCommand = Renlaza.Application.Services.Task.UpdateCommand;
 
     /// <summary>
     /// Servicios Rest relacionados con actividades.

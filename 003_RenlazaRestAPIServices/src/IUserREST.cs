@@ -7,6 +7,8 @@ namespace Renlaza.Rest.API.Services
     using Renlaza.Application.Services.AdditionalFields;
     using Renlaza.Application.Services.Item;
     using Renlaza.Application.Services.User;
+    using AddCommand = Renlaza.Application.Services.User.AddCommand;
+    using UpdateCommand = Renlaza.Application.Services.User.UpdateCommand;
 
     /// <summary>
     /// Servicios Rest relacionados con los usuarios.

@@ -20,7 +20,8 @@ using Renlaza.Application.Services.Project;
 using Renlaza.Application.Services.Risk;
 using Renlaza.Application.Services.Template;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
+using DeleteCommand = Renlaza.Application.Services.Item.DeleteCommand;
 
 namespace Renlaza.Rest.API.Services
 {

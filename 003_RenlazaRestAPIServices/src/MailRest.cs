@@ -10,7 +10,7 @@ using Renlaza.ASMS.Entities;
 using System.Net;
 using Renlaza.Rest.API.Services.Util;
 using static Renlaza.Application.Services.Utils.File;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Rest.API.Infraestructure;
 
 namespace Renlaza.Rest.API.Services

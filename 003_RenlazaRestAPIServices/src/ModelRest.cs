@@ -3,7 +3,7 @@ using MediatR;
 using Renlaza.ASMS.Entities;
 using Renlaza.Application.Services.Interface;
 using Renlaza.Application.Services.Model;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Util;
 using Renlaza.Rest.API.Infraestructure;
 

@@ -3,7 +3,7 @@ namespace Renlaza.Rest.API.Services
     using System;
     using Renlaza.Common.Util;
     using Renlaza.Application.Services.Risk;
-    using Renlaza.Application.Services.Utils.Generic;
+    using static Renlaza.Application.Services.Utils.Generic;
     using Renlaza.Rest.API.Infraestructure;
 
     public class RiskREST : AuthenticatedWebServiceBase, IRiskREST

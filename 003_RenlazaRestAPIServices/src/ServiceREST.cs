@@ -1,7 +1,5 @@
-using Renlaza.Application.Services.Interfaces.Services.ServiceREST;
-using Renlaza.Application.Services.Queries.Service;
 using Renlaza.Application.Services.Service;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Util;
 using Renlaza.Rest.API.Infraestructure;

@@ -1,6 +1,3 @@
-using Renlaza.Application.Services.Commands.Setting;
-using Renlaza.Application.Services.Interfaces.Services.Setting;
-using Renlaza.Application.Services.Queries.Setting;
 using Renlaza.Application.Services.Setting;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Util;

@@ -1,7 +1,5 @@
-using Renlaza.Application.Services.Interfaces.Services.StateREST;
-using Renlaza.Application.Services.Queries.State;
 using Renlaza.Application.Services.State;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Util;
 using Renlaza.Rest.API.Infraestructure;
 using System;

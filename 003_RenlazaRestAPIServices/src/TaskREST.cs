@@ -2,15 +2,17 @@ namespace Renlaza.Rest.API.Services
 {
     using System;
     using System.Collections.Generic;
-    using Renlaza.Application.Main;
     using Renlaza.Application.Services.Interface;
     using Renlaza.Application.Services.Item;
     using Renlaza.Application.Services.Task;
-    using Renlaza.Application.Services.Utils.Generic;
+    using static Renlaza.Application.Services.Utils.Generic;
     using Renlaza.ASMS.Entities;
     using Renlaza.Common.Util;
     using Renlaza.Rest.API.Infraestructure;
     using Renlaza.Rest.API.Services.Util;
+    using AddCommand = Renlaza.Application.Services.Task.AddCommand;
+    using DeleteCommand = Renlaza.Application.Services.Task.DeleteCommand;
+    using UpdateCommand = Renlaza.Application.Services.Task.UpdateCommand;
 
     /// <summary>
     /// Each endpoint follows the same pattern: check and normalise the request, then hand it to

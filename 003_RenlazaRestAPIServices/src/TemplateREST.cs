@@ -1,7 +1,6 @@
 namespace Renlaza.Rest.API.Services
 {
     using System;
-    using Renlaza.Application.Main;
     using Renlaza.Application.Services.Template;
     using Renlaza.ASMS.Entities;
     using Renlaza.Common.Util;

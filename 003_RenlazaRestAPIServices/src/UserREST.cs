@@ -15,7 +15,9 @@ using System.Threading.Tasks;
 using System.IO;
 using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
+using AddCommand = Renlaza.Application.Services.User.AddCommand;
+using UpdateCommand = Renlaza.Application.Services.User.UpdateCommand;
 
 namespace Renlaza.Rest.API.Services
 {

@@ -133,6 +133,8 @@ namespace Renlaza.ASMS.Entities
         ServiceManagement = 125,
         KnowledgeBaseArticle = 126,
         CMDB = 127,
+        CierreMultiple = 128,
+        AfterHourAction = 129,
     }
 
     public enum RenlazaConsoleType
@@ -166,6 +168,7 @@ namespace Renlaza.ASMS.Entities
         USDK = 27,
         End_user = 28,
         Cmdb = 29,
+        Modern = 30,
     }
 
     public enum RepositoryType
@@ -425,10 +428,6 @@ namespace Renlaza.ASMS.Entities
     {
     }
 
-    public partial class ResponseData
-    {
-    }
-
     public partial class RiskAnswerInfo
     {
     }
@@ -516,6 +515,7 @@ namespace Renlaza.ASMS.Entities
         CommentaryApprovalAcceptedStateChanged = 7,
         CommentaryApprovalDeniedStateChanged = 8,
         Note = 9,
+        History = 10,
     }
 
     public enum PermissionsType

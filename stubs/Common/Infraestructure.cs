@@ -9,6 +9,14 @@ namespace Renlaza.Common.Infraestructure
     public class ApplicationInstance
     {
         public IUnityContainer ApplicationContainer { get; } = new UnityContainer();
+
+        /// <summary>
+        /// The service registered in the application container for <typeparamref name="T"/>.
+        /// </summary>
+        public T Resolve<T>()
+        {
+            return ApplicationContainer.Resolve<T>();
+        }
     }
 
     /// <summary>

@@ -5,6 +5,12 @@ namespace Renlaza.Common.Util
     using System.Collections.Generic;
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public partial class MaxLengthAttribute : Attribute
+    {
+        public int MaxLength { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public partial class RequiredAttribute : Attribute
     {
     }

@@ -2,7 +2,8 @@
 // and System.ServiceModel.Activation.ServiceRoute. A route hands each request to Mono's own WCF
 // handler (SvcHttpHandler) with a host factory that builds a WebServiceHost, lets the service type
 // configure it through its static Configure(ServiceConfiguration) as .NET 4.5 does, and answers a
-// WebFaultException<T> with its status code and its detail as JSON.
+// WebFaultException<T> with its status code and its detail as JSON. The service's external authorization
+// policies are evaluated for each request, as WCF does.
 namespace System.ServiceModel
 {
     using System.Collections.ObjectModel;
@@ -110,7 +111,84 @@ namespace System.ServiceModel.Activation
             var configure = serviceType.GetMethod("Configure", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy, null, new[] { typeof(ServiceConfiguration) }, null);
             configure?.Invoke(null, new object[] { new ServiceConfiguration(host) });
             host.Description.Behaviors.Add(new WebFaultBehavior());
+            var authorization = host.Description.Behaviors.Find<ServiceAuthorizationBehavior>();
+            if (authorization?.PrincipalPermissionMode == PrincipalPermissionMode.Custom && authorization.ExternalAuthorizationPolicies != null)
+            {
+                host.Description.Behaviors.Add(new AuthorizationPoliciesBehavior(authorization.ExternalAuthorizationPolicies));
+            }
             return host;
+        }
+    }
+
+    /// <summary>
+    /// Evaluates the service's external authorization policies for each request and makes the
+    /// principal they give the request's, as WCF does in PrincipalPermissionMode.Custom.
+    /// </summary>
+    internal class AuthorizationPoliciesBehavior : IServiceBehavior, IDispatchMessageInspector
+    {
+        private readonly System.Collections.ObjectModel.ReadOnlyCollection<System.IdentityModel.Policy.IAuthorizationPolicy> policies;
+
+        public AuthorizationPoliciesBehavior(System.Collections.ObjectModel.ReadOnlyCollection<System.IdentityModel.Policy.IAuthorizationPolicy> policies)
+        {
+            this.policies = policies;
+        }
+
+        public void AddBindingParameters(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase, System.Collections.ObjectModel.Collection<ServiceEndpoint> endpoints, BindingParameterCollection bindingParameters)
+        {
+        }
+
+        public void ApplyDispatchBehavior(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase)
+        {
+            foreach (ChannelDispatcher dispatcher in serviceHostBase.ChannelDispatchers)
+            {
+                foreach (var endpoint in dispatcher.Endpoints)
+                {
+                    endpoint.DispatchRuntime.MessageInspectors.Add(this);
+                }
+            }
+        }
+
+        public void Validate(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase)
+        {
+        }
+
+        public object AfterReceiveRequest(ref Message request, IClientChannel channel, InstanceContext instanceContext)
+        {
+            var context = new Context();
+            foreach (var policy in policies)
+            {
+                object state = null;
+                policy.Evaluate(context, ref state);
+            }
+
+            object principal;
+            if (context.Properties.TryGetValue("Principal", out principal) && principal is System.Security.Principal.IPrincipal)
+            {
+                System.Threading.Thread.CurrentPrincipal = (System.Security.Principal.IPrincipal)principal;
+            }
+
+            return null;
+        }
+
+        public void BeforeSendReply(ref Message reply, object correlationState)
+        {
+        }
+
+        private class Context : System.IdentityModel.Policy.EvaluationContext
+        {
+            private readonly System.Collections.Generic.List<System.IdentityModel.Claims.ClaimSet> claimSets = new System.Collections.Generic.List<System.IdentityModel.Claims.ClaimSet>();
+
+            public override System.Collections.ObjectModel.ReadOnlyCollection<System.IdentityModel.Claims.ClaimSet> ClaimSets => claimSets.AsReadOnly();
+
+            public override int Generation => claimSets.Count;
+
+            public override System.Collections.Generic.IDictionary<string, object> Properties { get; } = new System.Collections.Generic.Dictionary<string, object>();
+
+            public override void AddClaimSet(System.IdentityModel.Policy.IAuthorizationPolicy policy, System.IdentityModel.Claims.ClaimSet claimSet) => claimSets.Add(claimSet);
+
+            public override void RecordExpirationTime(DateTime expirationTime)
+            {
+            }
         }
     }
 
@@ -139,7 +217,7 @@ namespace System.ServiceModel.Activation
 
         public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
         {
-            var status = HttpStatusCode.InternalServerError;
+            var status = error is System.Security.SecurityException ? HttpStatusCode.Forbidden : HttpStatusCode.InternalServerError;
             object detail = error.Message;
             var type = error.GetType();
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(WebFaultException<>))

@@ -54,5 +54,14 @@ namespace Renlaza.Application.Services.Entities
 
         [DataMember(Name = "visible")]
         public bool /*guess*/ Visible { get; set; }
+
+        [DataMember(Name = "catalogId")]
+        public int? CatalogId { get; set; }
+
+        [DataMember(Name = "inputStream")]
+        public System.IO.Stream InputStream { get; set; }
+
+        [DataMember(Name = "projectId")]
+        public int? ProjectId { get; set; }
     }
 }

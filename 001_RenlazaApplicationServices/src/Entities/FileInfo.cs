@@ -30,5 +30,8 @@ namespace Renlaza.Application.Services.Entities
 
         [DataMember(Name = "userName")]
         public string /*guess*/ UserName { get; set; }
+
+        [DataMember(Name = "url")]
+        public string /*guess*/ Url { get; set; }
     }
 }

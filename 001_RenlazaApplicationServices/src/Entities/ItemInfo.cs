@@ -254,7 +254,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ RegistryTypeName { get; set; }
 
         [DataMember(Name = "relation")]
-        public List<Renlaza.ASMS.Entities.ResponseData> Relation { get; set; }
+        public List<ResponseData> Relation { get; set; }
 
         [DataMember(Name = "responsibleId")]
         public int? ResponsibleId { get; set; }
@@ -330,5 +330,14 @@ namespace Renlaza.Application.Services.Entities
 
         [DataMember(Name = "urgencyName")]
         public string /*guess*/ UrgencyName { get; set; }
+
+        [DataMember(Name = "estimatedCost")]
+        public double EstimatedCost { get; set; }
+
+        [DataMember(Name = "itemType")]
+        public string ItemType { get; set; }
+
+        [DataMember(Name = "realCost")]
+        public double RealCost { get; set; }
     }
 }

@@ -186,5 +186,11 @@ namespace Renlaza.Application.Services.Entities
 
         [DataMember(Name = "typeName")]
         public string /*guess*/ TypeName { get; set; }
+
+        [DataMember(Name = "created")]
+        public long? Created { get; set; }
+
+        [DataMember(Name = "ispublic")]
+        public bool Ispublic { get; set; }
     }
 }

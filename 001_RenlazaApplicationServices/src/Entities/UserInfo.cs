@@ -162,5 +162,10 @@ namespace Renlaza.Application.Services.Entities
 
         [DataMember(Name = "userName")]
         public string /*guess*/ UserName { get; set; }
+
+        public void NotNull(string p0)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

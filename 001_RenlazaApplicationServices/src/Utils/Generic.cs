@@ -10,6 +10,13 @@ namespace Renlaza.Application.Services.Utils
             All = 0,
             Child = 1,
             Parent = 2,
+            Flat = 3,
+            Tree = 4,
+            Nested = 5,
+            Hierarchical = 6,
+            Direct = 7,
+            ChildrenCategory = 8,
+            CategoryWithSerivicesAssociated = 9,
         }
 
         /// <summary>
@@ -88,6 +95,18 @@ namespace Renlaza.Application.Services.Utils
             Activo = 6,
             User = 7,
             NoConcept = 8,
+            None = 9,
+            Others = 10,
+            Undefined = 11,
+            Ticket = 12,
+            Task = 13,
+            MassiveCommentTask = 14,
+            UserApplicant = 15,
+            TicketCI = 16,
+            Request = 17,
+            PostsBP = 18,
+            LevelService = 19,
+            Contact = 20,
         }
 
         /// <summary>
@@ -143,7 +162,35 @@ namespace Renlaza.Application.Services.Utils
             /// <summary>
             /// Service
             /// </summary>
-            Service = 7
+            Service = 7,
+            /// <summary>
+            /// Items
+            /// </summary>
+            Items = 8,
+            /// <summary>
+            /// ItemsOnly
+            /// </summary>
+            ItemsOnly = 9,
+            /// <summary>
+            /// Operatives
+            /// </summary>
+            Operatives = 10,
+            /// <summary>
+            /// ProjectClient
+            /// </summary>
+            ProjectClient = 11,
+            /// <summary>
+            /// OpenProjects
+            /// </summary>
+            OpenProjects = 12,
+            /// <summary>
+            /// ClosedProjects
+            /// </summary>
+            ClosedProjects = 13,
+            /// <summary>
+            /// OpenedClosedProjects
+            /// </summary>
+            OpenedClosedProjects = 14,
         }
 
         /// <summary>
@@ -165,6 +212,14 @@ namespace Renlaza.Application.Services.Utils
             /// search by users.
             /// </summary>
             User = 3,
+            /// <summary>
+            /// HTML
+            /// </summary>
+            HTML = 4,
+            /// <summary>
+            /// JSON
+            /// </summary>
+            JSON = 5,
         }
 
         /// <summary>
@@ -204,6 +259,10 @@ namespace Renlaza.Application.Services.Utils
             /// CI
             /// </summary>
             CI = 7,
+            /// <summary>
+            /// AdditionalFields
+            /// </summary>
+            AdditionalFields = 8,
         }
     }
 }

@@ -3,13 +3,11 @@ namespace Renlaza.Rest.API.Services.ClientServiceLayer
     using System;
     using System.Collections.Generic;
     using Renlaza.Application.Services.AdditionalFields;
-    using Renlaza.Application.Services.Utils.Generic;
+    using static Renlaza.Application.Services.Utils.Generic;
     using Renlaza.ASMS.Entities;
     using Renlaza.Common.Exceptions;
-    using Renlaza.Common.Queries;
     using Renlaza.Common.Util;
     using Renlaza.Rest.API.Infraestructure;
-    using Renlaza.Rest.API.Resources;
     using Renlaza.Rest.API.Services.ClientServiceLayer.Entities;
     using Renlaza.Rest.API.Services.ClientServiceLayer.Interfaces;
     using Renlaza.Rest.API.Services.ClientServiceLayer.Utils;

@@ -1,5 +1,5 @@
 using Renlaza.Application.Services.File;
-using Renlaza.Application.Services.Utils.Generic;
+using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.ASMS.Entities;
 using Renlaza.Common.Util;
 using Renlaza.Rest.API.Infraestructure;

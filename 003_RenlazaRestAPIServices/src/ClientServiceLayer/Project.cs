@@ -3,7 +3,7 @@ namespace Renlaza.Rest.API.Services.ClientServiceLayer
     using Renlaza.Application.Services.Item;
     using Renlaza.Application.Services.Project;
     using Renlaza.Application.Services.User;
-    using Renlaza.Application.Services.Utils.Generic;
+    using static Renlaza.Application.Services.Utils.Generic;
     using Renlaza.Common.Exceptions;
     using Renlaza.Rest.API.Infraestructure;
     using Renlaza.Rest.API.Services.ClientServiceLayer.Entities;
@@ -16,6 +16,7 @@ namespace Renlaza.Rest.API.Services.ClientServiceLayer
     using System.ServiceModel;
     using USDK = Renlaza.Application.Services.Entities.USDK;
     using System.ServiceModel.Web;
+    using Renlaza.Common.Util;
 
     /// <summary>
     /// Servicio con los métodos básicos de la interfaz USD Web

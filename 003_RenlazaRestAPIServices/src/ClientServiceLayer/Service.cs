@@ -10,6 +10,7 @@ namespace Renlaza.Rest.API.Services.ClientServiceLayer
     using System.Collections.Generic;
     using System.ServiceModel;
     using System.ServiceModel.Web;
+    using Renlaza.Common.Util;
 
     /// <summary>
     /// Servicio que contiene los métodos básicos de la interfaz USD Web

@@ -19,7 +19,7 @@ namespace Renlaza.Rest.API.Services.Integrations
             DBConfig = new DbConfigurationInfo()
             {
                 ConnectionString = ConfigurationManager.ConnectionStrings["RenlazaConn"].ConnectionString,
-                Provider = ConfigurationManager.ConnectionStrings["Arandaconn"].ProviderName,
+                Provider = ConfigurationManager.ConnectionStrings["RenlazaConn"].ProviderName,
                 Schema = "dbo"
             };
 
@@ -28,7 +28,7 @@ namespace Renlaza.Rest.API.Services.Integrations
 
             // For the Oracle managed provider the schema comes from the connection string,
             // overriding the "dbo" set above; other providers keep "dbo".
-            if (ConfigurationManager.ConnectionStrings["Arandaconn"].ProviderName == "Oracle.ManagedDataAccess.Client")
+            if (ConfigurationManager.ConnectionStrings["RenlazaConn"].ProviderName == "Oracle.ManagedDataAccess.Client")
             {
                 DBConfig.Schema = Connections.GetSchemaConnection(DBConfig.ConnectionString);
             }

@@ -24,7 +24,7 @@ namespace Renlaza.Rest.API.Services.Integrations
             };
             Logger = new LogChat();
 
-            if (ConfigurationManager.ConnectionStrings["Arandaconn"].ProviderName == "Oracle.ManagedDataAccess.Client")
+            if (ConfigurationManager.ConnectionStrings["RenlazaConn"].ProviderName == "Oracle.ManagedDataAccess.Client")
             {
                 Configuration.Schema = Connections.GetSchemaConnection(Configuration.ConnectionString);
             }

@@ -23,11 +23,11 @@ namespace Renlaza.Rest.API.Services.Integrations
             DBConfig = new DbConfigurationInfo
             {
                 ConnectionString = ConfigurationManager.ConnectionStrings["RenlazaConn"].ConnectionString,
-                Provider = ConfigurationManager.ConnectionStrings["Arandaconn"].ProviderName,
+                Provider = ConfigurationManager.ConnectionStrings["RenlazaConn"].ProviderName,
                 Schema = "dbo",
             };
 
-            if (ConfigurationManager.ConnectionStrings["Arandaconn"].ProviderName == "Oracle.ManagedDataAccess.Client")
+            if (ConfigurationManager.ConnectionStrings["RenlazaConn"].ProviderName == "Oracle.ManagedDataAccess.Client")
             {
                 DBConfig.Schema = Connections.GetSchemaConnection(DBConfig.ConnectionString);
             }

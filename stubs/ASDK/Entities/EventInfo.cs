@@ -6,7 +6,7 @@ namespace Renlaza.ASDK.Entities
 
     public partial class EventInfo
     {
-        public List<Renlaza.ASMS.Entities.FieldDataInfo> Additionals { get; set; }
+        public List<Renlaza.ASMS.Entities.FieldDataInfo> Additionals { get; set; } = new List<Renlaza.ASMS.Entities.FieldDataInfo>();
 
         public int? CiId { get; set; }
 

@@ -40,7 +40,7 @@ namespace Renlaza.ASDK.Entities
 
         public int? AddInt8 { get; set; }
 
-        public List<Renlaza.ASMS.Entities.FieldDataInfo> Additionals { get; set; }
+        public List<Renlaza.ASMS.Entities.FieldDataInfo> Additionals { get; set; } = new List<Renlaza.ASMS.Entities.FieldDataInfo>();
 
         public string AddStr1 { get; set; }
 

@@ -6,7 +6,7 @@ namespace Renlaza.ASS.Entities
 
     public partial class ArticleInfo
     {
-        public List<Renlaza.ASMS.Entities.FieldDataInfo> Additionals { get; set; }
+        public List<Renlaza.ASMS.Entities.FieldDataInfo> Additionals { get; set; } = new List<Renlaza.ASMS.Entities.FieldDataInfo>();
 
         public int AuthorId { get; set; }
 

@@ -8,7 +8,7 @@ namespace Renlaza.CMDB.Entities
     {
         public DateTime? AcceptDate { get; set; }
 
-        public List<Renlaza.ASMS.Entities.FieldDataInfo> Additionals { get; set; }
+        public List<Renlaza.ASMS.Entities.FieldDataInfo> Additionals { get; set; } = new List<Renlaza.ASMS.Entities.FieldDataInfo>();
 
         public string AssetTag { get; set; }
 

@@ -1,14 +1,24 @@
-// Stand-in for the maker's Renlaza.Common.SSO.OpenIdClient: the members the project calls.
+// Stand-in for the maker's Renlaza.Common.SSO.OpenIdClient: issues the application's own tokens.
 namespace Renlaza.Common.SSO
 {
     using System;
-    using System.Collections.Generic;
 
     public static partial class OpenIdClient
     {
-        public static IdToken CreateSelfIssuedToken(string p0, int userIdentityId)
+        /// <summary>
+        /// A token for the subject ("provider\user"), issued now by the configured issuer, valid for five minutes.
+        /// </summary>
+        public static IdToken CreateSelfIssuedToken(string subject, int userIdentityId)
         {
-            throw new NotImplementedException();
+            var now = DateTimeOffset.UtcNow;
+            return new IdToken
+            {
+                Issuer = IssuerConfiguration?.Issuer,
+                Subject = subject,
+                UserId = userIdentityId,
+                IssuedAt = now.ToUnixTimeSeconds(),
+                Expires = now.AddMinutes(5).ToUnixTimeSeconds(),
+            };
         }
     }
 }

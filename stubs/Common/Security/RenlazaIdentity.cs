@@ -1,12 +1,15 @@
-// Stand-in for the maker's Renlaza.Common.Security.RenlazaIdentity: the members the project calls.
+// Stand-in for the maker's Renlaza.Common.Security.RenlazaIdentity: who the signed-in user is.
 namespace Renlaza.Common.Security
 {
     using System;
-    using System.Collections.Generic;
+    using System.Security.Principal;
 
-    public partial class RenlazaIdentity
+    public partial class RenlazaIdentity : IIdentity
     {
-        public static RenlazaIdentity Current { get; set; }
+        /// <summary>
+        /// The identity of the current request's principal.
+        /// </summary>
+        public static RenlazaIdentity Current => RenlazaPrincipal.Current.RenlazaIdentity;
 
         public int Id { get; set; }
 
@@ -15,5 +18,9 @@ namespace Renlaza.Common.Security
         public int ProviderId { get; set; }
 
         public TimeZoneInfo TimeZone { get; set; }
+
+        public string AuthenticationType => "Renlaza";
+
+        public bool IsAuthenticated => true;
     }
 }

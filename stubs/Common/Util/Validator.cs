@@ -1,5 +1,5 @@
-// Stand-in for the maker's Renlaza.Common.Util.Validator: checks of request values; a value that
-// fails throws ArgumentException naming the field.
+// Stand-in for the maker's Renlaza.Common.Util.Validator: checks of request values, called plainly or as
+// extension methods; a value that fails throws ArgumentException naming the field.
 namespace Renlaza.Common.Util
 {
     using System;
@@ -13,7 +13,7 @@ namespace Renlaza.Common.Util
         /// <summary>
         /// The text must hold something other than white space.
         /// </summary>
-        public static void NotEmpty(string value, string name)
+        public static void NotEmpty(this string value, string name)
         {
             if (string.IsNullOrWhiteSpace(value))
             {
@@ -24,7 +24,7 @@ namespace Renlaza.Common.Util
         /// <summary>
         /// The value must be there.
         /// </summary>
-        public static void NotNull(object value, string name)
+        public static void NotNull(this object value, string name)
         {
             if (value == null)
             {
@@ -33,9 +33,20 @@ namespace Renlaza.Common.Util
         }
 
         /// <summary>
+        /// The value must be there; the message, when given, is the error's.
+        /// </summary>
+        public static void NotNull(this object value, string name, string message)
+        {
+            if (value == null)
+            {
+                throw new ArgumentException(message ?? name + "IsRequired");
+            }
+        }
+
+        /// <summary>
         /// Reads the text as a <typeparamref name="T"/> (invariant culture).
         /// </summary>
-        public static T Parse<T>(string value, string name)
+        public static T Parse<T>(this string value, string name)
         {
             try
             {
@@ -51,7 +62,7 @@ namespace Renlaza.Common.Util
         /// <summary>
         /// Reads the text as a defined member of the enum <typeparamref name="T"/>, by name or number, ignoring case.
         /// </summary>
-        public static T ParseEnum<T>(string value, string name) where T : struct
+        public static T ParseEnum<T>(this string value, string name) where T : struct
         {
             T result;
             if (string.IsNullOrWhiteSpace(value) || !Enum.TryParse(value.Trim(), true, out result) || !Enum.IsDefined(typeof(T), result))
@@ -65,12 +76,20 @@ namespace Renlaza.Common.Util
         /// <summary>
         /// The value must be a defined member of its enum.
         /// </summary>
-        public static void EnumDefined<T>(T value, string name)
+        public static void EnumDefined<T>(this T value, string name)
         {
             if (value == null || !Enum.IsDefined(value.GetType(), value))
             {
                 throw new ArgumentException("Invalid" + name);
             }
+        }
+
+        /// <summary>
+        /// Every property marked [Required] must have a value (text not empty, list not empty).
+        /// </summary>
+        public static void Validate<T>(T request)
+        {
+            Validate((object)request);
         }
 
         /// <summary>

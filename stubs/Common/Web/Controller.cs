@@ -1,8 +1,9 @@
-// Stand-in for the maker's Renlaza.Common.Web.Controller: the members the project calls.
+// Stand-in for the maker's Renlaza.Common.Web.Controller: the platform's sign-in and sign-out of the
+// current request's user.
 namespace Renlaza.Common.Web
 {
-    using System;
-    using System.Collections.Generic;
+    using System.Web;
+    using Renlaza.Common.Security;
 
     public static partial class Controller
     {
@@ -11,14 +12,24 @@ namespace Renlaza.Common.Web
         /// </summary>
         public static class Authentication
         {
+            /// <summary>
+            /// Checks the name and password and opens a session; the request's principal is then the user's.
+            /// </summary>
             public static void StartSession(string userName, string password, int providerId)
             {
-                throw new NotImplementedException();
+                var principal = Sessions.Start(userName, password, providerId);
+                if (HttpContext.Current != null)
+                {
+                    HttpContext.Current.User = principal;
+                }
             }
 
+            /// <summary>
+            /// Ends the current request's session.
+            /// </summary>
             public static void CloseSession()
             {
-                throw new NotImplementedException();
+                Sessions.End();
             }
         }
     }

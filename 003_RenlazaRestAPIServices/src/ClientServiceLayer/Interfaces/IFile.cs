@@ -1,7 +1,7 @@
 namespace Renlaza.Rest.API.Services.ClientServiceLayer.Interfaces
 {
     using Renlaza.Application.Services.File;
-    using Renlaza.Application.Services.Utils.File;
+    using static Renlaza.Application.Services.Utils.File;
     using System.Collections.Generic;
     using System.IO;
     using System.ServiceModel;

@@ -10,6 +10,7 @@ namespace Renlaza.Rest.API.Services.ClientServiceLayer.Interfaces
     using System.Collections.Generic;
     using System.ServiceModel;
     using System.ServiceModel.Web;
+    using ResponseData = Renlaza.Application.Services.Entities.USDK.ResponseData;
 
     /// <summary>
     /// Interfáz de PQR

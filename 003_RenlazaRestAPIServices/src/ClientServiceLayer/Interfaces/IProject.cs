@@ -6,6 +6,7 @@ namespace Renlaza.Rest.API.Services.ClientServiceLayer.Interfaces
     using System.Collections.Generic;
     using System.ServiceModel;
     using System.ServiceModel.Web;
+    using FolderInfo = Renlaza.Application.Services.Entities.USDK.FolderInfo;
 
     /// <summary>
     /// Interfáz de proyecto

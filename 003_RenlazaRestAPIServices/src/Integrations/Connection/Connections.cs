@@ -44,11 +44,11 @@ namespace Renlaza.Rest.API.Services.Integrations.Connection
             this.configuration = new DbConfigurationInfo
             {
                 ConnectionString = ConfigurationManager.ConnectionStrings["RenlazaConn"].ConnectionString,
-                Provider = ConfigurationManager.ConnectionStrings["Arandaconn"].ProviderName,
+                Provider = ConfigurationManager.ConnectionStrings["RenlazaConn"].ProviderName,
                 Schema = "dbo",
             };
 
-            if (ConfigurationManager.ConnectionStrings["Arandaconn"].ProviderName == "Oracle.ManagedDataAccess.Client")
+            if (ConfigurationManager.ConnectionStrings["RenlazaConn"].ProviderName == "Oracle.ManagedDataAccess.Client")
             {
                 this.configuration.Schema = GetSchemaConnection(configuration.ConnectionString);
             }

@@ -9,7 +9,6 @@ namespace Renlaza.Rest.API
     using Renlaza.Common.SSO;
     using Renlaza.Common.Util;
     using Renlaza.Common.Web;
-    using Renlaza.Component.Controls.Web.Factories;
     using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
     using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
     using Microsoft.Practices.EnterpriseLibrary.Logging;
@@ -22,7 +21,8 @@ namespace Renlaza.Rest.API
     using MediatR;
     using Renlaza.Rest.API.Infraestructure;
     using System.Collections.Generic;
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Extension;
     using Renlaza.Application.Services.AdditionalFields;
     using Renlaza.Application.Services.Alert;
     using Renlaza.Application.Services.Article;
@@ -54,6 +54,7 @@ namespace Renlaza.Rest.API
     using Renlaza.Application.Services.Template;
     using Renlaza.Application.Services.User;
     using Renlaza.Application.Services.View;
+    using Renlaza.Application.Services;
 
     /// <summary>
     /// Clase para la configuración de la aplicación

@@ -1,0 +1,89 @@
+// Stand-in for the maker's ASMS authentication business service: in-memory, over the stand-in's store.
+namespace Renlaza.ASMS.Business
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using Renlaza.ASMS.Entities;
+    using Renlaza.ASMS.Interfaces;
+    using Renlaza.Common.Security;
+    using Renlaza.Stubs;
+
+    /// <summary>
+    /// A password reminder asked for a user (there is no mail server: the reminder is kept).
+    /// </summary>
+    public class PasswordReminder
+    {
+        public int Id { get; set; }
+
+        public int UserId { get; set; }
+
+        public string UserName { get; set; }
+
+        public DateTime Date { get; set; }
+    }
+
+    /// <summary>
+    /// Directory servers, passwords and reminders.
+    /// </summary>
+    public class AuthenticationBusiness : IAuthentication
+    {
+        /// <summary>
+        /// Changes the user's password when the old one is right; 1 when changed, else 0.
+        /// </summary>
+        public int ChangePassword(int? id, string oldPassword, string newPassword)
+        {
+            var credential = Credential(id);
+            if (credential == null || credential.Password != oldPassword || string.IsNullOrEmpty(newPassword))
+            {
+                return 0;
+            }
+
+            credential.Password = newPassword;
+            return 1;
+        }
+
+        /// <summary>
+        /// The authentication (directory) servers.
+        /// </summary>
+        public List<DirectoryServerInfo> ListServers()
+        {
+            return Store.Table<DirectoryServerInfo>().ToList();
+        }
+
+        /// <summary>
+        /// Records a password reminder for the user; false when there is no such user.
+        /// </summary>
+        public bool RememberPassword(string userName)
+        {
+            var user = Store.Table<UserInfo>().FirstOrDefault(x => string.Equals(x.UserName, userName, StringComparison.OrdinalIgnoreCase));
+            if (user == null)
+            {
+                return false;
+            }
+
+            Store.Add(new PasswordReminder { UserId = user.Id, UserName = user.UserName, Date = DateTime.UtcNow });
+            return true;
+        }
+
+        /// <summary>
+        /// Sets the user's password.
+        /// </summary>
+        public void UpdateUserPassword(int? id, string password)
+        {
+            var credential = Credential(id);
+            if (credential == null)
+            {
+                credential = new UserCredential { UserId = id ?? 0 };
+                Store.Table<UserCredential>().Add(credential);
+            }
+
+            credential.Password = password;
+        }
+
+        private static UserCredential Credential(int? userId)
+        {
+            return Store.Table<UserCredential>().FirstOrDefault(x => x.UserId == userId);
+        }
+    }
+}
