@@ -22,6 +22,7 @@ using Renlaza.Application.Services.Template;
 using Renlaza.Application.Services.Utils;
 using static Renlaza.Application.Services.Utils.Generic;
 using DeleteCommand = Renlaza.Application.Services.Item.DeleteCommand;
+using RiskInfo = Renlaza.Application.Services.Entities.RiskInfo;
 
 namespace Renlaza.Rest.API.Services
 {
@@ -1919,7 +1920,7 @@ namespace Renlaza.Rest.API.Services
 
                 switch (request.SearchMethod)
                 {
-                    case ExportExcelCommand.Search.Columns:
+                    case ExportExcelCommand.Search.List:
 
                         // Both search methods need a ViewId other than 0. Missing Types and
                         // Projects lists become empty lists, so the handler never gets null.
@@ -1939,7 +1940,7 @@ namespace Renlaza.Rest.API.Services
                         }
 
                         break;
-                    case ExportExcelCommand.Search.Criteria:
+                    case ExportExcelCommand.Search.Search:
 
                         // A criteria export needs at least one criterion.
                         if (request.Criteria == null || request.Criteria.Count.Equals(0))

@@ -337,6 +337,8 @@ namespace Renlaza.ASMS.Entities
         ComboBoxTree = 48,
         FileAttachment = 49,
         Map = 50,
+        FieldCatalog = 51,
+        FieldCatalogCascade = 52,
     }
 
     public partial class RiskInfo

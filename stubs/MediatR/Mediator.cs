@@ -96,25 +96,20 @@ namespace MediatR
         }
 
         /// <summary>
-        /// Runs the handler at once; its exception, unwrapped from reflection, faults the task.
+        /// Runs the synchronous handler at once, inside the call: its exception, unwrapped from
+        /// reflection, is thrown to the sender; its answer is the completed task's result.
         /// </summary>
         private static Task<T> Run<T>(Func<T> handle)
         {
-            var source = new TaskCompletionSource<T>();
             try
             {
-                source.SetResult(handle());
+                return Task.FromResult(handle());
             }
             catch (System.Reflection.TargetInvocationException e)
             {
-                source.SetException(e.InnerException);
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
             }
-            catch (Exception e)
-            {
-                source.SetException(e);
-            }
-
-            return source.Task;
         }
     }
 }

@@ -83,13 +83,27 @@ namespace System.ServiceModel.Activation
         {
             private readonly IHttpHandler handler;
 
+            private readonly string routePrefix;
+
             public RouteHandler(string routePrefix, Type serviceType)
             {
+                this.routePrefix = routePrefix;
                 handler = (IHttpHandler)Activator.CreateInstance(HandlerType, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
                     new object[] { serviceType, typeof(RouteServiceHostFactory), "/" + routePrefix }, null);
             }
 
-            public IHttpHandler GetHttpHandler(System.Web.Routing.RequestContext requestContext) => handler;
+            public IHttpHandler GetHttpHandler(System.Web.Routing.RequestContext requestContext)
+            {
+                // The service's base address ends with a slash: a request for the prefix itself is
+                // given that slash, so that the operation with the empty template answers it.
+                var context = requestContext.HttpContext;
+                if (context.Request.Path.EndsWith("/" + routePrefix, StringComparison.OrdinalIgnoreCase))
+                {
+                    context.RewritePath(context.Request.Path + "/", null, context.Request.QueryString.ToString());
+                }
+
+                return handler;
+            }
         }
     }
 
@@ -98,6 +112,32 @@ namespace System.ServiceModel.Activation
     /// </summary>
     public class RouteServiceHostFactory : ServiceHostFactory
     {
+        /// <summary>
+        /// Orders the operations so that Mono's operation selector, which takes the first template
+        /// that matches, prefers literal path segments to variables as WCF's template table does.
+        /// </summary>
+        private static void SortBySpecificity(OperationDescriptionCollection operations)
+        {
+            var sorted = operations.Select((o, i) => new { Operation = o, Index = i, Template = TemplateOf(o) })
+                .OrderByDescending(x => x.Template.Split('?')[0].Split('/').Count(s => s.Length > 0 && !s.StartsWith("{")))
+                .ThenBy(x => x.Template.Split('?')[0].Split('/').Count(s => s.StartsWith("{")))
+                .ThenBy(x => x.Index)
+                .Select(x => x.Operation)
+                .ToList();
+            operations.Clear();
+            foreach (var operation in sorted)
+            {
+                operations.Add(operation);
+            }
+        }
+
+        private static string TemplateOf(OperationDescription operation)
+        {
+            var get = operation.Behaviors.Find<WebGetAttribute>();
+            var invoke = operation.Behaviors.Find<WebInvokeAttribute>();
+            return get?.UriTemplate ?? invoke?.UriTemplate ?? operation.Name;
+        }
+
         public override ServiceHostBase CreateServiceHost(string constructorString, Uri[] baseAddresses)
         {
             var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(constructorString, false)).FirstOrDefault(t => t != null)
@@ -111,6 +151,11 @@ namespace System.ServiceModel.Activation
             var configure = serviceType.GetMethod("Configure", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy, null, new[] { typeof(ServiceConfiguration) }, null);
             configure?.Invoke(null, new object[] { new ServiceConfiguration(host) });
             host.Description.Behaviors.Add(new WebFaultBehavior());
+            foreach (var endpoint in host.Description.Endpoints)
+            {
+                SortBySpecificity(endpoint.Contract.Operations);
+            }
+
             var authorization = host.Description.Behaviors.Find<ServiceAuthorizationBehavior>();
             if (authorization?.PrincipalPermissionMode == PrincipalPermissionMode.Custom && authorization.ExternalAuthorizationPolicies != null)
             {

@@ -8,7 +8,7 @@ namespace Renlaza.Application.Services.Entities
     public partial class BannerInfo
     {
         [DataMember(Name = "active")]
-        public bool /*guess*/ Active { get; set; }
+        public int Active { get; set; }
 
         [DataMember(Name = "description")]
         public string /*guess*/ Description { get; set; }

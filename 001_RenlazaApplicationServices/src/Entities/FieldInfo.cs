@@ -23,7 +23,7 @@ namespace Renlaza.Application.Services.Entities
         public bool /*guess*/ Enable { get; set; }
 
         [DataMember(Name = "fieldId")]
-        public int /*guess*/ FieldId { get; set; }
+        public int? FieldId { get; set; }
 
         [DataMember(Name = "fieldType")]
         public Renlaza.ASMS.Entities.FieldType? FieldType { get; set; }
@@ -53,7 +53,7 @@ namespace Renlaza.Application.Services.Entities
         public string /*guess*/ Name { get; set; }
 
         [DataMember(Name = "order")]
-        public int /*guess*/ Order { get; set; }
+        public int? Order { get; set; }
 
         [DataMember(Name = "projectId")]
         public int? ProjectId { get; set; }

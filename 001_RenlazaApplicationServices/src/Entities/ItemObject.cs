@@ -155,7 +155,7 @@ namespace Renlaza.Application.Services.Entities
         public long? InstalationInitialDate { get; set; }
 
         [DataMember(Name = "interfaceId")]
-        public int /*guess*/ InterfaceId { get; set; }
+        public string InterfaceId { get; set; }
 
         [DataMember(Name = "isClosed")]
         public bool /*guess*/ IsClosed { get; set; }

@@ -14,6 +14,6 @@ namespace Renlaza.Application.Services.Entities
         public int /*guess*/ Id { get; set; }
 
         [DataMember(Name = "rate")]
-        public string /*guess*/ Rate { get; set; }
+        public int Rate { get; set; }
     }
 }

@@ -29,7 +29,7 @@ namespace Renlaza.Rest.API.Services.Authentication
 			{
 				// Temporary files are removed before the session is closed, so they are cleared
 				// even if closing the session then fails.
-				File.DeleteTempFiles();
+				File.DeleteTempFiles(null);
 
 				response = Send(new CloseSessionCommand.Request());
 			}
@@ -113,7 +113,7 @@ namespace Renlaza.Rest.API.Services.Authentication
 
 				// Temporary files are removed only after a successful login; a failed login skips
 				// this step.
-				File.DeleteTempFiles();
+				File.DeleteTempFiles(null);
 			}
 			catch (Exception exception)
 			{

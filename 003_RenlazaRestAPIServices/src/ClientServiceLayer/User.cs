@@ -18,6 +18,10 @@ namespace Renlaza.Rest.API.Services.ClientServiceLayer
     using Renlaza.Rest.API.Services.ClientServiceLayer.Interfaces;
     using Renlaza.Rest.API.Services.ClientServiceLayer.Utils;
     using SurveyInfo = Renlaza.Rest.API.Services.ClientServiceLayer.Entities.SurveyInfo;
+    using Date = Renlaza.Rest.API.Services.ClientServiceLayer.Utils.Date;
+    using FieldInfo = Renlaza.Application.Services.Entities.FieldInfo;
+    using GetSurveysCommand = Renlaza.Application.Services.User.GetSurveysCommand;
+    using UpdateCommand = Renlaza.Application.Services.User.UpdateCommand;
 
     /// <summary>
     /// Implementation of User

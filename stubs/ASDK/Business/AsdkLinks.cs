@@ -438,7 +438,7 @@ namespace Renlaza.ASDK.Business
             }
 
             var additionals = Property(record.GetType(), "Additionals")?.GetValue(record, null) as IEnumerable;
-            var field = additionals?.OfType<FieldDataInfo>().FirstOrDefault(x => x.FieldId.ToString(CultureInfo.InvariantCulture) == name.Trim()
+            var field = additionals?.OfType<FieldDataInfo>().FirstOrDefault(x => x.FieldId?.ToString(CultureInfo.InvariantCulture) == name.Trim()
                 || string.Equals(x.Name, name.Trim(), StringComparison.OrdinalIgnoreCase));
             if (field == null)
             {

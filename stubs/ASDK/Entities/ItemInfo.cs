@@ -130,7 +130,7 @@ namespace Renlaza.ASDK.Entities
 
         public string ImpactName { get; set; }
 
-        public int /*guess*/ InterfaceId { get; set; }
+        public string InterfaceId { get; set; }
 
         public bool isClosed { get; set; }
 

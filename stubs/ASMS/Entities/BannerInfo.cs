@@ -6,7 +6,7 @@ namespace Renlaza.ASMS.Entities
 
     public partial class BannerInfo
     {
-        public bool /*guess*/ Active { get; set; }
+        public int Active { get; set; }
 
         public string /*guess*/ Description { get; set; }
 

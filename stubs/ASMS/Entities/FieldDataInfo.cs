@@ -16,7 +16,7 @@ namespace Renlaza.ASMS.Entities
 
         public bool /*guess*/ Enable { get; set; }
 
-        public int FieldId { get; set; }
+        public int? FieldId { get; set; }
 
         public FieldType? FieldType { get; set; }
 
@@ -34,7 +34,7 @@ namespace Renlaza.ASMS.Entities
 
         public string /*guess*/ Name { get; set; }
 
-        public int /*guess*/ Order { get; set; }
+        public int? Order { get; set; }
 
         public string StringValue { get; set; }
 

@@ -5,6 +5,7 @@ namespace Renlaza.ASS.Business
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
+    using Renlaza.ASDK.Business;
     using Renlaza.ASMS.Business;
     using Renlaza.ASMS.Entities;
     using Renlaza.ASS.Entities;
@@ -12,27 +13,15 @@ namespace Renlaza.ASS.Business
     using Renlaza.Stubs;
 
     /// <summary>
-    /// What an article is linked to by an <see cref="ArticleRelation"/>.
-    /// </summary>
-    public enum ArticleRelationKind
-    {
-        Article = 1,
-        Item = 2,
-    }
-
-    /// <summary>
-    /// A link of an article, by a relation type: to another article (ArticleId the parent,
-    /// RelatedId the child) or to an item (RelatedId its Id). Links to CIs are CIRelation records.
+    /// A link from a parent article to a child article, of a relation type.
     /// </summary>
     public class ArticleRelation
     {
         public int Id { get; set; }
 
-        public int ArticleId { get; set; }
+        public int ParentId { get; set; }
 
-        public ArticleRelationKind Kind { get; set; }
-
-        public int RelatedId { get; set; }
+        public int ChildId { get; set; }
 
         public int RelationTypeId { get; set; }
     }
@@ -50,8 +39,9 @@ namespace Renlaza.ASS.Business
     }
 
     /// <summary>
-    /// The knowledge base: the articles (ArticleInfo), their links (ArticleRelation, and
-    /// CIRelation for CIs), visits (HitInfo), ratings (RatingInfo) and favourites (ArticleFavorite).
+    /// The knowledge base: the articles (ArticleInfo), their links (ArticleRelation; CIRelation for
+    /// CIs and the ASDK's AsdkItemArticleRelation for items, shared with those services), visits
+    /// (HitInfo), ratings (RatingInfo) and favourites (ArticleFavorite).
     /// An article's category is its ClassId, its model its TypeId; it is closed when its state is final.
     /// </summary>
     public class ArticleBusiness : Interfaces.IArticle
@@ -105,9 +95,9 @@ namespace Renlaza.ASS.Business
 
             lock (CmdbData.Sync)
             {
-                if (!Links(ArticleRelationKind.Article).Any(x => x.ArticleId == relatedItemId && x.RelatedId == id && x.RelationTypeId == relationTypeId))
+                if (!Store.Table<ArticleRelation>().Any(x => x.ParentId == relatedItemId && x.ChildId == id && x.RelationTypeId == relationTypeId))
                 {
-                    Store.Add(new ArticleRelation { ArticleId = relatedItemId, Kind = ArticleRelationKind.Article, RelatedId = id, RelationTypeId = relationTypeId });
+                    Store.Add(new ArticleRelation { ParentId = relatedItemId, ChildId = id, RelationTypeId = relationTypeId });
                 }
             }
         }
@@ -164,19 +154,13 @@ namespace Renlaza.ASS.Business
                 throw new ArgumentNullException(nameof(rating));
             }
 
-            decimal value;
-            if (!decimal.TryParse(rating.Value, NumberStyles.Number, CultureInfo.InvariantCulture, out value))
-            {
-                throw new ArgumentException("InvalidRate");
-            }
-
             lock (CmdbData.Sync)
             {
                 var article = Existing(rating.ArticleId);
                 var ratings = Store.Table<RatingInfo>();
                 ratings.RemoveAll(x => x.ArticleId == rating.ArticleId && x.UserId == rating.UserId);
                 ratings.Add(CmdbData.Copy(rating));
-                article.RatingTotal = Math.Round(ratings.Where(x => x.ArticleId == rating.ArticleId).Select(x => Rate(x.Value)).Average(), 2);
+                article.RatingTotal = Math.Round(ratings.Where(x => x.ArticleId == rating.ArticleId).Select(x => (double)x.Value).Average(), 2);
             }
         }
 
@@ -189,7 +173,8 @@ namespace Renlaza.ASS.Business
             {
                 Existing(id);
                 Store.Remove<ArticleInfo>(id);
-                Store.Table<ArticleRelation>().RemoveAll(x => x.ArticleId == id || (x.Kind == ArticleRelationKind.Article && x.RelatedId == id));
+                Store.Table<ArticleRelation>().RemoveAll(x => x.ParentId == id || x.ChildId == id);
+                Store.Table<AsdkItemArticleRelation>().RemoveAll(x => x.ArticleId == id);
                 Store.Table<CIRelation>().RemoveAll(x => x.Kind == CIRelationKind.Article && x.RelatedId == id);
                 Store.Table<HitInfo>().RemoveAll(x => x.ArticleId == id);
                 Store.Table<RatingInfo>().RemoveAll(x => x.ArticleId == id);
@@ -204,7 +189,7 @@ namespace Renlaza.ASS.Business
         {
             lock (CmdbData.Sync)
             {
-                Store.Table<ArticleRelation>().RemoveAll(x => x.Kind == ArticleRelationKind.Article && x.ArticleId == relatedItemId && x.RelatedId == id && x.RelationTypeId == value);
+                Store.Table<ArticleRelation>().RemoveAll(x => x.ParentId == relatedItemId && x.ChildId == id && x.RelationTypeId == value);
             }
         }
 
@@ -266,7 +251,7 @@ namespace Renlaza.ASS.Business
         /// </summary>
         public List<ArticleInfo> ListbyChild(int id, RepositoryType repository)
         {
-            return Related(Links(ArticleRelationKind.Article).Where(x => x.RelatedId == id), x => x.ArticleId, false, repository);
+            return Related(Store.Table<ArticleRelation>().Where(x => x.ChildId == id).Select(x => Tuple.Create(x.ParentId, x.RelationTypeId)), false, repository);
         }
 
         /// <summary>
@@ -274,7 +259,7 @@ namespace Renlaza.ASS.Business
         /// </summary>
         public List<ArticleInfo> ListbyChild(int id, int value, RepositoryType repository)
         {
-            return Related(Links(ArticleRelationKind.Article).Where(x => x.RelatedId == id && x.RelationTypeId == value), x => x.ArticleId, false, repository);
+            return Related(Store.Table<ArticleRelation>().Where(x => x.ChildId == id && x.RelationTypeId == value).Select(x => Tuple.Create(x.ParentId, x.RelationTypeId)), false, repository);
         }
 
         /// <summary>
@@ -306,7 +291,7 @@ namespace Renlaza.ASS.Business
         /// </summary>
         public List<ArticleInfo> ListbyItem(int _id, RepositoryType _repository)
         {
-            return Related(Links(ArticleRelationKind.Item).Where(x => x.RelatedId == _id), x => x.ArticleId, true, _repository);
+            return Related(Store.Table<AsdkItemArticleRelation>().Where(x => x.ItemId == _id).Select(x => Tuple.Create(x.ArticleId, x.RelationTypeId)), true, _repository);
         }
 
         /// <summary>
@@ -314,7 +299,7 @@ namespace Renlaza.ASS.Business
         /// </summary>
         public List<ArticleInfo> ListbyItem(int _id, int _type, RepositoryType _repository)
         {
-            return Related(Links(ArticleRelationKind.Item).Where(x => x.RelatedId == _id && x.RelationTypeId == _type), x => x.ArticleId, true, _repository);
+            return Related(Store.Table<AsdkItemArticleRelation>().Where(x => x.ItemId == _id && x.RelationTypeId == _type).Select(x => Tuple.Create(x.ArticleId, x.RelationTypeId)), true, _repository);
         }
 
         /// <summary>
@@ -322,7 +307,7 @@ namespace Renlaza.ASS.Business
         /// </summary>
         public List<ArticleInfo> ListbyParent(int id, RepositoryType repository)
         {
-            return Related(Links(ArticleRelationKind.Article).Where(x => x.ArticleId == id), x => x.RelatedId, true, repository);
+            return Related(Store.Table<ArticleRelation>().Where(x => x.ParentId == id).Select(x => Tuple.Create(x.ChildId, x.RelationTypeId)), true, repository);
         }
 
         /// <summary>
@@ -330,7 +315,7 @@ namespace Renlaza.ASS.Business
         /// </summary>
         public List<ArticleInfo> ListbyParent(int id, int value, RepositoryType repository)
         {
-            return Related(Links(ArticleRelationKind.Article).Where(x => x.ArticleId == id && x.RelationTypeId == value), x => x.RelatedId, true, repository);
+            return Related(Store.Table<ArticleRelation>().Where(x => x.ParentId == id && x.RelationTypeId == value).Select(x => Tuple.Create(x.ChildId, x.RelationTypeId)), true, repository);
         }
 
         /// <summary>
@@ -546,7 +531,7 @@ namespace Renlaza.ASS.Business
         /// </summary>
         public List<ArticleInfo> SearchnoChild(string filter, int projectId, int itemId, int value)
         {
-            var children = new HashSet<int>(Links(ArticleRelationKind.Article).Where(x => x.ArticleId == itemId && x.RelationTypeId == value).Select(x => x.RelatedId));
+            var children = new HashSet<int>(Store.Table<ArticleRelation>().Where(x => x.ParentId == itemId && x.RelationTypeId == value).Select(x => x.ChildId));
             return Candidates(filter, projectId, x => x.Id != itemId && !children.Contains(x.Id));
         }
 
@@ -579,7 +564,7 @@ namespace Renlaza.ASS.Business
         /// </summary>
         public List<ArticleInfo> SearchnoItem(string criteria, int projectId, int id, int relationTypeId)
         {
-            var related = new HashSet<int>(Links(ArticleRelationKind.Item).Where(x => x.RelatedId == id && x.RelationTypeId == relationTypeId).Select(x => x.ArticleId));
+            var related = new HashSet<int>(Store.Table<AsdkItemArticleRelation>().Where(x => x.ItemId == id && x.RelationTypeId == relationTypeId).Select(x => x.ArticleId));
             return Candidates(criteria, projectId, x => !related.Contains(x.Id));
         }
 
@@ -724,33 +709,25 @@ namespace Renlaza.ASS.Business
             }
         }
 
-        private static IEnumerable<ArticleRelation> Links(ArticleRelationKind kind)
-        {
-            return Store.Table<ArticleRelation>().Where(x => x.Kind == kind);
-        }
-
         /// <summary>
-        /// The articles at the chosen end of the links, in the repository, marked with the link's
-        /// relation type (its target-side name for children, else its source-side name).
+        /// The articles of the links (article Id, relation type) in the repository, marked with the
+        /// link's relation type (its target-side name for children, else its source-side name).
         /// </summary>
-        private static List<ArticleInfo> Related(IEnumerable<ArticleRelation> links, Func<ArticleRelation, int> end, bool asTarget, RepositoryType repository)
+        private static List<ArticleInfo> Related(IEnumerable<Tuple<int, int>> links, bool asTarget, RepositoryType repository)
         {
-            return links
-                .Select(x => new { Relation = x, Article = Store.Find<ArticleInfo>(end(x)) })
+            return links.ToList()
+                .Select(x => new { RelationTypeId = x.Item2, Article = Store.Find<ArticleInfo>(x.Item1) })
                 .Where(x => x.Article != null && CmdbData.InRepository(Closed(x.Article), repository))
-                .Select(x => Marked(x.Article, x.Relation.RelationTypeId, asTarget))
+                .Select(x => Marked(x.Article, x.RelationTypeId, asTarget))
                 .ToList();
         }
 
         private static List<ArticleInfo> ByCI(Func<CIRelation, bool> match, RepositoryType repository)
         {
-            return Store.Table<CIRelation>()
+            return Related(Store.Table<CIRelation>()
                 .Where(x => x.Kind == CIRelationKind.Article)
                 .Where(match)
-                .Select(x => new { Relation = x, Article = Store.Find<ArticleInfo>(x.RelatedId) })
-                .Where(x => x.Article != null && CmdbData.InRepository(Closed(x.Article), repository))
-                .Select(x => Marked(x.Article, x.Relation.RelationTypeId, true))
-                .ToList();
+                .Select(x => Tuple.Create(x.RelatedId, x.RelationTypeId)), true, repository);
         }
 
         private static ArticleInfo Marked(ArticleInfo article, int relationTypeId, bool asTarget)
@@ -838,7 +815,7 @@ namespace Renlaza.ASS.Business
             var rates = userId == null ? null : Store.Table<RatingInfo>()
                 .Where(x => x.UserId == userId)
                 .GroupBy(x => x.ArticleId)
-                .ToDictionary(x => x.Key, x => (double)x.Select(r => Rate(r.Value)).Average());
+                .ToDictionary(x => x.Key, x => x.Select(r => (double)r.Value).Average());
             Func<ArticleInfo, double> rate = x => rates == null ? x.RatingTotal ?? 0 : (rates.ContainsKey(x.Id) ? rates[x.Id] : 0);
             return Scope(projectId, categoryId, publicOnly)
                 .Where(x => rate(x) > 0)
@@ -847,12 +824,6 @@ namespace Renlaza.ASS.Business
                 .Take(Top)
                 .Select(CopyArticle)
                 .ToList();
-        }
-
-        private static double Rate(string value)
-        {
-            double rate;
-            return double.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out rate) ? rate : 0;
         }
 
         private static int? UserOf(object value)

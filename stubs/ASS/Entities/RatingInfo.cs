@@ -14,6 +14,6 @@ namespace Renlaza.ASS.Entities
 
         public int /*guess*/ UserId { get; set; }
 
-        public string Value { get; set; }
+        public int Value { get; set; }
     }
 }

@@ -5,6 +5,7 @@ namespace Renlaza.CMDB.Business
     using System.Collections.Generic;
     using System.Linq;
     using System.Reflection;
+    using Renlaza.ASDK.Business;
     using Renlaza.ASMS.Business;
     using Renlaza.ASMS.Entities;
     using Renlaza.CMDB.Entities;
@@ -16,7 +17,6 @@ namespace Renlaza.CMDB.Business
     public enum CIRelationKind
     {
         CI = 1,
-        Item = 2,
         Event = 3,
         Article = 4,
         User = 5,
@@ -24,8 +24,9 @@ namespace Renlaza.CMDB.Business
     }
 
     /// <summary>
-    /// A link of a CI: to another CI (CIId the parent, RelatedId the child), to an item, an event,
-    /// an article or a user (RelatedId their Id, with a relation type), or to a project it belongs to.
+    /// A link of a CI: to another CI (CIId the parent, RelatedId the child), to an event, an article
+    /// or a user (RelatedId their Id, with a relation type), or to a project it belongs to. Links of
+    /// items to CIs are the ASDK's AsdkItemCIRelation records, shared with its items service.
     /// </summary>
     public class CIRelation
     {
@@ -58,7 +59,8 @@ namespace Renlaza.CMDB.Business
     }
 
     /// <summary>
-    /// The CIs (CIInfo), their links (CIRelation) and baselines (CIBaseLine).
+    /// The CIs (CIInfo), their links (CIRelation, and AsdkItemCIRelation for items) and baselines
+    /// (CIBaseLine).
     /// </summary>
     public class CIBusiness : Interfaces.ICI
     {
@@ -135,7 +137,18 @@ namespace Renlaza.CMDB.Business
         /// </summary>
         public void AddItem(int id, int relatedItemId, int relationTypeId)
         {
-            Link(relatedItemId, CIRelationKind.Item, id, relationTypeId);
+            lock (CmdbData.Sync)
+            {
+                if (Store.Find<CIInfo>(relatedItemId) == null)
+                {
+                    throw new ArgumentException("InvalidCiId");
+                }
+
+                if (!Store.Table<AsdkItemCIRelation>().Any(x => x.ItemId == id && x.CiId == relatedItemId && x.RelationTypeId == relationTypeId))
+                {
+                    Store.Add(new AsdkItemCIRelation { ItemId = id, CiId = relatedItemId, RelationTypeId = relationTypeId });
+                }
+            }
         }
 
         /// <summary>
@@ -183,6 +196,7 @@ namespace Renlaza.CMDB.Business
 
                 Store.Remove<CIInfo>(id);
                 relations.RemoveAll(x => x.CIId == id || (x.Kind == CIRelationKind.CI && x.RelatedId == id));
+                Store.Table<AsdkItemCIRelation>().RemoveAll(x => x.CiId == id);
                 Store.Table<ComponentInfo>().RemoveAll(x => x.CIId == id);
                 Store.Table<CIBaseLine>().RemoveAll(x => x.CIId == id);
             }
@@ -209,7 +223,10 @@ namespace Renlaza.CMDB.Business
         /// </summary>
         public void DeleteItem(int id, int relatedItemId, int relationTypeId)
         {
-            Unlink(relatedItemId, CIRelationKind.Item, id, relationTypeId);
+            lock (CmdbData.Sync)
+            {
+                Store.Table<AsdkItemCIRelation>().RemoveAll(x => x.ItemId == id && x.CiId == relatedItemId && x.RelationTypeId == relationTypeId);
+            }
         }
 
         /// <summary>
@@ -261,7 +278,7 @@ namespace Renlaza.CMDB.Business
         /// </summary>
         public List<CIInfo> ListbyArticle(int id, RenlazaType value, RepositoryType repository)
         {
-            return Related(x => x.Kind == CIRelationKind.Article && x.RelatedId == id, x => x.CIId, true, value, repository);
+            return Related(Links(x => x.Kind == CIRelationKind.Article && x.RelatedId == id, x => x.CIId), true, value, repository);
         }
 
         /// <summary>
@@ -269,7 +286,7 @@ namespace Renlaza.CMDB.Business
         /// </summary>
         public List<CIInfo> ListbyArticle(int id, int relationTypeId, RepositoryType repository)
         {
-            return Related(x => x.Kind == CIRelationKind.Article && x.RelatedId == id && x.RelationTypeId == relationTypeId, x => x.CIId, true, null, repository);
+            return Related(Links(x => x.Kind == CIRelationKind.Article && x.RelatedId == id && x.RelationTypeId == relationTypeId, x => x.CIId), true, null, repository);
         }
 
         /// <summary>
@@ -296,7 +313,7 @@ namespace Renlaza.CMDB.Business
         /// </summary>
         public List<CIInfo> ListbyChild(int id0, int id1, RepositoryType request)
         {
-            return Related(x => x.Kind == CIRelationKind.CI && x.RelatedId == id0 && x.RelationTypeId == id1, x => x.CIId, false, null, request);
+            return Related(Links(x => x.Kind == CIRelationKind.CI && x.RelatedId == id0 && x.RelationTypeId == id1, x => x.CIId), false, null, request);
         }
 
         /// <summary>
@@ -304,7 +321,7 @@ namespace Renlaza.CMDB.Business
         /// </summary>
         public List<CIInfo> ListbyChild(int id, RenlazaType relatedItemType, RepositoryType repository)
         {
-            return Related(x => x.Kind == CIRelationKind.CI && x.RelatedId == id, x => x.CIId, false, relatedItemType, repository);
+            return Related(Links(x => x.Kind == CIRelationKind.CI && x.RelatedId == id, x => x.CIId), false, relatedItemType, repository);
         }
 
         /// <summary>
@@ -320,7 +337,7 @@ namespace Renlaza.CMDB.Business
         /// </summary>
         public List<CIInfo> ListbyItem(int _id, int _type, RepositoryType _repository)
         {
-            return Related(x => x.Kind == CIRelationKind.Item && x.RelatedId == _id && x.RelationTypeId == _type, x => x.CIId, true, null, _repository);
+            return Related(ItemLinks(x => x.ItemId == _id && x.RelationTypeId == _type), true, null, _repository);
         }
 
         /// <summary>
@@ -328,7 +345,7 @@ namespace Renlaza.CMDB.Business
         /// </summary>
         public List<CIInfo> ListbyItem(int _id, RenlazaType _type, RepositoryType _repository)
         {
-            return Related(x => x.Kind == CIRelationKind.Item && x.RelatedId == _id, x => x.CIId, true, _type, _repository);
+            return Related(ItemLinks(x => x.ItemId == _id), true, _type, _repository);
         }
 
         /// <summary>
@@ -336,7 +353,7 @@ namespace Renlaza.CMDB.Business
         /// </summary>
         public List<CIInfo> ListbyParent(int id0, int id1, RepositoryType request)
         {
-            return Related(x => x.Kind == CIRelationKind.CI && x.CIId == id0 && x.RelationTypeId == id1, x => x.RelatedId, true, null, request);
+            return Related(Links(x => x.Kind == CIRelationKind.CI && x.CIId == id0 && x.RelationTypeId == id1, x => x.RelatedId), true, null, request);
         }
 
         /// <summary>
@@ -344,7 +361,7 @@ namespace Renlaza.CMDB.Business
         /// </summary>
         public List<CIInfo> ListbyParent(int id, RenlazaType relatedItemType, RepositoryType repository)
         {
-            return Related(x => x.Kind == CIRelationKind.CI && x.CIId == id, x => x.RelatedId, true, relatedItemType, repository);
+            return Related(Links(x => x.Kind == CIRelationKind.CI && x.CIId == id, x => x.RelatedId), true, relatedItemType, repository);
         }
 
         /// <summary>
@@ -431,9 +448,9 @@ namespace Renlaza.CMDB.Business
         /// </summary>
         public List<CIInfo> SearchnoItem(string criteria, int projectId, int id, int relationTypeId, RenlazaType relatedItemType)
         {
-            var related = new HashSet<int>(Store.Table<CIRelation>()
-                .Where(x => x.Kind == CIRelationKind.Item && x.RelatedId == id && x.RelationTypeId == relationTypeId)
-                .Select(x => x.CIId));
+            var related = new HashSet<int>(Store.Table<AsdkItemCIRelation>()
+                .Where(x => x.ItemId == id && x.RelationTypeId == relationTypeId)
+                .Select(x => x.CiId));
             return Filter(criteria, Projects(projectId), null, null, new[] { relatedItemType }, RepositoryType.Opened)
                 .Where(x => !related.Contains(x.Id))
                 .Select(CmdbData.CopyCI)
@@ -615,15 +632,31 @@ namespace Renlaza.CMDB.Business
         }
 
         /// <summary>
-        /// The CIs at the chosen end of the links that match, fitting the type (any when null) and
-        /// the repository, marked with the link's relation type.
+        /// The CI at the chosen end and the relation type of each CIRelation that matches.
         /// </summary>
-        private static List<CIInfo> Related(Func<CIRelation, bool> match, Func<CIRelation, int> end, bool asTarget, RenlazaType? type, RepositoryType repository)
+        private static IEnumerable<Tuple<int, int>> Links(Func<CIRelation, bool> match, Func<CIRelation, int> end)
         {
-            return Store.Table<CIRelation>().Where(match)
-                .Select(x => new { Relation = x, CI = Store.Find<CIInfo>(end(x)) })
+            return Store.Table<CIRelation>().Where(match).Select(x => Tuple.Create(end(x), x.RelationTypeId)).ToList();
+        }
+
+        /// <summary>
+        /// The CI and the relation type of each link of an item to a CI that matches.
+        /// </summary>
+        private static IEnumerable<Tuple<int, int>> ItemLinks(Func<AsdkItemCIRelation, bool> match)
+        {
+            return Store.Table<AsdkItemCIRelation>().Where(match).Select(x => Tuple.Create(x.CiId, x.RelationTypeId)).ToList();
+        }
+
+        /// <summary>
+        /// The CIs of the links (CI Id, relation type) that fit the type (any when null) and the
+        /// repository, marked with the link's relation type.
+        /// </summary>
+        private static List<CIInfo> Related(IEnumerable<Tuple<int, int>> links, bool asTarget, RenlazaType? type, RepositoryType repository)
+        {
+            return links
+                .Select(x => new { RelationTypeId = x.Item2, CI = Store.Find<CIInfo>(x.Item1) })
                 .Where(x => x.CI != null && (type == null || CmdbData.OfType(x.CI, type.Value)) && CmdbData.InRepository(x.CI.isClosed == true, repository))
-                .Select(x => CmdbData.Marked(x.CI, x.Relation.RelationTypeId, asTarget))
+                .Select(x => CmdbData.Marked(x.CI, x.RelationTypeId, asTarget))
                 .ToList();
         }
 

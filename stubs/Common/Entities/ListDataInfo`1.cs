@@ -3,11 +3,15 @@ namespace Renlaza.Common.Entities
 {
     using System;
     using System.Collections.Generic;
+    using System.Runtime.Serialization;
 
+    [DataContract]
     public partial class ListDataInfo<T>
     {
+        [DataMember(Name = "count")]
         public int Count { get; set; }
 
+        [DataMember(Name = "data")]
         public List<T> Data { get; set; }
     }
 }

@@ -3,7 +3,6 @@
 namespace Renlaza.Common.Util
 {
     using System;
-    using System.Collections;
     using System.ComponentModel;
     using System.Globalization;
     using System.Linq;
@@ -85,7 +84,7 @@ namespace Renlaza.Common.Util
         }
 
         /// <summary>
-        /// Every property marked [Required] must have a value (text not empty, list not empty).
+        /// Every property marked [Required] must have a value (text not blank).
         /// </summary>
         public static void Validate<T>(T request)
         {
@@ -93,7 +92,7 @@ namespace Renlaza.Common.Util
         }
 
         /// <summary>
-        /// Every property marked [Required] must have a value (text not empty, list not empty).
+        /// Every property marked [Required] must have a value (text not blank).
         /// </summary>
         public static void Validate(object request)
         {
@@ -101,11 +100,21 @@ namespace Renlaza.Common.Util
             foreach (var property in request.GetType().GetProperties().Where(p => p.IsDefined(typeof(RequiredAttribute), true)))
             {
                 var value = property.GetValue(request, null);
-                if (value == null || value is string text && string.IsNullOrWhiteSpace(text) || value is ICollection list && list.Count == 0)
+                if (value == null || value is string text && string.IsNullOrWhiteSpace(text))
                 {
                     throw new ArgumentException(property.Name + "IsRequired");
                 }
             }
+        }
+
+        /// <summary>
+        /// Tells whether the text is one email address (local part, @, domain with a dot), nothing
+        /// more; empty text is not.
+        /// </summary>
+        public static bool ValidateEmail(this string email)
+        {
+            return !string.IsNullOrWhiteSpace(email)
+                && System.Text.RegularExpressions.Regex.IsMatch(email.Trim(), @"^[^@\s]+@[^@\s]+\.[^@\s]+$");
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Renlaza.Application.Services.Entities.USDK
         public string Description { get; set; }
 
         [DataMember(Name = "id")]
-        public int Id { get; set; }
+        public int? Id { get; set; }
 
         [DataMember(Name = "name")]
         public string Name { get; set; }

@@ -92,6 +92,7 @@ namespace Renlaza.Rest.API
             if (Request.AppRelativeCurrentExecutionFilePath == "~/")
             {
                 Response.Redirect(FormsAuthentication.DefaultUrl, false);
+                CompleteRequest();
             }
         }
 

@@ -90,8 +90,8 @@ namespace Renlaza.Rest.API.Infraestructure
 		/// <param name="request">The request object</param>
 		public void Send(IRequest request)
 		{
-            // Blocking on the task makes the call synchronous; a failure surfaces as
-            // AggregateException, so HandleException sees it as a generic error and answers 500.
+            // Blocking on the task makes the call synchronous; the synchronous handler's exception
+            // reaches the caller as it was thrown.
             Mediator.Send(request).Wait();
 		}
 
@@ -102,7 +102,7 @@ namespace Renlaza.Rest.API.Infraestructure
 		/// <returns>The operation response</returns>
 		public T Send<T>(IRequest<T> request)
 		{
-			// Result blocks and, like Wait, wraps handler exceptions in AggregateException.
+			// Result blocks, like Wait; the handler's exception reaches the caller as it was thrown.
 			return Mediator.Send<T>(request).Result;
 		}
 
