@@ -6,10 +6,10 @@ cd "$(dirname "$(readlink -f "$0")")"
 top=$(pwd)
 PORT=${PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9090}
-run="$top/.run"
+run="${RUN_DIR:-$top/.run}"
 mkdir -p "$run"
 
-dotnet build Renlaza.slnx --nologo -v q -clp:ErrorsOnly
+[ -n "${NO_BUILD:-}" ] || dotnet build Renlaza.slnx --nologo -v q -clp:ErrorsOnly
 
 api="$top/003_RenlazaRestAPIServices/src"
 console="$top/002_RenlazaASMSConsole/src"

@@ -1,3 +1,6 @@
+// The stand-in's store and data file are one per process: tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Renlaza.Tests
 {
     using System;
