@@ -8,7 +8,6 @@ using Renlaza.Application.Services.Entities;
 using Renlaza.Application.Services.Utils;
 using static Renlaza.Application.Services.Utils.Generic;
 using Renlaza.Common.Util;
-using Renlaza.Common.Util.Exceptions;
 using MediatR;
 
 namespace Renlaza.Application.Services.Article

@@ -1,7 +1,6 @@
 using Renlaza.ASDK.Entities;
 using Renlaza.ASMS.Business;
 using Renlaza.ASMS.Entities;
-using Renlaza.ASMS.Entities.MetaData;
 using Renlaza.CMDB.Entities;
 using Renlaza.CMDB.Interfaces;
 using Renlaza.Common.Entities;

@@ -1,5 +1,4 @@
 using Renlaza.ASMS.Business;
-using Renlaza.ASMS.Data;
 using MediatR;
 
 

@@ -56,11 +56,11 @@ namespace Renlaza.Application.Services.Project
             /// <returns>Retorna una lista con los modelos de costo</returns>
             public Response Handle(Request message)
             {
-                // Request.Id and CostModelType are not read by this handler.
                 Response response = new Response();
                 ICostModels interfaceCostModel = Factory.Resolve<ICostModels>();
 
-                List<CostModelInfo> costModelInfo = null;
+                // Cost models are listed by project and by the requested CostModelType.
+                List<CostModelInfo> costModelInfo = interfaceCostModel.ListbyProject(message.Id, message.CostModelType);
 
                 // Each cost model is reduced to Id and Name only, through GenericInfoList.
                 response.Data = costModelInfo.Select(x => new GenericInfoList

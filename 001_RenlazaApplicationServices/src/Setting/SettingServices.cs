@@ -1,11 +1,9 @@
 using Renlaza.Common;
 using Renlaza.Common.Util;
-using Renlaza.Common.Validation;
 using Unity;
 
 namespace Renlaza.Application.Services.Setting
 {
-    using Renlaza.Common.Logging;
     using Renlaza.ASMS.Business;
     using Renlaza.ASMS.Entities;
     using Renlaza.Application.Services.Entities;

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using Renlaza.ASDK.BusinessRules.Security;
 using Renlaza.ASMS.Business;
 using Renlaza.ASMS.Entities;
 using Renlaza.ASMS.Interfaces;

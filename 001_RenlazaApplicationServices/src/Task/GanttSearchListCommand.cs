@@ -1,5 +1,4 @@
 using Renlaza.ASDK.Entities;
-using Renlaza.ASDK.Implementations.Task;
 using Renlaza.ASDK.Interfaces;
 using Renlaza.ASMS.Business;
 using Renlaza.ASMS.Entities;

@@ -9,5 +9,9 @@ namespace Renlaza.ASDK.Entities
         public int Id { get; set; }
 
         public string Name { get; set; }
+
+        public int? ProjectId { get; set; }
+
+        public Renlaza.Common.Entities.CostModelType? Type { get; set; }
     }
 }
