@@ -8,24 +8,24 @@ namespace Renlaza.Application.Services.Entities
     public partial class AlertCategoryInfo
     {
         [DataMember(Name = "conceptId")]
-        public int /*guess*/ ConceptId { get; set; }
+        public int ConceptId { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "isActive")]
-        public bool /*guess*/ IsActive { get; set; }
+        public bool IsActive { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "parentId")]
-        public int /*guess*/ ParentId { get; set; }
+        public int ParentId { get; set; }
 
         [DataMember(Name = "severity")]
-        public string /*guess*/ Severity { get; set; }
+        public string Severity { get; set; }
 
         [DataMember(Name = "template")]
-        public string /*guess*/ Template { get; set; }
+        public string Template { get; set; }
     }
 }

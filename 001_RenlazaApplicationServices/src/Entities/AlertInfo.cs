@@ -8,33 +8,33 @@ namespace Renlaza.Application.Services.Entities
     public partial class AlertInfo
     {
         [DataMember(Name = "categoryId")]
-        public int /*guess*/ CategoryId { get; set; }
+        public int CategoryId { get; set; }
 
         [DataMember(Name = "creationDate")]
         public long? CreationDate { get; set; }
 
         [DataMember(Name = "description")]
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
         [DataMember(Name = "detail")]
-        public string /*guess*/ Detail { get; set; }
+        public string Detail { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "itemId")]
-        public int /*guess*/ ItemId { get; set; }
+        public int ItemId { get; set; }
 
         [DataMember(Name = "projectId")]
-        public int /*guess*/ ProjectId { get; set; }
+        public int ProjectId { get; set; }
 
         [DataMember(Name = "severity")]
-        public string /*guess*/ Severity { get; set; }
+        public string Severity { get; set; }
 
         [DataMember(Name = "state")]
         public Renlaza.Common.Entities.AlertStatusCode State { get; set; }
 
         [DataMember(Name = "title")]
-        public string /*guess*/ Title { get; set; }
+        public string Title { get; set; }
     }
 }

@@ -11,40 +11,40 @@ namespace Renlaza.Application.Services.Entities
         public long? ApprovalDate { get; set; }
 
         [DataMember(Name = "approvalId")]
-        public int /*guess*/ ApprovalId { get; set; }
+        public int ApprovalId { get; set; }
 
         [DataMember(Name = "description")]
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
         [DataMember(Name = "groupId")]
-        public int /*guess*/ GroupId { get; set; }
+        public int GroupId { get; set; }
 
         [DataMember(Name = "groupName")]
-        public string /*guess*/ GroupName { get; set; }
+        public string GroupName { get; set; }
 
         [DataMember(Name = "itemId")]
-        public int /*guess*/ ItemId { get; set; }
+        public int ItemId { get; set; }
 
         [DataMember(Name = "result")]
         public int? Result { get; set; }
 
         [DataMember(Name = "resultId")]
-        public int /*guess*/ ResultId { get; set; }
+        public int ResultId { get; set; }
 
         [DataMember(Name = "stateId")]
-        public int /*guess*/ StateId { get; set; }
+        public int StateId { get; set; }
 
         [DataMember(Name = "stateName")]
-        public string /*guess*/ StateName { get; set; }
+        public string StateName { get; set; }
 
         [DataMember(Name = "stringStateColor")]
-        public string /*guess*/ StringStateColor { get; set; }
+        public string StringStateColor { get; set; }
 
         [DataMember(Name = "userId")]
-        public int /*guess*/ UserId { get; set; }
+        public int UserId { get; set; }
 
         [DataMember(Name = "userName")]
-        public string /*guess*/ UserName { get; set; }
+        public string UserName { get; set; }
 
         [DataMember(Name = "votedDate")]
         public long? VotedDate { get; set; }

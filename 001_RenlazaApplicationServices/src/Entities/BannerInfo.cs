@@ -11,18 +11,18 @@ namespace Renlaza.Application.Services.Entities
         public int Active { get; set; }
 
         [DataMember(Name = "description")]
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "projectId")]
-        public int /*guess*/ ProjectId { get; set; }
+        public int ProjectId { get; set; }
 
         [DataMember(Name = "text")]
-        public string /*guess*/ Text { get; set; }
+        public string Text { get; set; }
     }
 }

@@ -11,25 +11,25 @@ namespace Renlaza.Application.Services.Entities
         public long? AcceptDate { get; set; }
 
         [DataMember(Name = "assetTag")]
-        public string /*guess*/ AssetTag { get; set; }
+        public string AssetTag { get; set; }
 
         [DataMember(Name = "authorId")]
-        public int /*guess*/ AuthorId { get; set; }
+        public int AuthorId { get; set; }
 
         [DataMember(Name = "barCode")]
-        public string /*guess*/ BarCode { get; set; }
+        public string BarCode { get; set; }
 
         [DataMember(Name = "brandId")]
-        public int /*guess*/ BrandId { get; set; }
+        public int BrandId { get; set; }
 
         [DataMember(Name = "brandName")]
-        public string /*guess*/ BrandName { get; set; }
+        public string BrandName { get; set; }
 
         [DataMember(Name = "categoryId")]
         public int? CategoryId { get; set; }
 
         [DataMember(Name = "categoryName")]
-        public string /*guess*/ CategoryName { get; set; }
+        public string CategoryName { get; set; }
 
         [DataMember(Name = "checkinDate")]
         public long? CheckinDate { get; set; }
@@ -38,28 +38,28 @@ namespace Renlaza.Application.Services.Entities
         public long? CheckOutDate { get; set; }
 
         [DataMember(Name = "costCenterId")]
-        public int /*guess*/ CostCenterId { get; set; }
+        public int CostCenterId { get; set; }
 
         [DataMember(Name = "costCenterName")]
-        public string /*guess*/ CostCenterName { get; set; }
+        public string CostCenterName { get; set; }
 
         [DataMember(Name = "createdDate")]
         public long? CreatedDate { get; set; }
 
         [DataMember(Name = "depreciationMethod")]
-        public string /*guess*/ DepreciationMethod { get; set; }
+        public string DepreciationMethod { get; set; }
 
         [DataMember(Name = "description")]
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "imageFileName")]
-        public string /*guess*/ ImageFileName { get; set; }
+        public string ImageFileName { get; set; }
 
         [DataMember(Name = "impactId")]
-        public int /*guess*/ ImpactId { get; set; }
+        public int ImpactId { get; set; }
 
         [DataMember(Name = "impactName")]
         public string ImpactName { get; set; }
@@ -71,58 +71,58 @@ namespace Renlaza.Application.Services.Entities
         public string InterfaceId { get; set; }
 
         [DataMember(Name = "licenseNumber")]
-        public string /*guess*/ LicenseNumber { get; set; }
+        public string LicenseNumber { get; set; }
 
         [DataMember(Name = "manufacturerId")]
-        public int /*guess*/ ManufacturerId { get; set; }
+        public int ManufacturerId { get; set; }
 
         [DataMember(Name = "manufacturerName")]
-        public string /*guess*/ ManufacturerName { get; set; }
+        public string ManufacturerName { get; set; }
 
         [DataMember(Name = "modelId")]
-        public int /*guess*/ ModelId { get; set; }
+        public int ModelId { get; set; }
 
         [DataMember(Name = "modelName")]
-        public string /*guess*/ ModelName { get; set; }
+        public string ModelName { get; set; }
 
         [DataMember(Name = "modifiedDate")]
         public long? ModifiedDate { get; set; }
 
         [DataMember(Name = "modifierId")]
-        public int /*guess*/ ModifierId { get; set; }
+        public int ModifierId { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "price")]
-        public string /*guess*/ Price { get; set; }
+        public string Price { get; set; }
 
         [DataMember(Name = "providerId")]
-        public int /*guess*/ ProviderId { get; set; }
+        public int ProviderId { get; set; }
 
         [DataMember(Name = "providerName")]
-        public string /*guess*/ ProviderName { get; set; }
+        public string ProviderName { get; set; }
 
         [DataMember(Name = "reasonId")]
-        public int /*guess*/ ReasonId { get; set; }
+        public int ReasonId { get; set; }
 
         [DataMember(Name = "reasonName")]
-        public string /*guess*/ ReasonName { get; set; }
+        public string ReasonName { get; set; }
 
         [DataMember(Name = "reponsibleDate")]
         public long? ReponsibleDate { get; set; }
 
         [DataMember(Name = "residualValue")]
-        public string /*guess*/ ResidualValue { get; set; }
+        public string ResidualValue { get; set; }
 
         [DataMember(Name = "responsibleId")]
         public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "responsibleName")]
-        public string /*guess*/ ResponsibleName { get; set; }
+        public string ResponsibleName { get; set; }
 
         [DataMember(Name = "rFID")]
-        public string /*guess*/ RFID { get; set; }
+        public string RFID { get; set; }
 
         [DataMember(Name = "risk")]
         public string Risk { get; set; }
@@ -131,7 +131,7 @@ namespace Renlaza.Application.Services.Entities
         public int RiskId { get; set; }
 
         [DataMember(Name = "serial")]
-        public string /*guess*/ Serial { get; set; }
+        public string Serial { get; set; }
 
         [DataMember(Name = "size")]
         public string Size { get; set; }
@@ -140,25 +140,25 @@ namespace Renlaza.Application.Services.Entities
         public int? StateId { get; set; }
 
         [DataMember(Name = "stateName")]
-        public string /*guess*/ StateName { get; set; }
+        public string StateName { get; set; }
 
         [DataMember(Name = "stringStateColor")]
-        public string /*guess*/ StringStateColor { get; set; }
+        public string StringStateColor { get; set; }
 
         [DataMember(Name = "type")]
         public Renlaza.ASMS.Entities.RenlazaType Type { get; set; }
 
         [DataMember(Name = "unit")]
-        public string /*guess*/ Unit { get; set; }
+        public string Unit { get; set; }
 
         [DataMember(Name = "unitName")]
-        public string /*guess*/ UnitName { get; set; }
+        public string UnitName { get; set; }
 
         [DataMember(Name = "unitSize")]
-        public string /*guess*/ UnitSize { get; set; }
+        public string UnitSize { get; set; }
 
         [DataMember(Name = "usefulLife")]
-        public string /*guess*/ UsefulLife { get; set; }
+        public string UsefulLife { get; set; }
 
         [DataMember(Name = "version")]
         public int? Version { get; set; }

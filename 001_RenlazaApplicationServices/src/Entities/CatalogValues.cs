@@ -8,27 +8,27 @@ namespace Renlaza.Application.Services.Entities
     public partial class CatalogValues
     {
         [DataMember(Name = "catalogId")]
-        public int /*guess*/ CatalogId { get; set; }
+        public int CatalogId { get; set; }
 
         [DataMember(Name = "description")]
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "key")]
-        public string /*guess*/ Key { get; set; }
+        public string Key { get; set; }
 
         [DataMember(Name = "name")]
         public string Name { get; set; }
 
         [DataMember(Name = "order")]
-        public int /*guess*/ Order { get; set; }
+        public int Order { get; set; }
 
         [DataMember(Name = "parentId")]
         public int? ParentId { get; set; }
 
         [DataMember(Name = "stateId")]
-        public int /*guess*/ StateId { get; set; }
+        public int StateId { get; set; }
     }
 }

@@ -11,24 +11,24 @@ namespace Renlaza.Application.Services.Entities
         public int ChildrenCount { get; set; }
 
         [DataMember(Name = "hierarchy")]
-        public string /*guess*/ Hierarchy { get; set; }
+        public string Hierarchy { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "imageIndex")]
-        public string /*guess*/ ImageIndex { get; set; }
+        public string ImageIndex { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "parentId")]
         public int? ParentId { get; set; }
 
         [DataMember(Name = "serviceId")]
-        public int /*guess*/ ServiceId { get; set; }
+        public int ServiceId { get; set; }
 
         [DataMember(Name = "stateId")]
-        public int /*guess*/ StateId { get; set; }
+        public int StateId { get; set; }
     }
 }

@@ -14,19 +14,19 @@ namespace Renlaza.Application.Services.Entities
         public bool HasChild { get; set; }
 
         [DataMember(Name = "hierarchy")]
-        public string /*guess*/ Hierarchy { get; set; }
+        public string Hierarchy { get; set; }
 
         [DataMember(Name = "hint")]
-        public string /*guess*/ Hint { get; set; }
+        public string Hint { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "imageIndex")]
-        public string /*guess*/ ImageIndex { get; set; }
+        public string ImageIndex { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "parentId")]
         public int? ParentId { get; set; }

@@ -17,16 +17,16 @@ namespace Renlaza.Application.Services.Entities
         public string BarCode { get; set; }
 
         [DataMember(Name = "brandId")]
-        public int /*guess*/ BrandId { get; set; }
+        public int BrandId { get; set; }
 
         [DataMember(Name = "brandName")]
-        public string /*guess*/ BrandName { get; set; }
+        public string BrandName { get; set; }
 
         [DataMember(Name = "categoryId")]
         public int? CategoryId { get; set; }
 
         [DataMember(Name = "categoryName")]
-        public string /*guess*/ CategoryName { get; set; }
+        public string CategoryName { get; set; }
 
         [DataMember(Name = "checkinDate")]
         public long? CheckinDate { get; set; }
@@ -35,13 +35,13 @@ namespace Renlaza.Application.Services.Entities
         public long? CheckOutDate { get; set; }
 
         [DataMember(Name = "costCenterId")]
-        public int /*guess*/ CostCenterId { get; set; }
+        public int CostCenterId { get; set; }
 
         [DataMember(Name = "costCenterName")]
-        public string /*guess*/ CostCenterName { get; set; }
+        public string CostCenterName { get; set; }
 
         [DataMember(Name = "depreciationMethod")]
-        public string /*guess*/ DepreciationMethod { get; set; }
+        public string DepreciationMethod { get; set; }
 
         [DataMember(Name = "description")]
         public string Description { get; set; }
@@ -50,13 +50,13 @@ namespace Renlaza.Application.Services.Entities
         public int? Id { get; set; }
 
         [DataMember(Name = "imageFileName")]
-        public string /*guess*/ ImageFileName { get; set; }
+        public string ImageFileName { get; set; }
 
         [DataMember(Name = "impactId")]
-        public int /*guess*/ ImpactId { get; set; }
+        public int ImpactId { get; set; }
 
         [DataMember(Name = "impactName")]
-        public string /*guess*/ ImpactName { get; set; }
+        public string ImpactName { get; set; }
 
         [DataMember(Name = "installationDate")]
         public long? InstallationDate { get; set; }
@@ -68,46 +68,46 @@ namespace Renlaza.Application.Services.Entities
         public string LicenseNumber { get; set; }
 
         [DataMember(Name = "manufacturerId")]
-        public int /*guess*/ ManufacturerId { get; set; }
+        public int ManufacturerId { get; set; }
 
         [DataMember(Name = "manufacturerName")]
-        public string /*guess*/ ManufacturerName { get; set; }
+        public string ManufacturerName { get; set; }
 
         [DataMember(Name = "modelId")]
-        public int /*guess*/ ModelId { get; set; }
+        public int ModelId { get; set; }
 
         [DataMember(Name = "modelName")]
-        public string /*guess*/ ModelName { get; set; }
+        public string ModelName { get; set; }
 
         [DataMember(Name = "name")]
         public string Name { get; set; }
 
         [DataMember(Name = "price")]
-        public string /*guess*/ Price { get; set; }
+        public string Price { get; set; }
 
         [DataMember(Name = "providerId")]
-        public int /*guess*/ ProviderId { get; set; }
+        public int ProviderId { get; set; }
 
         [DataMember(Name = "providerName")]
-        public string /*guess*/ ProviderName { get; set; }
+        public string ProviderName { get; set; }
 
         [DataMember(Name = "reasonId")]
-        public int /*guess*/ ReasonId { get; set; }
+        public int ReasonId { get; set; }
 
         [DataMember(Name = "reasonName")]
-        public string /*guess*/ ReasonName { get; set; }
+        public string ReasonName { get; set; }
 
         [DataMember(Name = "reponsibleDate")]
         public long? ReponsibleDate { get; set; }
 
         [DataMember(Name = "residualValue")]
-        public string /*guess*/ ResidualValue { get; set; }
+        public string ResidualValue { get; set; }
 
         [DataMember(Name = "responsibleId")]
         public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "responsibleName")]
-        public string /*guess*/ ResponsibleName { get; set; }
+        public string ResponsibleName { get; set; }
 
         [DataMember(Name = "rFID")]
         public string RFID { get; set; }
@@ -122,10 +122,10 @@ namespace Renlaza.Application.Services.Entities
         public int? StateId { get; set; }
 
         [DataMember(Name = "stateName")]
-        public string /*guess*/ StateName { get; set; }
+        public string StateName { get; set; }
 
         [DataMember(Name = "stringStateColor")]
-        public string /*guess*/ StringStateColor { get; set; }
+        public string StringStateColor { get; set; }
 
         [DataMember(Name = "type")]
         public Renlaza.ASMS.Entities.RenlazaType Type { get; set; }
@@ -134,7 +134,7 @@ namespace Renlaza.Application.Services.Entities
         public string Unit { get; set; }
 
         [DataMember(Name = "usefulLife")]
-        public string /*guess*/ UsefulLife { get; set; }
+        public string UsefulLife { get; set; }
 
         [DataMember(Name = "version")]
         public int? Version { get; set; }

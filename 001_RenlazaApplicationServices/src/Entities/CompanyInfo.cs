@@ -17,7 +17,7 @@ namespace Renlaza.Application.Services.Entities
         public string Address3 { get; set; }
 
         [DataMember(Name = "cityId")]
-        public int /*guess*/ CityId { get; set; }
+        public int CityId { get; set; }
 
         [DataMember(Name = "cityName")]
         public string CityName { get; set; }
@@ -26,7 +26,7 @@ namespace Renlaza.Application.Services.Entities
         public string Contact { get; set; }
 
         [DataMember(Name = "countryId")]
-        public int /*guess*/ CountryId { get; set; }
+        public int CountryId { get; set; }
 
         [DataMember(Name = "countryName")]
         public string CountryName { get; set; }
@@ -44,10 +44,10 @@ namespace Renlaza.Application.Services.Entities
         public string FaxNumber { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "isActive")]
-        public bool /*guess*/ IsActive { get; set; }
+        public bool IsActive { get; set; }
 
         [DataMember(Name = "location")]
         public string Location { get; set; }
@@ -56,7 +56,7 @@ namespace Renlaza.Application.Services.Entities
         public string Mobile { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "nit")]
         public string Nit { get; set; }
@@ -71,7 +71,7 @@ namespace Renlaza.Application.Services.Entities
         public string Phone3 { get; set; }
 
         [DataMember(Name = "stateId")]
-        public int /*guess*/ StateId { get; set; }
+        public int StateId { get; set; }
 
         [DataMember(Name = "webSiteURL")]
         public string WebSiteURL { get; set; }

@@ -20,7 +20,7 @@ namespace Renlaza.Application.Services.Entities
         public string Description { get; set; }
 
         [DataMember(Name = "finalStatus")]
-        public string /*guess*/ FinalStatus { get; set; }
+        public string FinalStatus { get; set; }
 
         [DataMember(Name = "guid")]
         public string Guid { get; set; }
@@ -53,7 +53,7 @@ namespace Renlaza.Application.Services.Entities
         public int? ReasonId { get; set; }
 
         [DataMember(Name = "recurrence")]
-        public string /*guess*/ Recurrence { get; set; }
+        public string Recurrence { get; set; }
 
         [DataMember(Name = "responsibleId")]
         public int? ResponsibleId { get; set; }
@@ -65,6 +65,6 @@ namespace Renlaza.Application.Services.Entities
         public Renlaza.ASDK.Entities.EventType? Type { get; set; }
 
         [DataMember(Name = "value")]
-        public string /*guess*/ Value { get; set; }
+        public string Value { get; set; }
     }
 }

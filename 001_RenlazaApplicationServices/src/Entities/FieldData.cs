@@ -14,10 +14,10 @@ namespace Renlaza.Application.Services.Entities
         public long? DateValue { get; set; }
 
         [DataMember(Name = "description")]
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
         [DataMember(Name = "enable")]
-        public bool /*guess*/ Enable { get; set; }
+        public bool Enable { get; set; }
 
         [DataMember(Name = "fieldId")]
         public int? FieldId { get; set; }
@@ -29,19 +29,19 @@ namespace Renlaza.Application.Services.Entities
         public double? FloatValue { get; set; }
 
         [DataMember(Name = "identifier")]
-        public string /*guess*/ Identifier { get; set; }
+        public string Identifier { get; set; }
 
         [DataMember(Name = "intValue")]
         public int? IntValue { get; set; }
 
         [DataMember(Name = "itemId")]
-        public int /*guess*/ ItemId { get; set; }
+        public int ItemId { get; set; }
 
         [DataMember(Name = "mandatory")]
         public bool Mandatory { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "order")]
         public int? Order { get; set; }
@@ -53,7 +53,7 @@ namespace Renlaza.Application.Services.Entities
         public Renlaza.ASMS.Entities.RenlazaType Type { get; set; }
 
         [DataMember(Name = "visible")]
-        public bool /*guess*/ Visible { get; set; }
+        public bool Visible { get; set; }
 
         [DataMember(Name = "catalogId")]
         public int? CatalogId { get; set; }

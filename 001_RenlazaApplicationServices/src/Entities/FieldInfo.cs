@@ -11,16 +11,16 @@ namespace Renlaza.Application.Services.Entities
         public bool? BoolValue { get; set; }
 
         [DataMember(Name = "catalogId")]
-        public int /*guess*/ CatalogId { get; set; }
+        public int CatalogId { get; set; }
 
         [DataMember(Name = "dateValue")]
         public long? DateValue { get; set; }
 
         [DataMember(Name = "description")]
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
         [DataMember(Name = "enable")]
-        public bool /*guess*/ Enable { get; set; }
+        public bool Enable { get; set; }
 
         [DataMember(Name = "fieldId")]
         public int? FieldId { get; set; }
@@ -29,13 +29,13 @@ namespace Renlaza.Application.Services.Entities
         public Renlaza.ASMS.Entities.FieldType? FieldType { get; set; }
 
         [DataMember(Name = "fieldTypeName")]
-        public string /*guess*/ FieldTypeName { get; set; }
+        public string FieldTypeName { get; set; }
 
         [DataMember(Name = "floatValue")]
         public double? FloatValue { get; set; }
 
         [DataMember(Name = "identifier")]
-        public string /*guess*/ Identifier { get; set; }
+        public string Identifier { get; set; }
 
         [DataMember(Name = "inputStream")]
         public System.IO.Stream InputStream { get; set; }
@@ -44,13 +44,13 @@ namespace Renlaza.Application.Services.Entities
         public int? IntValue { get; set; }
 
         [DataMember(Name = "itemId")]
-        public int /*guess*/ ItemId { get; set; }
+        public int ItemId { get; set; }
 
         [DataMember(Name = "mandatory")]
         public bool Mandatory { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "order")]
         public int? Order { get; set; }
@@ -65,9 +65,9 @@ namespace Renlaza.Application.Services.Entities
         public Renlaza.ASMS.Entities.RenlazaType Type { get; set; }
 
         [DataMember(Name = "url")]
-        public string /*guess*/ Url { get; set; }
+        public string Url { get; set; }
 
         [DataMember(Name = "visible")]
-        public bool /*guess*/ Visible { get; set; }
+        public bool Visible { get; set; }
     }
 }

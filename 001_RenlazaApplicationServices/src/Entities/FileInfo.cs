@@ -11,27 +11,27 @@ namespace Renlaza.Application.Services.Entities
         public long? Date { get; set; }
 
         [DataMember(Name = "description")]
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "isPublic")]
-        public bool /*guess*/ IsPublic { get; set; }
+        public bool IsPublic { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "size")]
         public long Size { get; set; }
 
         [DataMember(Name = "userId")]
-        public int /*guess*/ UserId { get; set; }
+        public int UserId { get; set; }
 
         [DataMember(Name = "userName")]
-        public string /*guess*/ UserName { get; set; }
+        public string UserName { get; set; }
 
         [DataMember(Name = "url")]
-        public string /*guess*/ Url { get; set; }
+        public string Url { get; set; }
     }
 }

@@ -8,27 +8,27 @@ namespace Renlaza.Application.Services.Entities
     public partial class FolderInfo
     {
         [DataMember(Name = "folderId")]
-        public int /*guess*/ FolderId { get; set; }
+        public int FolderId { get; set; }
 
         [DataMember(Name = "hierarchy")]
-        public string /*guess*/ Hierarchy { get; set; }
+        public string Hierarchy { get; set; }
 
         [DataMember(Name = "imageIndex")]
         public int? ImageIndex { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "parentId")]
         public int? ParentId { get; set; }
 
         [DataMember(Name = "projectId")]
-        public int /*guess*/ ProjectId { get; set; }
+        public int ProjectId { get; set; }
 
         [DataMember(Name = "stateId")]
-        public int /*guess*/ StateId { get; set; }
+        public int StateId { get; set; }
 
         [DataMember(Name = "stateName")]
-        public string /*guess*/ StateName { get; set; }
+        public string StateName { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace Renlaza.Application.Services.Entities
         public bool Enable { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "interfaceId")]
         public int? InterfaceId { get; set; }

@@ -8,34 +8,34 @@ namespace Renlaza.Application.Services.Entities
     public partial class ItemData
     {
         [DataMember(Name = "authorId")]
-        public int /*guess*/ AuthorId { get; set; }
+        public int AuthorId { get; set; }
 
         [DataMember(Name = "authorName")]
-        public string /*guess*/ AuthorName { get; set; }
+        public string AuthorName { get; set; }
 
         [DataMember(Name = "backgroundColorRgb")]
-        public string /*guess*/ BackgroundColorRgb { get; set; }
+        public string BackgroundColorRgb { get; set; }
 
         [DataMember(Name = "categoryHierarchy")]
-        public string /*guess*/ CategoryHierarchy { get; set; }
+        public string CategoryHierarchy { get; set; }
 
         [DataMember(Name = "categoryId")]
         public int? CategoryId { get; set; }
 
         [DataMember(Name = "categoryName")]
-        public string /*guess*/ CategoryName { get; set; }
+        public string CategoryName { get; set; }
 
         [DataMember(Name = "ciAssetTag")]
-        public string /*guess*/ CiAssetTag { get; set; }
+        public string CiAssetTag { get; set; }
 
         [DataMember(Name = "ciId")]
         public int? CiId { get; set; }
 
         [DataMember(Name = "ciName")]
-        public string /*guess*/ CiName { get; set; }
+        public string CiName { get; set; }
 
         [DataMember(Name = "ciSerial")]
-        public string /*guess*/ CiSerial { get; set; }
+        public string CiSerial { get; set; }
 
         [DataMember(Name = "closedDate")]
         public long? ClosedDate { get; set; }
@@ -47,13 +47,13 @@ namespace Renlaza.Application.Services.Entities
         public int? CompanyId { get; set; }
 
         [DataMember(Name = "companyName")]
-        public string /*guess*/ CompanyName { get; set; }
+        public string CompanyName { get; set; }
 
         [DataMember(Name = "customerId")]
         public int? CustomerId { get; set; }
 
         [DataMember(Name = "customerName")]
-        public string /*guess*/ CustomerName { get; set; }
+        public string CustomerName { get; set; }
 
         [DataMember(Name = "duration")]
         public int? Duration { get; set; }
@@ -71,16 +71,16 @@ namespace Renlaza.Application.Services.Entities
         public int? FinalStateId { get; set; }
 
         [DataMember(Name = "foregroundColorRgb")]
-        public string /*guess*/ ForegroundColorRgb { get; set; }
+        public string ForegroundColorRgb { get; set; }
 
         [DataMember(Name = "groupId")]
         public int? GroupId { get; set; }
 
         [DataMember(Name = "groupName")]
-        public string /*guess*/ GroupName { get; set; }
+        public string GroupName { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "idByProject")]
         public string IdByProject { get; set; }
@@ -95,7 +95,7 @@ namespace Renlaza.Application.Services.Entities
         public long? InitialDate { get; set; }
 
         [DataMember(Name = "isClosed")]
-        public bool /*guess*/ IsClosed { get; set; }
+        public bool IsClosed { get; set; }
 
         [DataMember(Name = "isVotingProcess")]
         public bool IsVotingProcess { get; set; }
@@ -113,13 +113,13 @@ namespace Renlaza.Application.Services.Entities
         public int? ModelId { get; set; }
 
         [DataMember(Name = "modelName")]
-        public string /*guess*/ ModelName { get; set; }
+        public string ModelName { get; set; }
 
         [DataMember(Name = "olaId")]
-        public int /*guess*/ OlaId { get; set; }
+        public int OlaId { get; set; }
 
         [DataMember(Name = "olaName")]
-        public string /*guess*/ OlaName { get; set; }
+        public string OlaName { get; set; }
 
         [DataMember(Name = "openedDate")]
         public long? OpenedDate { get; set; }
@@ -128,7 +128,7 @@ namespace Renlaza.Application.Services.Entities
         public int? ParentId { get; set; }
 
         [DataMember(Name = "parentIdByProject")]
-        public string /*guess*/ ParentIdByProject { get; set; }
+        public string ParentIdByProject { get; set; }
 
         [DataMember(Name = "parentItemType")]
         public string ParentItemType { get; set; }
@@ -149,13 +149,13 @@ namespace Renlaza.Application.Services.Entities
         public int? ProjectId { get; set; }
 
         [DataMember(Name = "projectName")]
-        public string /*guess*/ ProjectName { get; set; }
+        public string ProjectName { get; set; }
 
         [DataMember(Name = "providerId")]
         public int? ProviderId { get; set; }
 
         [DataMember(Name = "providerName")]
-        public string /*guess*/ ProviderName { get; set; }
+        public string ProviderName { get; set; }
 
         [DataMember(Name = "realDate")]
         public long? RealDate { get; set; }
@@ -164,46 +164,46 @@ namespace Renlaza.Application.Services.Entities
         public int? ReasonId { get; set; }
 
         [DataMember(Name = "reasonName")]
-        public string /*guess*/ ReasonName { get; set; }
+        public string ReasonName { get; set; }
 
         [DataMember(Name = "receptorId")]
-        public int /*guess*/ ReceptorId { get; set; }
+        public int ReceptorId { get; set; }
 
         [DataMember(Name = "receptorName")]
-        public string /*guess*/ ReceptorName { get; set; }
+        public string ReceptorName { get; set; }
 
         [DataMember(Name = "registryTypeId")]
         public int? RegistryTypeId { get; set; }
 
         [DataMember(Name = "registryTypeName")]
-        public string /*guess*/ RegistryTypeName { get; set; }
+        public string RegistryTypeName { get; set; }
 
         [DataMember(Name = "responsibleId")]
         public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "responsibleName")]
-        public string /*guess*/ ResponsibleName { get; set; }
+        public string ResponsibleName { get; set; }
 
         [DataMember(Name = "serviceId")]
         public int? ServiceId { get; set; }
 
         [DataMember(Name = "serviceName")]
-        public string /*guess*/ ServiceName { get; set; }
+        public string ServiceName { get; set; }
 
         [DataMember(Name = "slaId")]
         public int? SlaId { get; set; }
 
         [DataMember(Name = "slaName")]
-        public string /*guess*/ SlaName { get; set; }
+        public string SlaName { get; set; }
 
         [DataMember(Name = "stateId")]
         public int? StateId { get; set; }
 
         [DataMember(Name = "stateName")]
-        public string /*guess*/ StateName { get; set; }
+        public string StateName { get; set; }
 
         [DataMember(Name = "subject")]
-        public string /*guess*/ Subject { get; set; }
+        public string Subject { get; set; }
 
         [DataMember(Name = "templateId")]
         public int? TemplateId { get; set; }
@@ -215,10 +215,10 @@ namespace Renlaza.Application.Services.Entities
         public int? UcId { get; set; }
 
         [DataMember(Name = "ucName")]
-        public string /*guess*/ UcName { get; set; }
+        public string UcName { get; set; }
 
         [DataMember(Name = "unitName")]
-        public string /*guess*/ UnitName { get; set; }
+        public string UnitName { get; set; }
 
         [DataMember(Name = "urgencyId")]
         public double? UrgencyId { get; set; }

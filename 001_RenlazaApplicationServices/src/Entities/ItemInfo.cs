@@ -8,22 +8,22 @@ namespace Renlaza.Application.Services.Entities
     public partial class ItemInfo
     {
         [DataMember(Name = "authorId")]
-        public int /*guess*/ AuthorId { get; set; }
+        public int AuthorId { get; set; }
 
         [DataMember(Name = "authorName")]
-        public string /*guess*/ AuthorName { get; set; }
+        public string AuthorName { get; set; }
 
         [DataMember(Name = "backgroundColorRgb")]
         public string BackgroundColorRgb { get; set; }
 
         [DataMember(Name = "calendarOlaId")]
-        public int /*guess*/ CalendarOlaId { get; set; }
+        public int CalendarOlaId { get; set; }
 
         [DataMember(Name = "calendarSlaId")]
-        public int /*guess*/ CalendarSlaId { get; set; }
+        public int CalendarSlaId { get; set; }
 
         [DataMember(Name = "calendarUcId")]
-        public int /*guess*/ CalendarUcId { get; set; }
+        public int CalendarUcId { get; set; }
 
         [DataMember(Name = "categoryHierarchy")]
         public string CategoryHierarchy { get; set; }
@@ -32,16 +32,16 @@ namespace Renlaza.Application.Services.Entities
         public int? CategoryId { get; set; }
 
         [DataMember(Name = "categoryName")]
-        public string /*guess*/ CategoryName { get; set; }
+        public string CategoryName { get; set; }
 
         [DataMember(Name = "cause")]
-        public string /*guess*/ Cause { get; set; }
+        public string Cause { get; set; }
 
         [DataMember(Name = "ciId")]
         public int? CiId { get; set; }
 
         [DataMember(Name = "ciName")]
-        public string /*guess*/ CiName { get; set; }
+        public string CiName { get; set; }
 
         [DataMember(Name = "closedDate")]
         public long? ClosedDate { get; set; }
@@ -56,7 +56,7 @@ namespace Renlaza.Application.Services.Entities
         public int? CompanyId { get; set; }
 
         [DataMember(Name = "companyName")]
-        public string /*guess*/ CompanyName { get; set; }
+        public string CompanyName { get; set; }
 
         [DataMember(Name = "constructionFinalDate")]
         public long? ConstructionFinalDate { get; set; }
@@ -68,7 +68,7 @@ namespace Renlaza.Application.Services.Entities
         public string CorrectActions { get; set; }
 
         [DataMember(Name = "cost")]
-        public string /*guess*/ Cost { get; set; }
+        public string Cost { get; set; }
 
         [DataMember(Name = "currentProgress")]
         public double? CurrentProgress { get; set; }
@@ -80,7 +80,7 @@ namespace Renlaza.Application.Services.Entities
         public int? CustomerId { get; set; }
 
         [DataMember(Name = "customerName")]
-        public string /*guess*/ CustomerName { get; set; }
+        public string CustomerName { get; set; }
 
         [DataMember(Name = "description")]
         public string Description { get; set; }
@@ -92,7 +92,7 @@ namespace Renlaza.Application.Services.Entities
         public int Duration { get; set; }
 
         [DataMember(Name = "effort")]
-        public string /*guess*/ Effort { get; set; }
+        public string Effort { get; set; }
 
         [DataMember(Name = "endDate")]
         public long? EndDate { get; set; }
@@ -113,13 +113,13 @@ namespace Renlaza.Application.Services.Entities
         public string FollowUpActions { get; set; }
 
         [DataMember(Name = "foregroundColorRgb")]
-        public string /*guess*/ ForegroundColorRgb { get; set; }
+        public string ForegroundColorRgb { get; set; }
 
         [DataMember(Name = "groupId")]
         public int? GroupId { get; set; }
 
         [DataMember(Name = "groupName")]
-        public string /*guess*/ GroupName { get; set; }
+        public string GroupName { get; set; }
 
         [DataMember(Name = "id")]
         public int Id { get; set; }
@@ -131,7 +131,7 @@ namespace Renlaza.Application.Services.Entities
         public int? ImpactId { get; set; }
 
         [DataMember(Name = "impactName")]
-        public string /*guess*/ ImpactName { get; set; }
+        public string ImpactName { get; set; }
 
         [DataMember(Name = "incorrectActions")]
         public string IncorrectActions { get; set; }
@@ -149,7 +149,7 @@ namespace Renlaza.Application.Services.Entities
         public string InterfaceId { get; set; }
 
         [DataMember(Name = "isClosed")]
-        public bool /*guess*/ IsClosed { get; set; }
+        public bool IsClosed { get; set; }
 
         [DataMember(Name = "itemTypeId")]
         public Renlaza.ASMS.Entities.RenlazaType ItemTypeId { get; set; }
@@ -170,58 +170,58 @@ namespace Renlaza.Application.Services.Entities
         public int? ModelId { get; set; }
 
         [DataMember(Name = "modelName")]
-        public string /*guess*/ ModelName { get; set; }
+        public string ModelName { get; set; }
 
         [DataMember(Name = "modifiedDate")]
         public long? ModifiedDate { get; set; }
 
         [DataMember(Name = "modifierId")]
-        public int /*guess*/ ModifierId { get; set; }
+        public int ModifierId { get; set; }
 
         [DataMember(Name = "modifierName")]
-        public string /*guess*/ ModifierName { get; set; }
+        public string ModifierName { get; set; }
 
         [DataMember(Name = "olaId")]
-        public int /*guess*/ OlaId { get; set; }
+        public int OlaId { get; set; }
 
         [DataMember(Name = "olaName")]
-        public string /*guess*/ OlaName { get; set; }
+        public string OlaName { get; set; }
 
         [DataMember(Name = "openedDate")]
         public long? OpenedDate { get; set; }
 
         [DataMember(Name = "parentId")]
-        public int /*guess*/ ParentId { get; set; }
+        public int ParentId { get; set; }
 
         [DataMember(Name = "parentIdByProject")]
         public int ParentIdByProject { get; set; }
 
         [DataMember(Name = "previousStateId")]
-        public int /*guess*/ PreviousStateId { get; set; }
+        public int PreviousStateId { get; set; }
 
         [DataMember(Name = "price")]
-        public string /*guess*/ Price { get; set; }
+        public string Price { get; set; }
 
         [DataMember(Name = "priorityId")]
         public int? PriorityId { get; set; }
 
         [DataMember(Name = "priorityName")]
-        public string /*guess*/ PriorityName { get; set; }
+        public string PriorityName { get; set; }
 
         [DataMember(Name = "priorityReason")]
-        public string /*guess*/ PriorityReason { get; set; }
+        public string PriorityReason { get; set; }
 
         [DataMember(Name = "projectId")]
         public int? ProjectId { get; set; }
 
         [DataMember(Name = "projectName")]
-        public string /*guess*/ ProjectName { get; set; }
+        public string ProjectName { get; set; }
 
         [DataMember(Name = "providerId")]
         public int? ProviderId { get; set; }
 
         [DataMember(Name = "providerName")]
-        public string /*guess*/ ProviderName { get; set; }
+        public string ProviderName { get; set; }
 
         [DataMember(Name = "pSOFinalDate")]
         public long? PSOFinalDate { get; set; }
@@ -236,13 +236,13 @@ namespace Renlaza.Application.Services.Entities
         public int? ReasonId { get; set; }
 
         [DataMember(Name = "reasonName")]
-        public string /*guess*/ ReasonName { get; set; }
+        public string ReasonName { get; set; }
 
         [DataMember(Name = "receptorId")]
-        public int /*guess*/ ReceptorId { get; set; }
+        public int ReceptorId { get; set; }
 
         [DataMember(Name = "receptorName")]
-        public string /*guess*/ ReceptorName { get; set; }
+        public string ReceptorName { get; set; }
 
         [DataMember(Name = "recomendations")]
         public string Recomendations { get; set; }
@@ -251,7 +251,7 @@ namespace Renlaza.Application.Services.Entities
         public int? RegistryTypeId { get; set; }
 
         [DataMember(Name = "registryTypeName")]
-        public string /*guess*/ RegistryTypeName { get; set; }
+        public string RegistryTypeName { get; set; }
 
         [DataMember(Name = "relation")]
         public List<ResponseData> Relation { get; set; }
@@ -260,7 +260,7 @@ namespace Renlaza.Application.Services.Entities
         public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "responsibleName")]
-        public string /*guess*/ ResponsibleName { get; set; }
+        public string ResponsibleName { get; set; }
 
         [DataMember(Name = "rev")]
         public int? Rev { get; set; }
@@ -275,13 +275,13 @@ namespace Renlaza.Application.Services.Entities
         public int? ServiceId { get; set; }
 
         [DataMember(Name = "serviceName")]
-        public string /*guess*/ ServiceName { get; set; }
+        public string ServiceName { get; set; }
 
         [DataMember(Name = "slaId")]
         public int? SlaId { get; set; }
 
         [DataMember(Name = "slaName")]
-        public string /*guess*/ SlaName { get; set; }
+        public string SlaName { get; set; }
 
         [DataMember(Name = "startDate")]
         public long? StartDate { get; set; }
@@ -290,7 +290,7 @@ namespace Renlaza.Application.Services.Entities
         public int? StateId { get; set; }
 
         [DataMember(Name = "stateName")]
-        public string /*guess*/ StateName { get; set; }
+        public string StateName { get; set; }
 
         [DataMember(Name = "subject")]
         public string Subject { get; set; }
@@ -299,7 +299,7 @@ namespace Renlaza.Application.Services.Entities
         public string SurveyToken { get; set; }
 
         [DataMember(Name = "templateId")]
-        public int /*guess*/ TemplateId { get; set; }
+        public int TemplateId { get; set; }
 
         [DataMember(Name = "testFinalDate")]
         public long? TestFinalDate { get; set; }
@@ -317,19 +317,19 @@ namespace Renlaza.Application.Services.Entities
         public int? UcId { get; set; }
 
         [DataMember(Name = "ucName")]
-        public string /*guess*/ UcName { get; set; }
+        public string UcName { get; set; }
 
         [DataMember(Name = "unitId")]
         public int? UnitId { get; set; }
 
         [DataMember(Name = "unitName")]
-        public string /*guess*/ UnitName { get; set; }
+        public string UnitName { get; set; }
 
         [DataMember(Name = "urgencyId")]
         public int? UrgencyId { get; set; }
 
         [DataMember(Name = "urgencyName")]
-        public string /*guess*/ UrgencyName { get; set; }
+        public string UrgencyName { get; set; }
 
         [DataMember(Name = "estimatedCost")]
         public double EstimatedCost { get; set; }

@@ -11,28 +11,28 @@ namespace Renlaza.Application.Services.Entities
         public int AuthorId { get; set; }
 
         [DataMember(Name = "authorName")]
-        public string /*guess*/ AuthorName { get; set; }
+        public string AuthorName { get; set; }
 
         [DataMember(Name = "backgroundColorRgb")]
-        public string /*guess*/ BackgroundColorRgb { get; set; }
+        public string BackgroundColorRgb { get; set; }
 
         [DataMember(Name = "calendarOlaId")]
-        public int /*guess*/ CalendarOlaId { get; set; }
+        public int CalendarOlaId { get; set; }
 
         [DataMember(Name = "calendarSlaId")]
-        public int /*guess*/ CalendarSlaId { get; set; }
+        public int CalendarSlaId { get; set; }
 
         [DataMember(Name = "calendarUcId")]
-        public int /*guess*/ CalendarUcId { get; set; }
+        public int CalendarUcId { get; set; }
 
         [DataMember(Name = "categoryHierarchy")]
-        public string /*guess*/ CategoryHierarchy { get; set; }
+        public string CategoryHierarchy { get; set; }
 
         [DataMember(Name = "categoryId")]
         public int? CategoryId { get; set; }
 
         [DataMember(Name = "categoryName")]
-        public string /*guess*/ CategoryName { get; set; }
+        public string CategoryName { get; set; }
 
         [DataMember(Name = "cause")]
         public string Cause { get; set; }
@@ -44,7 +44,7 @@ namespace Renlaza.Application.Services.Entities
         public int? CiId { get; set; }
 
         [DataMember(Name = "ciName")]
-        public string /*guess*/ CiName { get; set; }
+        public string CiName { get; set; }
 
         [DataMember(Name = "closedDate")]
         public long? ClosedDate { get; set; }
@@ -59,7 +59,7 @@ namespace Renlaza.Application.Services.Entities
         public int? CompanyId { get; set; }
 
         [DataMember(Name = "companyName")]
-        public string /*guess*/ CompanyName { get; set; }
+        public string CompanyName { get; set; }
 
         [DataMember(Name = "constructionFinalDate")]
         public long? ConstructionFinalDate { get; set; }
@@ -68,10 +68,10 @@ namespace Renlaza.Application.Services.Entities
         public long? ConstructionInitialDate { get; set; }
 
         [DataMember(Name = "correctActions")]
-        public string /*guess*/ CorrectActions { get; set; }
+        public string CorrectActions { get; set; }
 
         [DataMember(Name = "cost")]
-        public string /*guess*/ Cost { get; set; }
+        public string Cost { get; set; }
 
         [DataMember(Name = "countFiles")]
         public int CountFiles { get; set; }
@@ -86,7 +86,7 @@ namespace Renlaza.Application.Services.Entities
         public int? CustomerId { get; set; }
 
         [DataMember(Name = "customerName")]
-        public string /*guess*/ CustomerName { get; set; }
+        public string CustomerName { get; set; }
 
         [DataMember(Name = "description")]
         public string Description { get; set; }
@@ -98,7 +98,7 @@ namespace Renlaza.Application.Services.Entities
         public int? Duration { get; set; }
 
         [DataMember(Name = "effort")]
-        public string /*guess*/ Effort { get; set; }
+        public string Effort { get; set; }
 
         [DataMember(Name = "emailOriginationDate")]
         public long? EmailOriginationDate { get; set; }
@@ -116,25 +116,25 @@ namespace Renlaza.Application.Services.Entities
         public int? FinalStatus { get; set; }
 
         [DataMember(Name = "followUpActions")]
-        public string /*guess*/ FollowUpActions { get; set; }
+        public string FollowUpActions { get; set; }
 
         [DataMember(Name = "foregroundColorRgb")]
-        public string /*guess*/ ForegroundColorRgb { get; set; }
+        public string ForegroundColorRgb { get; set; }
 
         [DataMember(Name = "groupId")]
         public int? GroupId { get; set; }
 
         [DataMember(Name = "groupName")]
-        public string /*guess*/ GroupName { get; set; }
+        public string GroupName { get; set; }
 
         [DataMember(Name = "haveRisk")]
         public bool HaveRisk { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "idByProject")]
-        public string /*guess*/ IdByProject { get; set; }
+        public string IdByProject { get; set; }
 
         [DataMember(Name = "impactId")]
         public int? ImpactId { get; set; }
@@ -143,7 +143,7 @@ namespace Renlaza.Application.Services.Entities
         public string ImpactName { get; set; }
 
         [DataMember(Name = "incorrectActions")]
-        public string /*guess*/ IncorrectActions { get; set; }
+        public string IncorrectActions { get; set; }
 
         [DataMember(Name = "initialDate")]
         public long? InitialDate { get; set; }
@@ -158,7 +158,7 @@ namespace Renlaza.Application.Services.Entities
         public string InterfaceId { get; set; }
 
         [DataMember(Name = "isClosed")]
-        public bool /*guess*/ IsClosed { get; set; }
+        public bool IsClosed { get; set; }
 
         [DataMember(Name = "isFeeAvailable")]
         public bool IsFeeAvailable { get; set; }
@@ -188,22 +188,22 @@ namespace Renlaza.Application.Services.Entities
         public int? ModelId { get; set; }
 
         [DataMember(Name = "modelName")]
-        public string /*guess*/ ModelName { get; set; }
+        public string ModelName { get; set; }
 
         [DataMember(Name = "modifiedDate")]
         public long? ModifiedDate { get; set; }
 
         [DataMember(Name = "modifierId")]
-        public int /*guess*/ ModifierId { get; set; }
+        public int ModifierId { get; set; }
 
         [DataMember(Name = "modifierName")]
-        public string /*guess*/ ModifierName { get; set; }
+        public string ModifierName { get; set; }
 
         [DataMember(Name = "olaId")]
-        public int /*guess*/ OlaId { get; set; }
+        public int OlaId { get; set; }
 
         [DataMember(Name = "olaName")]
-        public string /*guess*/ OlaName { get; set; }
+        public string OlaName { get; set; }
 
         [DataMember(Name = "openedDate")]
         public long? OpenedDate { get; set; }
@@ -212,7 +212,7 @@ namespace Renlaza.Application.Services.Entities
         public int? ParentId { get; set; }
 
         [DataMember(Name = "parentIdByProject")]
-        public string /*guess*/ ParentIdByProject { get; set; }
+        public string ParentIdByProject { get; set; }
 
         [DataMember(Name = "parentItemType")]
         public string ParentItemType { get; set; }
@@ -224,10 +224,10 @@ namespace Renlaza.Application.Services.Entities
         public long? ParentOpenedDate { get; set; }
 
         [DataMember(Name = "previousStateId")]
-        public int /*guess*/ PreviousStateId { get; set; }
+        public int PreviousStateId { get; set; }
 
         [DataMember(Name = "price")]
-        public string /*guess*/ Price { get; set; }
+        public string Price { get; set; }
 
         [DataMember(Name = "priorityId")]
         public int? PriorityId { get; set; }
@@ -236,7 +236,7 @@ namespace Renlaza.Application.Services.Entities
         public string PriorityName { get; set; }
 
         [DataMember(Name = "priorityReason")]
-        public string /*guess*/ PriorityReason { get; set; }
+        public string PriorityReason { get; set; }
 
         [DataMember(Name = "progress")]
         public double? Progress { get; set; }
@@ -245,13 +245,13 @@ namespace Renlaza.Application.Services.Entities
         public int? ProjectId { get; set; }
 
         [DataMember(Name = "projectName")]
-        public string /*guess*/ ProjectName { get; set; }
+        public string ProjectName { get; set; }
 
         [DataMember(Name = "providerId")]
         public int? ProviderId { get; set; }
 
         [DataMember(Name = "providerName")]
-        public string /*guess*/ ProviderName { get; set; }
+        public string ProviderName { get; set; }
 
         [DataMember(Name = "pSOFinalDate")]
         public long? PSOFinalDate { get; set; }
@@ -266,28 +266,28 @@ namespace Renlaza.Application.Services.Entities
         public int? ReasonId { get; set; }
 
         [DataMember(Name = "reasonName")]
-        public string /*guess*/ ReasonName { get; set; }
+        public string ReasonName { get; set; }
 
         [DataMember(Name = "receptorId")]
-        public int /*guess*/ ReceptorId { get; set; }
+        public int ReceptorId { get; set; }
 
         [DataMember(Name = "receptorName")]
-        public string /*guess*/ ReceptorName { get; set; }
+        public string ReceptorName { get; set; }
 
         [DataMember(Name = "recomendations")]
-        public string /*guess*/ Recomendations { get; set; }
+        public string Recomendations { get; set; }
 
         [DataMember(Name = "registryTypeId")]
         public int? RegistryTypeId { get; set; }
 
         [DataMember(Name = "registryTypeName")]
-        public string /*guess*/ RegistryTypeName { get; set; }
+        public string RegistryTypeName { get; set; }
 
         [DataMember(Name = "responsibleId")]
         public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "responsibleName")]
-        public string /*guess*/ ResponsibleName { get; set; }
+        public string ResponsibleName { get; set; }
 
         [DataMember(Name = "rev")]
         public int? Rev { get; set; }
@@ -302,25 +302,25 @@ namespace Renlaza.Application.Services.Entities
         public int? ServiceId { get; set; }
 
         [DataMember(Name = "serviceName")]
-        public string /*guess*/ ServiceName { get; set; }
+        public string ServiceName { get; set; }
 
         [DataMember(Name = "slaId")]
         public int? SlaId { get; set; }
 
         [DataMember(Name = "slaName")]
-        public string /*guess*/ SlaName { get; set; }
+        public string SlaName { get; set; }
 
         [DataMember(Name = "stateId")]
         public int? StateId { get; set; }
 
         [DataMember(Name = "stateName")]
-        public string /*guess*/ StateName { get; set; }
+        public string StateName { get; set; }
 
         [DataMember(Name = "subject")]
-        public string /*guess*/ Subject { get; set; }
+        public string Subject { get; set; }
 
         [DataMember(Name = "surveyToken")]
-        public string /*guess*/ SurveyToken { get; set; }
+        public string SurveyToken { get; set; }
 
         [DataMember(Name = "templateId")]
         public int? TemplateId { get; set; }
@@ -341,13 +341,13 @@ namespace Renlaza.Application.Services.Entities
         public int? UcId { get; set; }
 
         [DataMember(Name = "ucName")]
-        public string /*guess*/ UcName { get; set; }
+        public string UcName { get; set; }
 
         [DataMember(Name = "unitId")]
         public int? UnitId { get; set; }
 
         [DataMember(Name = "unitName")]
-        public string /*guess*/ UnitName { get; set; }
+        public string UnitName { get; set; }
 
         [DataMember(Name = "urgencyId")]
         public int? UrgencyId { get; set; }

@@ -8,18 +8,18 @@ namespace Renlaza.Application.Services.Entities
     public partial class LicenseDescription
     {
         [DataMember(Name = "hasChanges")]
-        public bool /*guess*/ HasChanges { get; set; }
+        public bool HasChanges { get; set; }
 
         [DataMember(Name = "hasIncidents")]
-        public bool /*guess*/ HasIncidents { get; set; }
+        public bool HasIncidents { get; set; }
 
         [DataMember(Name = "hasProblems")]
-        public bool /*guess*/ HasProblems { get; set; }
+        public bool HasProblems { get; set; }
 
         [DataMember(Name = "hasReleases")]
-        public bool /*guess*/ HasReleases { get; set; }
+        public bool HasReleases { get; set; }
 
         [DataMember(Name = "hasServiceCalls")]
-        public bool /*guess*/ HasServiceCalls { get; set; }
+        public bool HasServiceCalls { get; set; }
     }
 }

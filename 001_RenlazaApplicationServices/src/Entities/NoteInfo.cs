@@ -14,10 +14,10 @@ namespace Renlaza.Application.Services.Entities
         public string ActionName { get; set; }
 
         [DataMember(Name = "authorId")]
-        public int /*guess*/ AuthorId { get; set; }
+        public int AuthorId { get; set; }
 
         [DataMember(Name = "authorName")]
-        public string /*guess*/ AuthorName { get; set; }
+        public string AuthorName { get; set; }
 
         [DataMember(Name = "created")]
         public long? Created { get; set; }
@@ -26,18 +26,18 @@ namespace Renlaza.Application.Services.Entities
         public string Description { get; set; }
 
         [DataMember(Name = "descriptionNoHtml")]
-        public string /*guess*/ DescriptionNoHtml { get; set; }
+        public string DescriptionNoHtml { get; set; }
 
         [DataMember(Name = "detail")]
         public List<HistoryDetailInfo> Detail { get; set; }
 
         [DataMember(Name = "itemId")]
-        public int /*guess*/ ItemId { get; set; }
+        public int ItemId { get; set; }
 
         [DataMember(Name = "reviewCode")]
-        public string /*guess*/ ReviewCode { get; set; }
+        public string ReviewCode { get; set; }
 
         [DataMember(Name = "visible")]
-        public bool /*guess*/ Visible { get; set; }
+        public bool Visible { get; set; }
     }
 }

@@ -8,10 +8,10 @@ namespace Renlaza.Application.Services.Entities
     public partial class RatingInfo
     {
         [DataMember(Name = "comment")]
-        public string /*guess*/ Comment { get; set; }
+        public string Comment { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "rate")]
         public int Rate { get; set; }

@@ -8,28 +8,28 @@ namespace Renlaza.Application.Services.Entities
     public partial class RelationInfo
     {
         [DataMember(Name = "assetTag")]
-        public string /*guess*/ AssetTag { get; set; }
+        public string AssetTag { get; set; }
 
         [DataMember(Name = "authorId")]
-        public int /*guess*/ AuthorId { get; set; }
+        public int AuthorId { get; set; }
 
         [DataMember(Name = "authorName")]
-        public string /*guess*/ AuthorName { get; set; }
+        public string AuthorName { get; set; }
 
         [DataMember(Name = "backgroundColorRgb")]
-        public string /*guess*/ BackgroundColorRgb { get; set; }
+        public string BackgroundColorRgb { get; set; }
 
         [DataMember(Name = "brandName")]
-        public string /*guess*/ BrandName { get; set; }
+        public string BrandName { get; set; }
 
         [DataMember(Name = "categoryHierarchy")]
-        public string /*guess*/ CategoryHierarchy { get; set; }
+        public string CategoryHierarchy { get; set; }
 
         [DataMember(Name = "categoryId")]
         public int? CategoryId { get; set; }
 
         [DataMember(Name = "categoryName")]
-        public string /*guess*/ CategoryName { get; set; }
+        public string CategoryName { get; set; }
 
         [DataMember(Name = "checkOutDate")]
         public long? CheckOutDate { get; set; }
@@ -38,7 +38,7 @@ namespace Renlaza.Application.Services.Entities
         public int? CiId { get; set; }
 
         [DataMember(Name = "ciName")]
-        public string /*guess*/ CiName { get; set; }
+        public string CiName { get; set; }
 
         [DataMember(Name = "closedDate")]
         public long? ClosedDate { get; set; }
@@ -47,16 +47,16 @@ namespace Renlaza.Application.Services.Entities
         public int? CompanyId { get; set; }
 
         [DataMember(Name = "companyName")]
-        public string /*guess*/ CompanyName { get; set; }
+        public string CompanyName { get; set; }
 
         [DataMember(Name = "content")]
-        public string /*guess*/ Content { get; set; }
+        public string Content { get; set; }
 
         [DataMember(Name = "customerId")]
         public int? CustomerId { get; set; }
 
         [DataMember(Name = "customerName")]
-        public string /*guess*/ CustomerName { get; set; }
+        public string CustomerName { get; set; }
 
         [DataMember(Name = "description")]
         public string Description { get; set; }
@@ -71,16 +71,16 @@ namespace Renlaza.Application.Services.Entities
         public int? GroupId { get; set; }
 
         [DataMember(Name = "groupName")]
-        public string /*guess*/ GroupName { get; set; }
+        public string GroupName { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "idByProject")]
-        public string /*guess*/ IdByProject { get; set; }
+        public string IdByProject { get; set; }
 
         [DataMember(Name = "identifier")]
-        public string /*guess*/ Identifier { get; set; }
+        public string Identifier { get; set; }
 
         [DataMember(Name = "initialDate")]
         public long? InitialDate { get; set; }
@@ -89,7 +89,7 @@ namespace Renlaza.Application.Services.Entities
         public string InterfaceId { get; set; }
 
         [DataMember(Name = "isFolder")]
-        public bool /*guess*/ IsFolder { get; set; }
+        public bool IsFolder { get; set; }
 
         [DataMember(Name = "itemType")]
         public Renlaza.ASMS.Entities.RenlazaType ItemType { get; set; }
@@ -98,10 +98,10 @@ namespace Renlaza.Application.Services.Entities
         public string ItemTypeName { get; set; }
 
         [DataMember(Name = "key")]
-        public string /*guess*/ Key { get; set; }
+        public string Key { get; set; }
 
         [DataMember(Name = "keyWords")]
-        public string /*guess*/ KeyWords { get; set; }
+        public string KeyWords { get; set; }
 
         [DataMember(Name = "lastModified")]
         public long? LastModified { get; set; }
@@ -110,13 +110,13 @@ namespace Renlaza.Application.Services.Entities
         public int? ModelId { get; set; }
 
         [DataMember(Name = "modelName")]
-        public string /*guess*/ ModelName { get; set; }
+        public string ModelName { get; set; }
 
         [DataMember(Name = "modifierUserId")]
-        public int /*guess*/ ModifierUserId { get; set; }
+        public int ModifierUserId { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "openedDate")]
         public long? OpenedDate { get; set; }
@@ -128,7 +128,7 @@ namespace Renlaza.Application.Services.Entities
         public int? ProjectId { get; set; }
 
         [DataMember(Name = "projectName")]
-        public string /*guess*/ ProjectName { get; set; }
+        public string ProjectName { get; set; }
 
         [DataMember(Name = "published")]
         public int Published { get; set; }
@@ -149,34 +149,34 @@ namespace Renlaza.Application.Services.Entities
         public int? ResponsibleId { get; set; }
 
         [DataMember(Name = "responsibleName")]
-        public string /*guess*/ ResponsibleName { get; set; }
+        public string ResponsibleName { get; set; }
 
         [DataMember(Name = "serial")]
-        public string /*guess*/ Serial { get; set; }
+        public string Serial { get; set; }
 
         [DataMember(Name = "serviceId")]
         public int? ServiceId { get; set; }
 
         [DataMember(Name = "serviceName")]
-        public string /*guess*/ ServiceName { get; set; }
+        public string ServiceName { get; set; }
 
         [DataMember(Name = "stateColor")]
-        public string /*guess*/ StateColor { get; set; }
+        public string StateColor { get; set; }
 
         [DataMember(Name = "stateId")]
         public int? StateId { get; set; }
 
         [DataMember(Name = "stateName")]
-        public string /*guess*/ StateName { get; set; }
+        public string StateName { get; set; }
 
         [DataMember(Name = "subject")]
-        public string /*guess*/ Subject { get; set; }
+        public string Subject { get; set; }
 
         [DataMember(Name = "templateId")]
         public int? TemplateId { get; set; }
 
         [DataMember(Name = "title")]
-        public string /*guess*/ Title { get; set; }
+        public string Title { get; set; }
 
         [DataMember(Name = "totalHit")]
         public double? TotalHit { get; set; }
@@ -185,7 +185,7 @@ namespace Renlaza.Application.Services.Entities
         public int? TypeId { get; set; }
 
         [DataMember(Name = "typeName")]
-        public string /*guess*/ TypeName { get; set; }
+        public string TypeName { get; set; }
 
         [DataMember(Name = "created")]
         public long? Created { get; set; }

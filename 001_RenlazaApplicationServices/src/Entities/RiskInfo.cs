@@ -8,10 +8,10 @@ namespace Renlaza.Application.Services.Entities
     public partial class RiskInfo
     {
         [DataMember(Name = "itemId")]
-        public int /*guess*/ ItemId { get; set; }
+        public int ItemId { get; set; }
 
         [DataMember(Name = "questionId")]
-        public int /*guess*/ QuestionId { get; set; }
+        public int QuestionId { get; set; }
 
         [DataMember(Name = "response")]
         public int? Response { get; set; }

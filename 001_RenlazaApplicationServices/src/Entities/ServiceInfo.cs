@@ -8,18 +8,18 @@ namespace Renlaza.Application.Services.Entities
     public partial class ServiceInfo
     {
         [DataMember(Name = "description")]
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "statusId")]
-        public int /*guess*/ StatusId { get; set; }
+        public int StatusId { get; set; }
 
         [DataMember(Name = "statusName")]
-        public string /*guess*/ StatusName { get; set; }
+        public string StatusName { get; set; }
     }
 }

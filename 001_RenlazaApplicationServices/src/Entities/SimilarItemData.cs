@@ -8,21 +8,21 @@ namespace Renlaza.Application.Services.Entities
     public partial class SimilarItemData
     {
         [DataMember(Name = "categoryId")]
-        public int /*guess*/ CategoryId { get; set; }
+        public int CategoryId { get; set; }
 
         [DataMember(Name = "ciId")]
-        public int /*guess*/ CiId { get; set; }
+        public int CiId { get; set; }
 
         [DataMember(Name = "filter")]
-        public string /*guess*/ Filter { get; set; }
+        public string Filter { get; set; }
 
         [DataMember(Name = "itemType")]
         public Renlaza.ASMS.Entities.RenlazaType ItemType { get; set; }
 
         [DataMember(Name = "projectId")]
-        public int /*guess*/ ProjectId { get; set; }
+        public int ProjectId { get; set; }
 
         [DataMember(Name = "serviceId")]
-        public int /*guess*/ ServiceId { get; set; }
+        public int ServiceId { get; set; }
     }
 }

@@ -8,21 +8,21 @@ namespace Renlaza.Application.Services.Entities
     public partial class SlaRelationInfo
     {
         [DataMember(Name = "itemId")]
-        public int /*guess*/ ItemId { get; set; }
+        public int ItemId { get; set; }
 
         [DataMember(Name = "itemName")]
-        public string /*guess*/ ItemName { get; set; }
+        public string ItemName { get; set; }
 
         [DataMember(Name = "serviceId")]
-        public int /*guess*/ ServiceId { get; set; }
+        public int ServiceId { get; set; }
 
         [DataMember(Name = "serviceName")]
-        public string /*guess*/ ServiceName { get; set; }
+        public string ServiceName { get; set; }
 
         [DataMember(Name = "slaId")]
         public int? SlaId { get; set; }
 
         [DataMember(Name = "slaName")]
-        public string /*guess*/ SlaName { get; set; }
+        public string SlaName { get; set; }
     }
 }

@@ -8,27 +8,27 @@ namespace Renlaza.Application.Services.Entities
     public partial class StatusData
     {
         [DataMember(Name = "backgroundColorRgb")]
-        public string /*guess*/ BackgroundColorRgb { get; set; }
+        public string BackgroundColorRgb { get; set; }
 
         [DataMember(Name = "description")]
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
         [DataMember(Name = "foregroundColorRgb")]
-        public string /*guess*/ ForegroundColorRgb { get; set; }
+        public string ForegroundColorRgb { get; set; }
 
         [DataMember(Name = "haveRisk")]
         public bool HaveRisk { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "isFinal")]
-        public bool /*guess*/ IsFinal { get; set; }
+        public bool IsFinal { get; set; }
 
         [DataMember(Name = "isVotingProcess")]
         public bool IsVotingProcess { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
     }
 }

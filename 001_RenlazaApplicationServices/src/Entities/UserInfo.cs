@@ -11,13 +11,13 @@ namespace Renlaza.Application.Services.Entities
         public int? Active { get; set; }
 
         [DataMember(Name = "address1")]
-        public string /*guess*/ Address1 { get; set; }
+        public string Address1 { get; set; }
 
         [DataMember(Name = "address2")]
-        public string /*guess*/ Address2 { get; set; }
+        public string Address2 { get; set; }
 
         [DataMember(Name = "address3")]
-        public string /*guess*/ Address3 { get; set; }
+        public string Address3 { get; set; }
 
         [DataMember(Name = "birthDate")]
         public long? BirthDate { get; set; }
@@ -26,7 +26,7 @@ namespace Renlaza.Application.Services.Entities
         public string BuildingDescription { get; set; }
 
         [DataMember(Name = "buildingId")]
-        public int /*guess*/ BuildingId { get; set; }
+        public int BuildingId { get; set; }
 
         [DataMember(Name = "builtin")]
         public string Builtin { get; set; }
@@ -44,7 +44,7 @@ namespace Renlaza.Application.Services.Entities
         public string CityDescription { get; set; }
 
         [DataMember(Name = "cityId")]
-        public int /*guess*/ CityId { get; set; }
+        public int CityId { get; set; }
 
         [DataMember(Name = "codeProfile")]
         public int? CodeProfile { get; set; }
@@ -56,13 +56,13 @@ namespace Renlaza.Application.Services.Entities
         public string CompanyDescription { get; set; }
 
         [DataMember(Name = "companyId")]
-        public int /*guess*/ CompanyId { get; set; }
+        public int CompanyId { get; set; }
 
         [DataMember(Name = "countryDescription")]
         public string CountryDescription { get; set; }
 
         [DataMember(Name = "countryId")]
-        public int /*guess*/ CountryId { get; set; }
+        public int CountryId { get; set; }
 
         [DataMember(Name = "departmentCode")]
         public int? DepartmentCode { get; set; }
@@ -74,40 +74,40 @@ namespace Renlaza.Application.Services.Entities
         public int? DepartmentNumber { get; set; }
 
         [DataMember(Name = "documentNumber")]
-        public string /*guess*/ DocumentNumber { get; set; }
+        public string DocumentNumber { get; set; }
 
         [DataMember(Name = "documentType")]
-        public string /*guess*/ DocumentType { get; set; }
+        public string DocumentType { get; set; }
 
         [DataMember(Name = "documentTypeDescription")]
         public string DocumentTypeDescription { get; set; }
 
         [DataMember(Name = "documentTypeId")]
-        public int /*guess*/ DocumentTypeId { get; set; }
+        public int DocumentTypeId { get; set; }
 
         [DataMember(Name = "email")]
-        public string /*guess*/ Email { get; set; }
+        public string Email { get; set; }
 
         [DataMember(Name = "ext")]
-        public string /*guess*/ Ext { get; set; }
+        public string Ext { get; set; }
 
         [DataMember(Name = "fax")]
-        public string /*guess*/ Fax { get; set; }
+        public string Fax { get; set; }
 
         [DataMember(Name = "floorDescription")]
         public string FloorDescription { get; set; }
 
         [DataMember(Name = "floorId")]
-        public int /*guess*/ FloorId { get; set; }
+        public int FloorId { get; set; }
 
         [DataMember(Name = "guidLDAP")]
         public string GuidLDAP { get; set; }
 
         [DataMember(Name = "id")]
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
         [DataMember(Name = "isActive")]
-        public bool /*guess*/ IsActive { get; set; }
+        public bool IsActive { get; set; }
 
         [DataMember(Name = "isBuiltin")]
         public bool IsBuiltin { get; set; }
@@ -119,7 +119,7 @@ namespace Renlaza.Application.Services.Entities
         public bool IsImported { get; set; }
 
         [DataMember(Name = "jobId")]
-        public int /*guess*/ JobId { get; set; }
+        public int JobId { get; set; }
 
         [DataMember(Name = "language")]
         public string Language { get; set; }
@@ -128,25 +128,25 @@ namespace Renlaza.Application.Services.Entities
         public int? Level { get; set; }
 
         [DataMember(Name = "mobil")]
-        public string /*guess*/ Mobil { get; set; }
+        public string Mobil { get; set; }
 
         [DataMember(Name = "name")]
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         [DataMember(Name = "numberDepartmentDescription")]
         public string NumberDepartmentDescription { get; set; }
 
         [DataMember(Name = "password")]
-        public string /*guess*/ Password { get; set; }
+        public string Password { get; set; }
 
         [DataMember(Name = "phone1")]
-        public string /*guess*/ Phone1 { get; set; }
+        public string Phone1 { get; set; }
 
         [DataMember(Name = "phone2")]
-        public string /*guess*/ Phone2 { get; set; }
+        public string Phone2 { get; set; }
 
         [DataMember(Name = "phone3")]
-        public string /*guess*/ Phone3 { get; set; }
+        public string Phone3 { get; set; }
 
         [DataMember(Name = "picture")]
         public string Picture { get; set; }
@@ -158,10 +158,10 @@ namespace Renlaza.Application.Services.Entities
         public string SiteDescription { get; set; }
 
         [DataMember(Name = "siteId")]
-        public int /*guess*/ SiteId { get; set; }
+        public int SiteId { get; set; }
 
         [DataMember(Name = "userName")]
-        public string /*guess*/ UserName { get; set; }
+        public string UserName { get; set; }
 
         public void NotNull(string p0)
         {

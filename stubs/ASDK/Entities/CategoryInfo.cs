@@ -10,14 +10,14 @@ namespace Renlaza.ASDK.Entities
 
         public int Id { get; set; }
 
-        public string /*guess*/ ImageIndex { get; set; }
+        public string ImageIndex { get; set; }
 
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         public int? ParentId { get; set; }
 
-        public int /*guess*/ ServiceId { get; set; }
+        public int ServiceId { get; set; }
 
-        public int /*guess*/ StatusId { get; set; }
+        public int StatusId { get; set; }
     }
 }

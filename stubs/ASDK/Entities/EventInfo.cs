@@ -14,7 +14,7 @@ namespace Renlaza.ASDK.Entities
 
         public string Description { get; set; }
 
-        public string /*guess*/ FinalStatus { get; set; }
+        public string FinalStatus { get; set; }
 
         public int? GroupId { get; set; }
 
@@ -36,7 +36,7 @@ namespace Renlaza.ASDK.Entities
 
         public int? ReasonId { get; set; }
 
-        public string /*guess*/ Recurrence { get; set; }
+        public string Recurrence { get; set; }
 
         public int? ResponsibleId { get; set; }
 
@@ -50,6 +50,6 @@ namespace Renlaza.ASDK.Entities
 
         public EventType? Type { get; set; }
 
-        public string /*guess*/ Value { get; set; }
+        public string Value { get; set; }
     }
 }

@@ -58,11 +58,11 @@ namespace Renlaza.ASDK.Entities
 
         public string BackgroundColorRgb { get; set; }
 
-        public int /*guess*/ CalendarOlaId { get; set; }
+        public int CalendarOlaId { get; set; }
 
-        public int /*guess*/ CalendarSlaId { get; set; }
+        public int CalendarSlaId { get; set; }
 
-        public int /*guess*/ CalendarUcId { get; set; }
+        public int CalendarUcId { get; set; }
 
         public string CategoryHierarchy { get; set; }
 
@@ -74,13 +74,13 @@ namespace Renlaza.ASDK.Entities
 
         public string CauseNoHtml { get; set; }
 
-        public string /*guess*/ CiAssetTag { get; set; }
+        public string CiAssetTag { get; set; }
 
         public int? CiId { get; set; }
 
         public string CiName { get; set; }
 
-        public string /*guess*/ CiSerial { get; set; }
+        public string CiSerial { get; set; }
 
         public DateTime? ClosedDate { get; set; }
 
@@ -92,7 +92,7 @@ namespace Renlaza.ASDK.Entities
 
         public string CompanyName { get; set; }
 
-        public string /*guess*/ Cost { get; set; }
+        public string Cost { get; set; }
 
         public DateTime? CreatedDate { get; set; }
 
@@ -108,7 +108,7 @@ namespace Renlaza.ASDK.Entities
 
         public string DescriptionNoHtml { get; set; }
 
-        public string /*guess*/ Effort { get; set; }
+        public string Effort { get; set; }
 
         public DateTime? EstimatedDate { get; set; }
 
@@ -140,19 +140,19 @@ namespace Renlaza.ASDK.Entities
 
         public DateTime? ModifiedDate { get; set; }
 
-        public int /*guess*/ ModifierId { get; set; }
+        public int ModifierId { get; set; }
 
-        public string /*guess*/ ModifierName { get; set; }
+        public string ModifierName { get; set; }
 
-        public int /*guess*/ OlaId { get; set; }
+        public int OlaId { get; set; }
 
-        public string /*guess*/ OlaName { get; set; }
+        public string OlaName { get; set; }
 
         public DateTime? OpenedDate { get; set; }
 
-        public int /*guess*/ PreviousStateId { get; set; }
+        public int PreviousStateId { get; set; }
 
-        public string /*guess*/ Price { get; set; }
+        public string Price { get; set; }
 
         public int? PriorityId { get; set; }
 
@@ -172,7 +172,7 @@ namespace Renlaza.ASDK.Entities
 
         public string ReasonName { get; set; }
 
-        public int /*guess*/ ReceptorId { get; set; }
+        public int ReceptorId { get; set; }
 
         public string ReceptorName { get; set; }
 
@@ -208,11 +208,11 @@ namespace Renlaza.ASDK.Entities
 
         public int? UcId { get; set; }
 
-        public string /*guess*/ UcName { get; set; }
+        public string UcName { get; set; }
 
         public int? UnitId { get; set; }
 
-        public string /*guess*/ UnitName { get; set; }
+        public string UnitName { get; set; }
 
         public int? UrgencyId { get; set; }
 

@@ -8,15 +8,15 @@ namespace Renlaza.ASMS.Entities
     {
         public DateTime? ApprovalDate { get; set; }
 
-        public int /*guess*/ ApprovalId { get; set; }
+        public int ApprovalId { get; set; }
 
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
-        public int /*guess*/ GroupId { get; set; }
+        public int GroupId { get; set; }
 
-        public string /*guess*/ GroupName { get; set; }
+        public string GroupName { get; set; }
 
-        public int /*guess*/ ItemId { get; set; }
+        public int ItemId { get; set; }
 
         public int? Result { get; set; }
 
@@ -24,13 +24,13 @@ namespace Renlaza.ASMS.Entities
 
         public int StatusId { get; set; }
 
-        public string /*guess*/ StatusName { get; set; }
+        public string StatusName { get; set; }
 
-        public string /*guess*/ StringStatusColor { get; set; }
+        public string StringStatusColor { get; set; }
 
-        public int /*guess*/ UserId { get; set; }
+        public int UserId { get; set; }
 
-        public string /*guess*/ UserName { get; set; }
+        public string UserName { get; set; }
 
         public DateTime? VotedDate { get; set; }
     }

@@ -8,14 +8,14 @@ namespace Renlaza.ASMS.Entities
     {
         public int Active { get; set; }
 
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
-        public int /*guess*/ ProjectId { get; set; }
+        public int ProjectId { get; set; }
 
-        public string /*guess*/ Text { get; set; }
+        public string Text { get; set; }
     }
 }

@@ -6,11 +6,11 @@ namespace Renlaza.ASMS.Entities
 
     public partial class ContractInfo
     {
-        public int /*guess*/ CompanyId { get; set; }
+        public int CompanyId { get; set; }
 
-        public string /*guess*/ CompanyName { get; set; }
+        public string CompanyName { get; set; }
 
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
         public DateTime? EndDate { get; set; }
 
@@ -20,11 +20,11 @@ namespace Renlaza.ASMS.Entities
 
         public DateTime? StartDate { get; set; }
 
-        public int /*guess*/ StateId { get; set; }
+        public int StateId { get; set; }
 
-        public string /*guess*/ StateName { get; set; }
+        public string StateName { get; set; }
 
-        public string /*guess*/ StringStatusColor { get; set; }
+        public string StringStatusColor { get; set; }
 
         public RenlazaType Type { get; set; }
     }

@@ -8,13 +8,13 @@ namespace Renlaza.ASMS.Entities
     {
         public bool? BoolValue { get; set; }
 
-        public int /*guess*/ CatalogId { get; set; }
+        public int CatalogId { get; set; }
 
         public DateTime? DateValue { get; set; }
 
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
-        public bool /*guess*/ Enable { get; set; }
+        public bool Enable { get; set; }
 
         public int? FieldId { get; set; }
 
@@ -22,7 +22,7 @@ namespace Renlaza.ASMS.Entities
 
         public double? FloatValue { get; set; }
 
-        public string /*guess*/ Identifier { get; set; }
+        public string Identifier { get; set; }
 
         public System.IO.Stream InputStream { get; set; }
 
@@ -32,7 +32,7 @@ namespace Renlaza.ASMS.Entities
 
         public bool Mandatory { get; set; }
 
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
         public int? Order { get; set; }
 
@@ -40,6 +40,6 @@ namespace Renlaza.ASMS.Entities
 
         public RenlazaType Type { get; set; }
 
-        public bool /*guess*/ Visible { get; set; }
+        public bool Visible { get; set; }
     }
 }

@@ -6,17 +6,17 @@ namespace Renlaza.ASMS.Entities
 
     public partial class FieldInfo
     {
-        public int /*guess*/ CatalogId { get; set; }
+        public int CatalogId { get; set; }
 
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
         public FieldType FieldType { get; set; }
 
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
 
-        public int /*guess*/ Order { get; set; }
+        public int Order { get; set; }
 
         public RenlazaType Type { get; set; }
     }

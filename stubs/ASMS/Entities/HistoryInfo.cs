@@ -16,15 +16,15 @@ namespace Renlaza.ASMS.Entities
 
         public int ItemId { get; set; }
 
-        public string /*guess*/ ItemRev { get; set; }
+        public string ItemRev { get; set; }
 
         public RenlazaType ItemType { get; set; }
 
         public NoteType Type { get; set; }
 
-        public int /*guess*/ UserId { get; set; }
+        public int UserId { get; set; }
 
-        public string /*guess*/ UserName { get; set; }
+        public string UserName { get; set; }
 
         public bool Visible { get; set; }
     }

@@ -6,10 +6,10 @@ namespace Renlaza.ASMS.Entities
 
     public partial class InterfaceInfo
     {
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
-        public string /*guess*/ Label { get; set; }
+        public string Label { get; set; }
 
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -6,6 +6,6 @@ namespace Renlaza.ASMS.Entities
 
     public partial class RelationClassInfo
     {
-        public int /*guess*/ TargetId { get; set; }
+        public int TargetId { get; set; }
     }
 }

@@ -8,6 +8,6 @@ namespace Renlaza.ASS.Entities
     {
         public int ArticleId { get; set; }
 
-        public int /*guess*/ UserId { get; set; }
+        public int UserId { get; set; }
     }
 }

@@ -12,7 +12,7 @@ namespace Renlaza.ASS.Entities
 
         public DateTime Created { get; set; }
 
-        public int /*guess*/ UserId { get; set; }
+        public int UserId { get; set; }
 
         public int Value { get; set; }
     }

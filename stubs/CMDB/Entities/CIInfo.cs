@@ -12,11 +12,11 @@ namespace Renlaza.CMDB.Entities
 
         public string AssetTag { get; set; }
 
-        public int /*guess*/ AuthorId { get; set; }
+        public int AuthorId { get; set; }
 
-        public string /*guess*/ AuthorName { get; set; }
+        public string AuthorName { get; set; }
 
-        public string /*guess*/ BarCode { get; set; }
+        public string BarCode { get; set; }
 
         public int BrandId { get; set; }
 
@@ -32,13 +32,13 @@ namespace Renlaza.CMDB.Entities
 
         public DateTime? CheckOutDate { get; set; }
 
-        public int /*guess*/ CostCenterId { get; set; }
+        public int CostCenterId { get; set; }
 
-        public string /*guess*/ CostCenterName { get; set; }
+        public string CostCenterName { get; set; }
 
         public DateTime? CreatedDate { get; set; }
 
-        public string /*guess*/ DepreciationMethod { get; set; }
+        public string DepreciationMethod { get; set; }
 
         public string Description { get; set; }
 
@@ -46,7 +46,7 @@ namespace Renlaza.CMDB.Entities
 
         public string ImageFileName { get; set; }
 
-        public int /*guess*/ ImpactId { get; set; }
+        public int ImpactId { get; set; }
 
         public string ImpactName { get; set; }
 
@@ -60,11 +60,11 @@ namespace Renlaza.CMDB.Entities
 
         public bool isImported { get; set; }
 
-        public string /*guess*/ LicenseNumber { get; set; }
+        public string LicenseNumber { get; set; }
 
-        public int /*guess*/ ManufacturerId { get; set; }
+        public int ManufacturerId { get; set; }
 
-        public string /*guess*/ ManufacturerName { get; set; }
+        public string ManufacturerName { get; set; }
 
         public int ModelId { get; set; }
 
@@ -72,29 +72,29 @@ namespace Renlaza.CMDB.Entities
 
         public DateTime? ModifiedDate { get; set; }
 
-        public int /*guess*/ ModifierId { get; set; }
+        public int ModifierId { get; set; }
 
         public string Name { get; set; }
 
-        public string /*guess*/ Price { get; set; }
+        public string Price { get; set; }
 
-        public int /*guess*/ ProviderId { get; set; }
+        public int ProviderId { get; set; }
 
-        public string /*guess*/ ProviderName { get; set; }
+        public string ProviderName { get; set; }
 
-        public int /*guess*/ ReasonId { get; set; }
+        public int ReasonId { get; set; }
 
         public string ReasonName { get; set; }
 
         public DateTime? ReponsibleDate { get; set; }
 
-        public string /*guess*/ ResidualValue { get; set; }
+        public string ResidualValue { get; set; }
 
         public int? ResponsibleId { get; set; }
 
         public string ResponsibleName { get; set; }
 
-        public string /*guess*/ RFID { get; set; }
+        public string RFID { get; set; }
 
         public Renlaza.ASMS.Entities.RiskLevel? RiskLevel { get; set; }
 
@@ -110,11 +110,11 @@ namespace Renlaza.CMDB.Entities
 
         public string UnitId { get; set; }
 
-        public string /*guess*/ UnitName { get; set; }
+        public string UnitName { get; set; }
 
         public string UnitSize { get; set; }
 
-        public string /*guess*/ UsefulLife { get; set; }
+        public string UsefulLife { get; set; }
 
         public int? Version { get; set; }
     }

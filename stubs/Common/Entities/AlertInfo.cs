@@ -6,24 +6,24 @@ namespace Renlaza.Common.Entities
 
     public partial class AlertInfo
     {
-        public int /*guess*/ CategoryId { get; set; }
+        public int CategoryId { get; set; }
 
         public DateTime? CreationDate { get; set; }
 
-        public string /*guess*/ Description { get; set; }
+        public string Description { get; set; }
 
-        public string /*guess*/ Detail { get; set; }
+        public string Detail { get; set; }
 
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
-        public int /*guess*/ ItemId { get; set; }
+        public int ItemId { get; set; }
 
-        public int /*guess*/ ProjectId { get; set; }
+        public int ProjectId { get; set; }
 
-        public string /*guess*/ Severity { get; set; }
+        public string Severity { get; set; }
 
         public AlertStatusCode Status { get; set; }
 
-        public string /*guess*/ Title { get; set; }
+        public string Title { get; set; }
     }
 }

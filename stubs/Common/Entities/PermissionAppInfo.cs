@@ -6,8 +6,8 @@ namespace Renlaza.Common.Entities
 
     public partial class PermissionAppInfo
     {
-        public int /*guess*/ Id { get; set; }
+        public int Id { get; set; }
 
-        public string /*guess*/ Name { get; set; }
+        public string Name { get; set; }
     }
 }

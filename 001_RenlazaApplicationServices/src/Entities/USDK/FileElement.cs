@@ -23,6 +23,6 @@ namespace Renlaza.Application.Services.Entities.USDK
         public long Size { get; set; }
 
         [DataMember(Name = "url")]
-        public string /*guess*/ Url { get; set; }
+        public string Url { get; set; }
     }
 }

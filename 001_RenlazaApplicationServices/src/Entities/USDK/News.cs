@@ -17,7 +17,7 @@ namespace Renlaza.Application.Services.Entities.USDK
         public int Id { get; set; }
 
         [DataMember(Name = "newsDate")]
-        public DateTime? /*guess*/ NewsDate { get; set; }
+        public DateTime? NewsDate { get; set; }
 
         [DataMember(Name = "order")]
         public int Order { get; set; }
@@ -26,7 +26,7 @@ namespace Renlaza.Application.Services.Entities.USDK
         public int ProjectId { get; set; }
 
         [DataMember(Name = "publishDate")]
-        public DateTime? /*guess*/ PublishDate { get; set; }
+        public DateTime? PublishDate { get; set; }
 
         [DataMember(Name = "subtitle")]
         public string Subtitle { get; set; }

@@ -1,14 +1,16 @@
-// Stand-in for the maker's Renlaza.Common.Web.Services.WebServiceBase: the members the project calls.
+// Stand-in for the maker's Renlaza.Common.Web.Services.WebServiceBase: reports a failure of a data
+// access class and lets it go on to the caller.
 namespace Renlaza.Common.Web.Services
 {
     using System;
-    using System.Collections.Generic;
+    using System.Runtime.ExceptionServices;
 
     public static partial class WebServiceBase
     {
-        public static void HandleException(System.Exception ex, string p1)
+        public static void HandleException(Exception exception, string source)
         {
-            throw new NotImplementedException();
+            Console.Error.WriteLine(source + ": " + exception);
+            ExceptionDispatchInfo.Capture(exception).Throw();
         }
     }
 }

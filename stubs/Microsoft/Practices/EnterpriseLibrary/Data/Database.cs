@@ -1,29 +1,48 @@
-// Stand-in for the maker's Microsoft.Practices.EnterpriseLibrary.Data.Database: the members the project calls.
+// Stand-in for the maker's Microsoft.Practices.EnterpriseLibrary.Data.Database (Enterprise Library 6 is
+// not served at a fitting version): stored procedures over SqlClient, with the connection string it is given.
 namespace Microsoft.Practices.EnterpriseLibrary.Data
 {
-    using System;
-    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.Common;
+    using System.Data.SqlClient;
 
     public partial class Database
     {
-        public void AddInParameter(System.Data.Common.DbCommand command, string p1, System.Data.DbType @string)
+        private readonly string connectionString;
+
+        public Database(string connectionString)
         {
-            throw new NotImplementedException();
+            this.connectionString = connectionString;
         }
 
-        public System.Data.IDataReader ExecuteReader(System.Data.Common.DbCommand command)
+        public DbCommand GetStoredProcCommand(string storedProcedureName)
         {
-            throw new NotImplementedException();
+            return new SqlCommand(storedProcedureName) { CommandType = CommandType.StoredProcedure };
         }
 
-        public System.Data.Common.DbCommand GetStoredProcCommand(string p0)
+        public void AddInParameter(DbCommand command, string name, DbType dbType)
         {
-            throw new NotImplementedException();
+            var parameter = command.CreateParameter();
+            parameter.ParameterName = name;
+            parameter.DbType = dbType;
+            parameter.Direction = ParameterDirection.Input;
+            command.Parameters.Add(parameter);
         }
 
-        public void SetParameterValue(System.Data.Common.DbCommand command, string parameterName, object value)
+        public void SetParameterValue(DbCommand command, string parameterName, object value)
         {
-            throw new NotImplementedException();
+            command.Parameters[parameterName].Value = value ?? System.DBNull.Value;
+        }
+
+        /// <summary>
+        /// Runs the command on a new connection, which closes with the reader.
+        /// </summary>
+        public IDataReader ExecuteReader(DbCommand command)
+        {
+            var connection = new SqlConnection(connectionString);
+            connection.Open();
+            command.Connection = connection;
+            return command.ExecuteReader(CommandBehavior.CloseConnection);
         }
     }
 }

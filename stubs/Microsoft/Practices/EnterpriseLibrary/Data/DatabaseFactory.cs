@@ -1,14 +1,12 @@
-// Stand-in for the maker's Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory: the members the project calls.
+// Stand-in for the maker's Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory: the database of a
+// connection string of the application's configuration.
 namespace Microsoft.Practices.EnterpriseLibrary.Data
 {
-    using System;
-    using System.Collections.Generic;
-
     public static partial class DatabaseFactory
     {
-        public static Database CreateDatabase(string dataBase)
+        public static Database CreateDatabase(string name)
         {
-            throw new NotImplementedException();
+            return new DatabaseProviderFactory().Create(name);
         }
     }
 }

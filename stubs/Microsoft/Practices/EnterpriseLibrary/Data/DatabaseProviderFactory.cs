@@ -1,14 +1,15 @@
-// Stand-in for the maker's Microsoft.Practices.EnterpriseLibrary.Data.DatabaseProviderFactory: the members the project calls.
+// Stand-in for the maker's Microsoft.Practices.EnterpriseLibrary.Data.DatabaseProviderFactory: makes the
+// database of a named connection string of the application's configuration.
 namespace Microsoft.Practices.EnterpriseLibrary.Data
 {
-    using System;
-    using System.Collections.Generic;
+    using System.Configuration;
 
     public partial class DatabaseProviderFactory
     {
-        public Database Create(string p0)
+        public Database Create(string name)
         {
-            throw new NotImplementedException();
+            var setting = ConfigurationManager.ConnectionStrings[name] ?? throw new ConfigurationErrorsException("The connection string " + name + " is not configured.");
+            return new Database(setting.ConnectionString);
         }
     }
 }
