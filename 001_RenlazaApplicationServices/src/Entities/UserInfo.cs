@@ -162,10 +162,5 @@ namespace Renlaza.Application.Services.Entities
 
         [DataMember(Name = "userName")]
         public string UserName { get; set; }
-
-        public void NotNull(string p0)
-        {
-            throw new NotImplementedException();
-        }
     }
 }
