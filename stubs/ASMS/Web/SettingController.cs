@@ -12,7 +12,7 @@ namespace Renlaza.ASMS.Web
         /// </summary>
         public static void StartSession()
         {
-            var principal = RenlazaPrincipal.Current;
+            _ = RenlazaPrincipal.Current;
         }
     }
 }
