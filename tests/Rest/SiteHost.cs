@@ -15,17 +15,33 @@ namespace Renlaza.Tests.Rest
     /// Both web apps as ./start.sh serves them (nginx + fastcgi-mono-server4 on loopback ports of
     /// their own), over the test data file; one instance for the tests of the "site" collection.
     /// </summary>
-    public sealed class SiteHost : IDisposable
+    public class SiteHost : IDisposable
     {
         private readonly Process process;
 
         private readonly string runDir;
 
         public SiteHost()
+            : this(null)
+        {
+        }
+
+        /// <summary>
+        /// The site over the given data file; over the test data file when none is given.
+        /// </summary>
+        protected SiteHost(string data)
         {
             var top = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(SiteHost).Assembly.Location), "../../../.."));
-            var data = Path.GetTempFileName();
-            File.WriteAllText(data, TestData.SignIn);
+            if (data == null)
+            {
+                data = Path.GetTempFileName();
+                File.WriteAllText(data, TestData.SignIn);
+            }
+            else
+            {
+                data = Path.Combine(top, data);
+            }
+
             var start = new ProcessStartInfo("bash", Path.Combine(top, "start.sh")) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             start.EnvironmentVariables["NO_BUILD"] = "1";
             start.EnvironmentVariables["PORT"] = FreePort().ToString();
@@ -76,6 +92,9 @@ namespace Renlaza.Tests.Rest
             return Client.SendAsync(request).Result;
         }
 
+        public HttpResponseMessage Send(string method, string path, string json, string token = null) =>
+            Send(new HttpRequestMessage(new HttpMethod(method), path) { Content = json == null ? null : new StringContent(json, Encoding.UTF8, "application/json") }, token);
+
         public static string Body(HttpResponseMessage response) => response.Content.ReadAsStringAsync().Result;
 
         public void Dispose()
@@ -105,6 +124,48 @@ namespace Renlaza.Tests.Rest
 
     [CollectionDefinition("site")]
     public class SiteCollection : ICollectionFixture<SiteHost>
+    {
+    }
+
+    /// <summary>
+    /// The site over the shipped data file (stubs/data.json), as a user starts it; one instance for
+    /// the job tests of the "shipped" collection. Each test changes only what it creates itself.
+    /// </summary>
+    public sealed class ShippedSite : SiteHost
+    {
+        private readonly System.Collections.Generic.Dictionary<string, string> tokens = new System.Collections.Generic.Dictionary<string, string>();
+
+        public ShippedSite()
+            : base("stubs/data.json")
+        {
+        }
+
+        /// <summary>
+        /// A session token of the data file's user (password Renlaza.2026, provider 1), one per user.
+        /// </summary>
+        public string Token(string user = "lgomez")
+        {
+            if (!tokens.TryGetValue(user, out var token))
+            {
+                var response = Post("api/v9/authentication", "{\"userName\":\"" + user + "\",\"password\":\"Renlaza.2026\",\"providerId\":1,\"consoleType\":\"SPECIALIST\"}");
+                tokens[user] = token = response.Headers.GetValues("Authorization").First();
+            }
+
+            return token;
+        }
+
+        /// <summary>
+        /// Sends as lgomez; answers the status and the body.
+        /// </summary>
+        public (HttpStatusCode Status, string Body) Call(string method, string path, string json = null, string user = "lgomez")
+        {
+            var response = Send(method, path, json, Token(user));
+            return (response.StatusCode, Body(response));
+        }
+    }
+
+    [CollectionDefinition("shipped")]
+    public class ShippedCollection : ICollectionFixture<ShippedSite>
     {
     }
 }
