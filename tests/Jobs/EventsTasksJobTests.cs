@@ -44,6 +44,7 @@ namespace Renlaza.Tests.Jobs
         public void EventListFindsEventsByTextTypeAndRepository()
         {
             AddEvent(2, "EVT-T1302", "Portal caido T1302", "web13", 1);
+            AddEvent(1, "EVT-T1302B", "Portal lento T1302", "web13", 1);
 
             var byText = site.Call("POST", "api/v9/event/list", "{\"projectId\":1,\"search\":\"caido T1302\"}");
             var byType = site.Call("POST", "api/v9/event/list", "{\"projectId\":1,\"type\":\"2\"}");
@@ -53,7 +54,7 @@ namespace Renlaza.Tests.Jobs
             Assert.Contains("\"count\":1", byText.Body);
             Assert.Contains("\"identifier\":\"EVT-T1302\"", byText.Body);
             Assert.Contains("\"identifier\":\"EVT-T1302\"", byType.Body);
-            Assert.DoesNotContain("EVT-1001", byType.Body);
+            Assert.DoesNotContain("EVT-T1302B", byType.Body);
             Assert.Contains("\"identifier\":\"EVT-1002\"", closed.Body);
             Assert.DoesNotContain("EVT-1001", closed.Body);
             Assert.Equal(HttpStatusCode.OK, types.Status);
