@@ -3,7 +3,9 @@
 // handler (SvcHttpHandler) with a host factory that builds a WebServiceHost, lets the service type
 // configure it through its static Configure(ServiceConfiguration) as .NET 4.5 does, and answers a
 // WebFaultException<T> with its status code and its detail as JSON. The service's external authorization
-// policies are evaluated for each request, as WCF does.
+// policies are evaluated for each request, as WCF does. Operations run as in ASP.NET compatibility
+// mode: HttpContext.Current is the request's, the body reaches the operation whatever the method (an
+// empty one as null), a query variable left out is null, and a Task result is awaited.
 namespace System.ServiceModel
 {
     using System.Collections.ObjectModel;
@@ -88,8 +90,8 @@ namespace System.ServiceModel.Activation
             public RouteHandler(string routePrefix, Type serviceType)
             {
                 this.routePrefix = routePrefix;
-                handler = (IHttpHandler)Activator.CreateInstance(HandlerType, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
-                    new object[] { serviceType, typeof(RouteServiceHostFactory), "/" + routePrefix }, null);
+                handler = new CompatibilityHandler((IHttpHandler)Activator.CreateInstance(HandlerType, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                    new object[] { serviceType, typeof(RouteServiceHostFactory), "/" + routePrefix }, null));
             }
 
             public IHttpHandler GetHttpHandler(System.Web.Routing.RequestContext requestContext)
@@ -104,6 +106,48 @@ namespace System.ServiceModel.Activation
 
                 return handler;
             }
+        }
+    }
+
+    /// <summary>
+    /// Hands a request to Mono's WCF handler in a form its reply channel takes. That channel throws
+    /// (on a pool thread, which ends the host) on a request without a content type or with an empty
+    /// JSON body, so such a body goes in as raw bytes. It drops a method other than GET, POST, PUT,
+    /// DELETE and OPTIONS, so such a method goes in as a POST and the operation selector is given it
+    /// back (<see cref="AspNetCompatibilityBehavior"/>).
+    /// </summary>
+    internal class CompatibilityHandler : IHttpHandler
+    {
+        internal const string MethodKey = "System.ServiceModel.Activation.HttpMethod";
+
+        internal static readonly FieldInfo MethodField = typeof(HttpRequest).GetField("http_method", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        private static readonly string[] ChannelMethods = { "GET", "POST", "PUT", "DELETE", "OPTIONS" };
+
+        private readonly IHttpHandler handler;
+
+        public CompatibilityHandler(IHttpHandler handler)
+        {
+            this.handler = handler;
+        }
+
+        public bool IsReusable => true;
+
+        public void ProcessRequest(HttpContext context)
+        {
+            var request = context.Request;
+            if (string.IsNullOrEmpty(request.ContentType) || request.ContentLength == 0)
+            {
+                request.ContentType = "application/octet-stream";
+            }
+
+            if (Array.IndexOf(ChannelMethods, request.HttpMethod) < 0)
+            {
+                context.Items[MethodKey] = request.HttpMethod;
+                MethodField.SetValue(request, "POST");
+            }
+
+            handler.ProcessRequest(context);
         }
     }
 
@@ -154,6 +198,7 @@ namespace System.ServiceModel.Activation
             foreach (var endpoint in host.Description.Endpoints)
             {
                 SortBySpecificity(endpoint.Contract.Operations);
+                endpoint.Behaviors.Add(new AspNetCompatibilityBehavior());
             }
 
             var authorization = host.Description.Behaviors.Find<ServiceAuthorizationBehavior>();
@@ -162,6 +207,200 @@ namespace System.ServiceModel.Activation
                 host.Description.Behaviors.Add(new AuthorizationPoliciesBehavior(authorization.ExternalAuthorizationPolicies));
             }
             return host;
+        }
+    }
+
+    /// <summary>
+    /// Runs each operation as ASP.NET compatibility mode does, over Mono's web behavior (added after
+    /// it): the operation sees the request's HttpContext.Current; the operation selector sees the
+    /// request's own method; the body, whatever the method, is read from the request, and an empty one
+    /// is null; a query variable of the URI template left out is null (Mono's formatter would read it
+    /// from the body); a Task result is awaited, and a stream answered with the content type the
+    /// operation gave the response.
+    /// </summary>
+    internal class AspNetCompatibilityBehavior : IEndpointBehavior, ICallContextInitializer
+    {
+        /// <summary>
+        /// The ASP.NET context of the request an operation context serves (Mono's request context
+        /// keeps it in its context info).
+        /// </summary>
+        internal static HttpContext HttpContextOf(OperationContext operationContext)
+        {
+            var requestContext = operationContext?.RequestContext;
+            var info = requestContext?.GetType().GetField("context", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(requestContext);
+            return info?.GetType().GetProperty("Source")?.GetValue(info, null) as HttpContext;
+        }
+
+        public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters)
+        {
+        }
+
+        public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime)
+        {
+        }
+
+        public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher)
+        {
+            var runtime = endpointDispatcher.DispatchRuntime;
+            runtime.OperationSelector = new MethodSelector(runtime.OperationSelector);
+            foreach (var operation in runtime.Operations)
+            {
+                var description = endpoint.Contract.Operations.Find(operation.Name);
+                operation.CallContextInitializers.Add(this);
+                operation.Formatter = new Formatter(operation.Formatter, description, endpoint);
+                if (typeof(System.Threading.Tasks.Task).IsAssignableFrom(description.SyncMethod?.ReturnType))
+                {
+                    operation.Invoker = new TaskInvoker(operation.Invoker);
+                }
+            }
+        }
+
+        public void Validate(ServiceEndpoint endpoint)
+        {
+        }
+
+        public object BeforeInvoke(InstanceContext instanceContext, IClientChannel channel, Message message)
+        {
+            var previous = HttpContext.Current;
+            HttpContext.Current = HttpContextOf(OperationContext.Current);
+            return previous;
+        }
+
+        public void AfterInvoke(object correlationState)
+        {
+            HttpContext.Current = (HttpContext)correlationState;
+        }
+
+        /// <summary>
+        /// Gives the selector (and the operation) the method a request came with.
+        /// </summary>
+        private class MethodSelector : IDispatchOperationSelector
+        {
+            private readonly IDispatchOperationSelector selector;
+
+            public MethodSelector(IDispatchOperationSelector selector)
+            {
+                this.selector = selector;
+            }
+
+            public string SelectOperation(ref Message message)
+            {
+                var context = HttpContextOf(OperationContext.Current);
+                var method = context?.Items[CompatibilityHandler.MethodKey] as string;
+                object property;
+                if (method != null && message.Properties.TryGetValue(HttpRequestMessageProperty.Name, out property))
+                {
+                    ((HttpRequestMessageProperty)property).Method = method;
+                    CompatibilityHandler.MethodField.SetValue(context.Request, method);
+                }
+
+                return selector.SelectOperation(ref message);
+            }
+        }
+
+        /// <summary>
+        /// Reads an operation's parameters as WCF does in ASP.NET; answers with Mono's formatter.
+        /// </summary>
+        private class Formatter : IDispatchMessageFormatter
+        {
+            private static readonly QueryStringConverter Converter = new QueryStringConverter();
+
+            private readonly IDispatchMessageFormatter formatter;
+
+            private readonly OperationDescription operation;
+
+            private readonly ServiceEndpoint endpoint;
+
+            private readonly UriTemplate template;
+
+            public Formatter(IDispatchMessageFormatter formatter, OperationDescription operation, ServiceEndpoint endpoint)
+            {
+                this.formatter = formatter;
+                this.operation = operation;
+                this.endpoint = endpoint;
+                var uriTemplate = operation.Behaviors.Find<WebGetAttribute>()?.UriTemplate ?? operation.Behaviors.Find<WebInvokeAttribute>()?.UriTemplate;
+                template = uriTemplate == null ? null : new UriTemplate(uriTemplate);
+            }
+
+            public void DeserializeRequest(Message message, object[] parameters)
+            {
+                var context = HttpContextOf(OperationContext.Current);
+                var match = message.Headers.To == null || template == null ? null : template.Match(endpoint.Address.Uri, message.Headers.To);
+                if (context == null || match == null)
+                {
+                    formatter.DeserializeRequest(message, parameters);
+                    return;
+                }
+
+                WebOperationContext.Current.IncomingRequest.UriTemplateMatch = match;
+                var variables = template.PathSegmentVariableNames.Concat(template.QueryValueVariableNames).ToList();
+                var parts = operation.Messages[0].Body.Parts;
+                for (var i = 0; i < parameters.Length; i++)
+                {
+                    var part = parts[i];
+                    if (variables.Contains(part.Name, StringComparer.OrdinalIgnoreCase))
+                    {
+                        var value = match.BoundVariables[part.Name];
+                        parameters[i] = value != null ? Converter.ConvertStringToValue(value, part.Type)
+                            : part.Type.IsValueType ? Activator.CreateInstance(part.Type) : null;
+                    }
+                    else
+                    {
+                        var body = context.Request.InputStream;
+                        body.Position = 0;
+                        parameters[i] = part.Type == typeof(System.IO.Stream) ? body
+                            : body.Length == 0 ? null : new System.Runtime.Serialization.Json.DataContractJsonSerializer(part.Type).ReadObject(body);
+                    }
+                }
+            }
+
+            public Message SerializeReply(MessageVersion messageVersion, object[] parameters, object result)
+            {
+                var context = HttpContextOf(OperationContext.Current);
+                if (result is System.IO.Stream && context != null)
+                {
+                    WebOperationContext.Current.OutgoingResponse.ContentType = context.Response.ContentType;
+                }
+
+                return formatter.SerializeReply(messageVersion, parameters, result);
+            }
+        }
+
+        /// <summary>
+        /// Awaits the Task an operation gives, and gives its result (or its fault, as the invoker
+        /// gives a synchronous one).
+        /// </summary>
+        private class TaskInvoker : IOperationInvoker
+        {
+            private readonly IOperationInvoker invoker;
+
+            public TaskInvoker(IOperationInvoker invoker)
+            {
+                this.invoker = invoker;
+            }
+
+            public bool IsSynchronous => invoker.IsSynchronous;
+
+            public object[] AllocateInputs() => invoker.AllocateInputs();
+
+            public object Invoke(object instance, object[] inputs, out object[] outputs)
+            {
+                var task = (System.Threading.Tasks.Task)invoker.Invoke(instance, inputs, out outputs);
+                try
+                {
+                    task.GetAwaiter().GetResult();
+                }
+                catch (Exception error)
+                {
+                    throw new TargetInvocationException(error);
+                }
+
+                return task.GetType().GetProperty("Result")?.GetValue(task, null);
+            }
+
+            public IAsyncResult InvokeBegin(object instance, object[] inputs, AsyncCallback callback, object state) => invoker.InvokeBegin(instance, inputs, callback, state);
+
+            public object InvokeEnd(object instance, out object[] outputs, IAsyncResult result) => invoker.InvokeEnd(instance, out outputs, result);
         }
     }
 

@@ -67,8 +67,8 @@ namespace Renlaza.Application.Services.Item
         private static bool IsInsideFolder(string baseFolder, string candidate)
         {
             var basePath = System.IO.Path.GetFullPath(baseFolder);
-            if (!basePath.EndsWith("\\"))
-                basePath += "\\";
+            if (!basePath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+                basePath += System.IO.Path.DirectorySeparatorChar;
             return System.IO.Path.GetFullPath(candidate).StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
         }
 
