@@ -1845,7 +1845,7 @@ namespace Renlaza.Rest.API.Services
                 {
                     Id = Validator.Parse<int>(id, "Id"),
                     ItemType = Validator.ParseEnum<RenlazaType>(itemType, "ItemType"),
-                    Criteria = criteria.ToString(),
+                    Criteria = criteria,
                     ProjectId = Validator.Parse<int>(projectId, "ProjectId"),
                     RelatedItemType = Validator.ParseEnum<RenlazaType>(relatedItemType, "RelatedItemType"),
                     RelationTypeId = Validator.Parse<int>(relationTypeId, "RelationTypeId"),

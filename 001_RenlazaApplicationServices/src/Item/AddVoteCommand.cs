@@ -86,7 +86,7 @@ namespace Renlaza.Application.Services.Item
                     previousStatusId = itemData.StateId;
 
                     //Se ejecuta el servicio de edición de votación
-                    approvalService.UpdateVoting(message.Id, (int)previousStatusId, message.Vote, message.Description);
+                    resultService.Result = approvalService.UpdateVoting(message.Id, (int)previousStatusId, message.Vote, message.Description);
 
                     #region Se compara el estado del elemento luego de realizar la votación
 
@@ -113,7 +113,6 @@ namespace Renlaza.Application.Services.Item
 
 
                     resultService.ReasonId = resultReasonId;
-                    resultService.Result = true;
 
                     #endregion
                 }

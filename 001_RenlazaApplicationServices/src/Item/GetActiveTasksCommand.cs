@@ -156,7 +156,7 @@ namespace Renlaza.Application.Services.Item
                     StateName = x.StateName,
                     Subject = x.Subject
                 }).ToList();
-                responseList.Count = list.Count;
+                responseList.Count = newList.Count;
                 
                 return responseList;
             }

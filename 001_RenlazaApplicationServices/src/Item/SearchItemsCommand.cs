@@ -286,6 +286,7 @@ namespace Renlaza.Application.Services.Item
 
                         break;
                     case RenlazaType.Requirement:
+                    case RenlazaType.Incident:
                     case RenlazaType.Change:
                     case RenlazaType.Task:
                     case RenlazaType.Problem:

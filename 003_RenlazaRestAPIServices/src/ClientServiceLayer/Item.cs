@@ -425,7 +425,7 @@ namespace Renlaza.Rest.API.Services.ClientServiceLayer
 
             try
             {
-                GetSimilarItemsCommand.Request searchRequest = new GetSimilarItemsCommand.Request();
+                GetSimilarItemsCommand.Request searchRequest = new GetSimilarItemsCommand.Request { ColumnOrder = "Id", OrderType = "Desc" };
 
                 if (string.IsNullOrEmpty(itemType))
                 {
@@ -979,7 +979,7 @@ namespace Renlaza.Rest.API.Services.ClientServiceLayer
 
             try
             {
-                GetSimilarItemsCommand.Request searchRequest = new GetSimilarItemsCommand.Request();
+                GetSimilarItemsCommand.Request searchRequest = new GetSimilarItemsCommand.Request { ColumnOrder = "Id", OrderType = "Desc" };
 
                 if (string.IsNullOrEmpty(itemType))
                 {
