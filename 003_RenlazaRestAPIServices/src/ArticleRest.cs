@@ -404,6 +404,7 @@ namespace Renlaza.Rest.API.Services
                     Privacy = privacy,
                     Filter = filter
                 };
+                request.UserId = Renlaza.Common.Security.RenlazaPrincipal.Current.RenlazaIdentity.Id;
 
                 // The privacy text is compared without regard to case: "public" maps to 1 and
                 // "private" to 0; any other value is rejected.

@@ -87,6 +87,7 @@ namespace Renlaza.Rest.API.Services
         /// <param name="relationTypeId">the relation type identifier</param>
         /// <param name="isReverse">is reverse relation</param>
         /// <returns>The response of the delete relations in article</returns>
+        [OperationContract]
         [WebInvoke(Method = "DELETE",
             UriTemplate = "{id}/{relatedItemType}/{relatedItemId}/relation?relationTypeId={relationTypeId}&isReverse={isReverse}")]
         DeleteRelationCommand.Response DeleteRelation(string id, string relatedItemType, string relatedItemId, string relationTypeId, string isReverse);

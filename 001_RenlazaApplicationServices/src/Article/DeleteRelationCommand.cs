@@ -45,6 +45,7 @@ namespace Renlaza.Application.Services.Article
                     // Every ticket-like type goes to the same item delete, with the item id passed
                     // first and the article id second.
                     case RenlazaType.Case:
+                    case RenlazaType.Incident:
                     case RenlazaType.Request:
                     case RenlazaType.Problem:
                     case RenlazaType.Change:

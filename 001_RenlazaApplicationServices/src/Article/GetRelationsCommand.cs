@@ -60,6 +60,7 @@ namespace Renlaza.Application.Services.Article
                 switch (message.RelatedItemType)
                 {
                     case RenlazaType.Case:
+                    case RenlazaType.Incident:
                     case RenlazaType.Request:
                     case RenlazaType.Problem:
                     case RenlazaType.Change:

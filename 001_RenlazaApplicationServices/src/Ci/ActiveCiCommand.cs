@@ -64,6 +64,7 @@ namespace Renlaza.Application.Services.Ci
         /// <summary>
         /// Respuesta de la activación.
         /// </summary>
+        [DataContract]
         public class Response
         {
             /// <summary>

@@ -35,12 +35,12 @@ namespace Renlaza.Application.Services.Ci
                     Margin = 1
                 };
 
-                Bitmap diskPictureBitmap = barcodeWriter.Write(message.ToString());
+                Bitmap diskPictureBitmap = barcodeWriter.Write(Newtonsoft.Json.JsonConvert.SerializeObject(message));
 
-                System.IO.Stream stringStream = new System.IO.MemoryStream();
+                System.IO.MemoryStream stringStream = new System.IO.MemoryStream();
                 diskPictureBitmap.Save(stringStream, ImageFormat.Bmp);
 
-                return null;
+                return new Response { Image = System.Convert.ToBase64String(stringStream.ToArray()) };
             }
         }
     }
@@ -90,8 +90,14 @@ namespace Renlaza.Application.Services.Ci
         /// <summary>
         /// The response.
         /// </summary>
+        [DataContract]
         public class Response
         {
+            /// <summary>
+            /// Gets or sets la imagen del código QR (BMP en base64).
+            /// </summary>
+            [DataMember(Name = "image")]
+            public string Image { get; set; }
         }
     }
 }

@@ -146,7 +146,7 @@ namespace Renlaza.Application.Services.Utils
             // The article id always comes from the incoming object.
             item.Id = articleNew.Id;
 
-            if (articleNew.InterfaceId.Equals(null))
+            if (articleNew.InterfaceId == null)
             {
                 item.InterfaceId = articleOld.InterfaceId;
             }
@@ -165,7 +165,7 @@ namespace Renlaza.Application.Services.Utils
             // The public flags have no "keep" case, so the new value always ends up in the result.
             item.IsPublic = articleNew.IsPublic.Equals(articleOld.IsPublic) ? articleOld.IsPublic : articleNew.IsPublic;
 
-            if (articleNew.Keyword.Equals(null))
+            if (articleNew.Keyword == null)
             {
                 item.Keyword = articleOld.Keyword;
             }
@@ -364,10 +364,10 @@ namespace Renlaza.Application.Services.Utils
             item.ManufacturerId = ciNew.ManufacturerId.Equals(null) ? ciOld.ManufacturerId : ciNew.ManufacturerId;
             item.ModelId = ciNew.ModelId.Equals(null) ? ciOld.ModelId : ciNew.ModelId;
             item.Name = string.IsNullOrEmpty(ciNew.Name) ? ciOld.Name : ciNew.Name;
-            item.Price = ciNew.Price.Equals(null) ? ciOld.Price : ciNew.Price;
+            item.Price = ciNew.Price == null ? ciOld.Price : ciNew.Price;
             item.ProviderId = ciNew.ProviderId.Equals(null) ? ciOld.ProviderId : ciNew.ProviderId;
             item.ReasonId = ciNew.ReasonId.Equals(null) ? ciOld.ReasonId : ciNew.ReasonId;
-            item.ResidualValue = ciNew.ResidualValue.Equals(null) ? ciOld.ResidualValue : ciNew.ResidualValue;
+            item.ResidualValue = ciNew.ResidualValue == null ? ciOld.ResidualValue : ciNew.ResidualValue;
             item.ResponsibleId = ciNew.ResponsibleId.Equals(null) ? ciOld.ResponsibleId : ciNew.ResponsibleId;
             item.ReponsibleDate = ciNew.ReponsibleDate.HasValue ? Date.LongToDateTime(ciNew.ReponsibleDate) : ciOld.ReponsibleDate;
             item.RFID = string.IsNullOrEmpty(ciNew.RFID) ? ciOld.RFID : ciNew.RFID;
@@ -377,8 +377,8 @@ namespace Renlaza.Application.Services.Utils
             // The configuration item type always comes from the stored record and cannot be
             // changed here.
             item.Type = ciOld.Type;
-            item.UnitId = ciNew.Unit.Equals(null) ? ciOld.UnitId : ciNew.Unit;
-            item.UsefulLife = ciNew.UsefulLife.Equals(null) ? ciOld.UsefulLife : ciNew.UsefulLife;
+            item.UnitId = ciNew.Unit == null ? ciOld.UnitId : ciNew.Unit;
+            item.UsefulLife = ciNew.UsefulLife == null ? ciOld.UsefulLife : ciNew.UsefulLife;
             return item;
         }
 
