@@ -42,13 +42,13 @@ namespace Renlaza.Application.Services.Project
                     switch (message._Filter)
                     {
                         case "MOSTVISITEDBYPROJECT":
-                            articles = bizArticle.ListTopTenMostVisitedPublic(message.Id);
+                            articles = bizArticle.ListTopTenMostVisitedPublic(null, message.Id, null, null);
                             break;
                         case "QUALIFIEDBYPROJECT":
-                            articles = bizArticle.ListTopTenQualifiedPublic(message.Id);
+                            articles = bizArticle.ListTopTenQualifiedPublic(null, message.Id, null, null);
                             break;
                         case "LASTADDEDBYPROJECT":
-                            articles = bizArticle.ListLastTenAddedPublic(message.Id);
+                            articles = bizArticle.ListLastTenAddedPublic(null, message.Id, null, null);
                             break;
                         default:
                             // An unknown filter throws only when PrivacyId is 1 or 0; with any

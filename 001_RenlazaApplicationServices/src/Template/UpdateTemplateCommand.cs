@@ -50,8 +50,7 @@ namespace Renlaza.Application.Services.Template
 
                 iItemTemplate.Update(itemTemplateToUpdate);
 
-                // Result is never set here, so the response always carries false, even after a
-                // successful update.
+                result.Result = true;
                 return result;
             }
         }
