@@ -323,6 +323,7 @@ namespace Renlaza.Rest.API.Services
 
                 request.ItemId = Validator.Parse<int>(id, "id");
                 request.Closed = Validator.Parse<bool>(isClosed, "isClosed");
+                request.Language = "ESP";
                 // Notes are always looked up for the Event item type, so this id is read as an
                 // event id.
                 request._ItemType = ASMS.Entities.RenlazaType.Event;

@@ -120,6 +120,7 @@ namespace Renlaza.Application.Services.Event
                             eventService.AddEvent(message.Id, message.RelatedItemId, message.RelationTypeId);
                         }
 
+                        response.Result = true;
                         break;
                     default:
                         break;

@@ -40,7 +40,8 @@ namespace Renlaza.Application.Services.File
                     switch (message.UploadType)
                     {
                         case Services.Utils.Generic.UploadType.Attachment:
-                            file = Renlaza.Application.Services.Utils.File.PathToFile + message.Concept + "\\" + message.ItemId + "\\" + message.FileName;
+                            file = Renlaza.Application.Services.Utils.File.PathToFile + message.Concept + "\\" + message.ItemId + "\\";
+                            file += (File.Exists(file + "True\\" + message.FileName) ? "True\\" : "False\\") + message.FileName;
                             break;
 
                         case Services.Utils.Generic.UploadType.AdditionalField:

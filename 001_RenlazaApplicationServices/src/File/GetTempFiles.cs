@@ -25,6 +25,7 @@ namespace Renlaza.Application.Services.File
             {
                 case UploadType.Case:
                     path = Utils.File.PathToFile + message.Concept + "\\" + message.ItemId + "\\";
+                    path += System.IO.File.Exists(path + "True\\" + message.FileName) ? "True\\" : "False\\";
                     break;
                 case UploadType.AdditionalField:
                     path = Utils.File.PathToFileAdditionals + "\\" + message.Concept + "\\" + message.ItemId + "\\AdditionalField\\" + message.AdditionalFieldId + "\\";
