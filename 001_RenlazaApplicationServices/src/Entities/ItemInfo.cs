@@ -89,7 +89,7 @@ namespace Renlaza.Application.Services.Entities
         public string DescriptionNoHtml { get; set; }
 
         [DataMember(Name = "duration")]
-        public int Duration { get; set; }
+        public int? Duration { get; set; }
 
         [DataMember(Name = "effort")]
         public string Effort { get; set; }
@@ -191,7 +191,7 @@ namespace Renlaza.Application.Services.Entities
         public long? OpenedDate { get; set; }
 
         [DataMember(Name = "parentId")]
-        public int ParentId { get; set; }
+        public int? ParentId { get; set; }
 
         [DataMember(Name = "parentIdByProject")]
         public int ParentIdByProject { get; set; }
@@ -299,7 +299,7 @@ namespace Renlaza.Application.Services.Entities
         public string SurveyToken { get; set; }
 
         [DataMember(Name = "templateId")]
-        public int TemplateId { get; set; }
+        public int? TemplateId { get; set; }
 
         [DataMember(Name = "testFinalDate")]
         public long? TestFinalDate { get; set; }

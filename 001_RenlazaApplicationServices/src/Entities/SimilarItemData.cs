@@ -8,10 +8,10 @@ namespace Renlaza.Application.Services.Entities
     public partial class SimilarItemData
     {
         [DataMember(Name = "categoryId")]
-        public int CategoryId { get; set; }
+        public int? CategoryId { get; set; }
 
         [DataMember(Name = "ciId")]
-        public int CiId { get; set; }
+        public int? CiId { get; set; }
 
         [DataMember(Name = "filter")]
         public string Filter { get; set; }
@@ -20,9 +20,9 @@ namespace Renlaza.Application.Services.Entities
         public Renlaza.ASMS.Entities.RenlazaType ItemType { get; set; }
 
         [DataMember(Name = "projectId")]
-        public int ProjectId { get; set; }
+        public int? ProjectId { get; set; }
 
         [DataMember(Name = "serviceId")]
-        public int ServiceId { get; set; }
+        public int? ServiceId { get; set; }
     }
 }
