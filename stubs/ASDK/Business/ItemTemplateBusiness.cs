@@ -113,7 +113,9 @@ namespace Renlaza.ASDK.Business
         }
 
         /// <summary>
-        /// Replaces the stored template that has its Id.
+        /// Replaces the stored template that has its Id. The names that a read filled in (see
+        /// <see cref="GetObject"/>) are not kept, nor stored names whose Id changed, so that they
+        /// are read again from the store.
         /// </summary>
         public void Update(ItemTemplateInfo itemTemplateToUpdate)
         {
@@ -124,6 +126,17 @@ namespace Renlaza.ASDK.Business
                 if (stored == null)
                 {
                     throw new ArgumentException("InvalidTemplateId");
+                }
+
+                var before = Described(stored);
+                foreach (var name in typeof(ItemTemplateInfo).GetProperties().Where(x => x.PropertyType == typeof(string) && x.Name.Length > 4 && x.Name.EndsWith("Name")))
+                {
+                    var id = typeof(ItemTemplateInfo).GetProperty(name.Name.Substring(0, name.Name.Length - 4) + "Id");
+                    if (id != null && Equals(name.GetValue(itemTemplateToUpdate, null), name.GetValue(before, null))
+                        && (name.GetValue(stored, null) == null || !Equals(id.GetValue(itemTemplateToUpdate, null), id.GetValue(stored, null))))
+                    {
+                        name.SetValue(itemTemplateToUpdate, null, null);
+                    }
                 }
 
                 table[table.IndexOf(stored)] = itemTemplateToUpdate;

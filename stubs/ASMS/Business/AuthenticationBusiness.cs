@@ -67,14 +67,31 @@ namespace Renlaza.ASMS.Business
         }
 
         /// <summary>
-        /// Sets the user's password.
+        /// Sets the user's password. A user with none gets it with the platform's own provider (the
+        /// first of the providers) and the roles of the user's registrations in the projects: the
+        /// Specialist role for a specialist, the Client role for a client.
         /// </summary>
         public void UpdateUserPassword(int? id, string password)
         {
             var credential = Credential(id);
             if (credential == null)
             {
-                credential = new UserCredential { UserId = id ?? 0 };
+                var kinds = Store.Table<ProjectMembership>().Where(x => x.ItemId == id).Select(x => x.ItemType).ToList();
+                credential = new UserCredential
+                {
+                    UserId = id ?? 0,
+                    ProviderId = Store.Table<Common.Entities.AuthProviderInfo>().Select(x => x.Id).DefaultIfEmpty(0).Min(),
+                };
+                if (kinds.Any(x => DirectoryQuery.SpecialistKinds.Contains(x)))
+                {
+                    credential.Roles.Add("Specialist");
+                }
+
+                if (kinds.Any(x => DirectoryQuery.ClientKinds.Contains(x)))
+                {
+                    credential.Roles.Add("Client");
+                }
+
                 Store.Table<UserCredential>().Add(credential);
             }
 

@@ -138,8 +138,9 @@ namespace Renlaza.ASMS.Business
         }
 
         /// <summary>
-        /// Replaces the stored user with that Id and registers it, as the kind given, in each of
-        /// the projects (its other registrations stay).
+        /// Updates the stored user with that Id (members the given one leaves null, or ids it leaves
+        /// at 0, keep their value) and registers it, as the kind given, in each of the projects
+        /// (its other registrations stay).
         /// </summary>
         public void Update(UserInfo user, int[] projects, RenlazaType _RegisterType)
         {
@@ -159,6 +160,15 @@ namespace Renlaza.ASMS.Business
             if (other != null && other.Id != user.Id)
             {
                 throw new ArgumentException("UserNameAlreadyExists");
+            }
+
+            foreach (var property in typeof(UserInfo).GetProperties().Where(x => x.CanWrite))
+            {
+                var value = property.GetValue(user, null);
+                if (value == null || (property.PropertyType == typeof(int?) && property.Name.EndsWith("Id") && (int)value == 0))
+                {
+                    property.SetValue(user, property.GetValue(table[index], null), null);
+                }
             }
 
             table[index] = user;

@@ -773,13 +773,14 @@ namespace Renlaza.ASS.Business
         }
 
         /// <summary>
-        /// The articles of the project and the category (each when given), public ones only when asked.
+        /// The articles of the project and the category (each when given: null or 0 means any),
+        /// public ones only when asked.
         /// </summary>
         private static IEnumerable<ArticleInfo> Scope(int? projectId, int? categoryId, bool publicOnly)
         {
             return Store.Table<ArticleInfo>()
-                .Where(x => projectId == null || x.ProjectId == projectId)
-                .Where(x => categoryId == null || x.ClassId == categoryId)
+                .Where(x => (projectId ?? 0) == 0 || x.ProjectId == projectId)
+                .Where(x => (categoryId ?? 0) == 0 || x.ClassId == categoryId)
                 .Where(x => !publicOnly || x.IsPublic);
         }
 

@@ -549,7 +549,8 @@ namespace Renlaza.CMDB.Business
 
         /// <summary>
         /// Fills the names and colours that follow from the record's ids (state, responsible,
-        /// brand, cost center) where they are missing or the id changed from the stored record.
+        /// category, brand, cost center) where they are missing or the id changed from the stored
+        /// record. A CI's category is a model of CIs.
         /// </summary>
         private static void Describe(CIInfo record, CIInfo stored)
         {
@@ -580,6 +581,11 @@ namespace Renlaza.CMDB.Business
                 && (stored == null ? record.ReponsibleDate == null : record.ReponsibleDate == stored.ReponsibleDate))
             {
                 record.ReponsibleDate = DateTime.Now;
+            }
+
+            if (record.CategoryId > 0 && (record.CategoryName == null || record.CategoryId != stored?.CategoryId))
+            {
+                record.CategoryName = Store.Find<ModelInfo>(record.CategoryId)?.Name;
             }
 
             if (record.BrandId > 0 && (record.BrandName == null || record.BrandId != stored?.BrandId))
