@@ -188,6 +188,111 @@ namespace Renlaza.ASDK.Business
         }
 
         /// <summary>
+        /// The kind of record (article, CI, event or alert) that the request in hand is about: the
+        /// last segment of the address of the service that serves it (.../article, .../ci...) read
+        /// as a type name. Null outside a request and for every other service (items, tasks, files...).
+        /// </summary>
+        internal static RenlazaType? RequestKind()
+        {
+            var address = System.ServiceModel.OperationContext.Current?.EndpointDispatcher?.EndpointAddress?.Uri;
+            var segment = address?.Segments.LastOrDefault()?.Trim('/');
+            RenlazaType kind;
+            return !string.IsNullOrEmpty(segment) && char.IsLetter(segment[0]) && Enum.TryParse(segment, true, out kind)
+                && OwnRecords.Any(x => SameKind(kind, x)) ? kind : (RenlazaType?)null;
+        }
+
+        /// <summary>
+        /// The kinds of record kept in their own lists rather than among the items.
+        /// </summary>
+        private static readonly RenlazaType[] OwnRecords = { RenlazaType.Article, RenlazaType.CI, RenlazaType.Event, RenlazaType.Alert };
+
+        /// <summary>
+        /// The record of that kind with that Id, as an item of that kind (as stored for items,
+        /// else a new one with its subject, state and closed state), or null: articles, CIs,
+        /// events and alerts from their own lists, the other kinds from the items, whose type must
+        /// be of the kind; with no kind, the item with that Id of any type.
+        /// </summary>
+        internal static ItemInfo Record(RenlazaType? kind, int id)
+        {
+            if (kind == null)
+            {
+                return Store.Find<ItemInfo>(id);
+            }
+
+            if (SameKind(kind.Value, RenlazaType.Article))
+            {
+                var article = Store.Find<ASS.Entities.ArticleInfo>(id);
+                return article == null ? null : new ItemInfo
+                {
+                    Id = article.Id,
+                    Type = kind.Value,
+                    Subject = article.Title,
+                    Description = article.Description,
+                    ProjectId = article.ProjectId,
+                    StateId = article.StateId,
+                    isClosed = article.StateId.HasValue && Store.Find<StatusInfo>(article.StateId)?.IsFinal == true,
+                    AuthorId = article.AuthorId,
+                    ResponsibleId = article.ResponsibleId,
+                    GroupId = article.GroupId,
+                    CreatedDate = article.OpenedDate,
+                };
+            }
+
+            if (SameKind(kind.Value, RenlazaType.CI))
+            {
+                var ci = Store.Find<CMDB.Entities.CIInfo>(id);
+                return ci == null ? null : new ItemInfo
+                {
+                    Id = ci.Id,
+                    Type = kind.Value,
+                    Subject = ci.Name,
+                    Description = ci.Description,
+                    StateId = ci.StateId,
+                    isClosed = ci.isClosed == true,
+                    AuthorId = ci.AuthorId,
+                    ResponsibleId = ci.ResponsibleId,
+                    CreatedDate = ci.CreatedDate,
+                };
+            }
+
+            if (SameKind(kind.Value, RenlazaType.Event))
+            {
+                var record = Store.Find<Entities.EventInfo>(id);
+                return record == null ? null : new ItemInfo
+                {
+                    Id = record.Id,
+                    Type = kind.Value,
+                    Subject = record.SourceName,
+                    Description = record.Description,
+                    ProjectId = record.ProjectId,
+                    StateId = record.StateId,
+                    isClosed = record.isClosed,
+                    ResponsibleId = record.ResponsibleId,
+                    GroupId = record.GroupId,
+                    CiId = record.CiId,
+                    CreatedDate = record.CreatedDate,
+                };
+            }
+
+            if (kind == RenlazaType.Alert)
+            {
+                var alert = Store.Find<Common.Entities.AlertInfo>(id);
+                return alert == null ? null : new ItemInfo
+                {
+                    Id = alert.Id,
+                    Type = kind.Value,
+                    Subject = alert.Title,
+                    Description = alert.Description,
+                    ProjectId = alert.ProjectId,
+                    CreatedDate = alert.CreationDate,
+                };
+            }
+
+            var item = Store.Find<ItemInfo>(id);
+            return item != null && SameKind(item.Type, kind.Value) ? item : null;
+        }
+
+        /// <summary>
         /// A copy (its lists copied too), so that callers changing what they read do not change the store.
         /// </summary>
         internal static T Copy<T>(T item) where T : class

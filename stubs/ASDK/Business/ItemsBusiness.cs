@@ -295,11 +295,13 @@ namespace Renlaza.ASDK.Business
         }
 
         /// <summary>
-        /// The item (a copy, names filled), or null.
+        /// The item (a copy, names filled), or null. In a request about an article, a CI, an event
+        /// or an alert, the record of that kind with that Id, as an item of that kind (see
+        /// AsdkQuery.RequestKind and AsdkQuery.Record).
         /// </summary>
         public ItemInfo GetObject(int? _id)
         {
-            var item = Store.Find<ItemInfo>(_id);
+            var item = _id == null ? null : AsdkQuery.Record(AsdkQuery.RequestKind(), _id.Value);
             return item == null ? null : Described(item);
         }
 

@@ -60,7 +60,7 @@ namespace Renlaza.ASMS.Business
         /// </summary>
         public List<FieldDataInfo> ListDatabyItem(int userId, RenlazaType user, object p2, int projectId, object p4)
         {
-            return Data(userId, Place(x => x.ProjectId == projectId, user, null, null, null, true));
+            return Data(userId, user, Place(x => x.ProjectId == projectId, user, null, null, null, true));
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace Renlaza.ASMS.Business
         /// </summary>
         public List<FieldDataInfo> ListDatabyModel(RenlazaType type, int p1, int p2, RenlazaConsoleType parseConsole, int? p4)
         {
-            return Data(null, Place(x => x.ModelId == p1, type, p2, parseConsole, p4, false));
+            return Data(null, type, Place(x => x.ModelId == p1, type, p2, parseConsole, p4, false));
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace Renlaza.ASMS.Business
         /// </summary>
         public List<FieldDataInfo> ListDatabyProject(RenlazaType _ItemType, int value, int stateId, RenlazaConsoleType _ConsoleType, int? categoryId)
         {
-            return Data(null, Place(x => x.ProjectId == value, _ItemType, stateId, _ConsoleType, categoryId, true));
+            return Data(null, _ItemType, Place(x => x.ProjectId == value, _ItemType, stateId, _ConsoleType, categoryId, true));
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace Renlaza.ASMS.Business
         /// </summary>
         public List<FieldDataInfo> ListItemDatabyModel(int id, RenlazaType type, int value2, int value3, RenlazaConsoleType consoleTypeEnum, int? p5, bool p6)
         {
-            return Data(id, Place(x => x.ModelId == value2, type, value3, consoleTypeEnum, p5, false));
+            return Data(id, type, Place(x => x.ModelId == value2, type, value3, consoleTypeEnum, p5, false));
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace Renlaza.ASMS.Business
         /// </summary>
         public List<FieldDataInfo> ListItemDatabyProject(int p0, RenlazaType service, int p2, int p3, RenlazaConsoleType agent, int? p5, bool isClosed)
         {
-            return Data(p0, Place(x => x.ProjectId == p2, service, p3, agent, p5, true));
+            return Data(p0, service, Place(x => x.ProjectId == p2, service, p3, agent, p5, true));
         }
 
         /// <summary>
@@ -178,8 +178,9 @@ namespace Renlaza.ASMS.Business
         }
 
         /// <summary>
-        /// Stores the values of the item's fields, replacing those it had for the same fields; a
-        /// field that brings a file stream has the file attached to the item and keeps its name.
+        /// Stores the values of the fields of the record of that kind, replacing those it had for
+        /// the same fields; a field that brings a file stream has the file attached to the record
+        /// and keeps its name.
         /// </summary>
         public void UpdateData(List<FieldDataInfo> additionalFieldsList, int? id, RenlazaType company, int projectId)
         {
@@ -192,7 +193,7 @@ namespace Renlaza.ASMS.Business
             {
                 var value = Copy(field);
                 value.ItemId = id.Value;
-                value.Type = field.Type != 0 ? field.Type : company;
+                value.Type = company;
                 if (field.InputStream != null)
                 {
                     new FilesBusiness().UploadFile(field.StringValue ?? ("field" + field.FieldId), field.Description, field.InputStream, id.Value, value.Type, false);
@@ -201,7 +202,7 @@ namespace Renlaza.ASMS.Business
                 lock (Sync)
                 {
                     var table = Store.Table<FieldDataInfo>();
-                    table.RemoveAll(x => x.ItemId == id.Value && x.FieldId == field.FieldId);
+                    table.RemoveAll(x => x.ItemId == id.Value && x.FieldId == field.FieldId && OfKind(x, company));
                     table.Add(value);
                 }
             }
@@ -232,10 +233,26 @@ namespace Renlaza.ASMS.Business
             return (layout.StateId.HasValue ? 4 : 0) + (layout.ConsoleType.HasValue ? 2 : 0) + (layout.CategoryId.HasValue ? 1 : 0);
         }
 
-        private static List<FieldDataInfo> Data(int? itemId, IEnumerable<Placed> placed)
+        /// <summary>
+        /// Whether the stored value is of a record of that kind: of a type that names the same kind
+        /// (Incident and INCIDENT...), or, for a type that names CIs in general (CMDB...), of the CI
+        /// with its Id.
+        /// </summary>
+        private static bool OfKind(FieldDataInfo value, RenlazaType kind)
+        {
+            if (ASDK.Business.AsdkQuery.SameKind(value.Type, kind))
+            {
+                return true;
+            }
+
+            var ci = CMDB.Business.CmdbData.IsCiType(kind) ? Store.Find<CMDB.Entities.CIInfo>(value.ItemId) : null;
+            return ci != null && CMDB.Business.CmdbData.OfType(ci, value.Type);
+        }
+
+        private static List<FieldDataInfo> Data(int? itemId, RenlazaType kind, IEnumerable<Placed> placed)
         {
             var values = itemId.HasValue
-                ? Store.Table<FieldDataInfo>().Where(x => x.ItemId == itemId.Value).ToList()
+                ? Store.Table<FieldDataInfo>().Where(x => x.ItemId == itemId.Value && OfKind(x, kind)).ToList()
                 : new List<FieldDataInfo>();
             return placed.Select(x =>
             {

@@ -40,11 +40,13 @@ namespace Renlaza.ASMS.Business
         }
 
         /// <summary>
-        /// The item's history, newest first.
+        /// The item's history, newest first, as kept in the repository of open items or of closed
+        /// ones (closed): nothing when the item is in the other one.
         /// </summary>
         public List<HistoryInfo> ListNotes(RenlazaType _ItemType, int itemId, bool closed)
         {
-            return Of(_ItemType, itemId).ToList();
+            var item = ASDK.Business.AsdkQuery.Record(_ItemType, itemId);
+            return item != null && item.isClosed != closed ? new List<HistoryInfo>() : Of(_ItemType, itemId).ToList();
         }
 
         /// <summary>
@@ -55,13 +57,22 @@ namespace Renlaza.ASMS.Business
             return Of(_ItemType, itemId).Where(x => x.Visible).ToList();
         }
 
+        /// <summary>
+        /// The entries of the item of that kind (any kind when null), newest first, as copies with
+        /// the author's name.
+        /// </summary>
         private static IEnumerable<HistoryInfo> Of(RenlazaType? type, int itemId)
         {
             return Store.Table<HistoryInfo>()
                 .Select((x, i) => new { Entry = x, Order = i })
-                .Where(x => x.Entry.ItemId == itemId && (type == null || x.Entry.ItemType == type))
+                .Where(x => x.Entry.ItemId == itemId && (type == null || ASDK.Business.AsdkQuery.SameKind(x.Entry.ItemType, type.Value)))
                 .OrderByDescending(x => x.Entry.Date ?? DateTime.MinValue).ThenByDescending(x => x.Order)
-                .Select(x => x.Entry);
+                .Select(x => ASDK.Business.AsdkQuery.Copy(x.Entry))
+                .Select(x =>
+                {
+                    x.UserName = x.UserName ?? Store.Find<UserInfo>(x.UserId)?.Name;
+                    return x;
+                });
         }
     }
 }

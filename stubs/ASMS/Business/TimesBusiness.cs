@@ -50,10 +50,18 @@ namespace Renlaza.ASMS.Business
 
         /// <summary>
         /// The readings of the times of the item (of the type, when given), each with its name
-        /// and, when it has none, its progress (time spent over time estimated, in percent).
+        /// and, when it has none, its progress (time spent over time estimated, in percent); as
+        /// kept in the repository of open items or of closed ones (isClosed): none when the item
+        /// is in the other one.
         /// </summary>
         public List<TimeDataInfo> ListData(int id, RenlazaType? type, bool isClosed)
         {
+            var item = ASDK.Business.AsdkQuery.Record(type, id);
+            if (item != null && item.isClosed != isClosed)
+            {
+                return new List<TimeDataInfo>();
+            }
+
             var settings = Store.Table<TimeSetting>();
             return Store.Table<ItemTimeData>()
                 .Where(x => x.ItemId == id && (type == null || x.ItemType == null || x.ItemType == type))
