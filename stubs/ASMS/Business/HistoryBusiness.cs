@@ -40,13 +40,13 @@ namespace Renlaza.ASMS.Business
         }
 
         /// <summary>
-        /// The item's history, newest first, as kept in the repository of open items or of closed
-        /// ones (closed): nothing when the item is in the other one.
+        /// The item's history, newest first. With closed, the history kept for the item closed:
+        /// nothing while the item is open.
         /// </summary>
         public List<HistoryInfo> ListNotes(RenlazaType _ItemType, int itemId, bool closed)
         {
-            var item = ASDK.Business.AsdkQuery.Record(_ItemType, itemId);
-            return item != null && item.isClosed != closed ? new List<HistoryInfo>() : Of(_ItemType, itemId).ToList();
+            var item = closed ? ASDK.Business.AsdkQuery.Record(_ItemType, itemId) : null;
+            return item != null && !item.isClosed ? new List<HistoryInfo>() : Of(_ItemType, itemId).ToList();
         }
 
         /// <summary>

@@ -50,14 +50,13 @@ namespace Renlaza.ASMS.Business
 
         /// <summary>
         /// The readings of the times of the item (of the type, when given), each with its name
-        /// and, when it has none, its progress (time spent over time estimated, in percent); as
-        /// kept in the repository of open items or of closed ones (isClosed): none when the item
-        /// is in the other one.
+        /// and, when it has none, its progress (time spent over time estimated, in percent). With
+        /// isClosed, the readings kept for the item closed: none while the item is open.
         /// </summary>
         public List<TimeDataInfo> ListData(int id, RenlazaType? type, bool isClosed)
         {
-            var item = ASDK.Business.AsdkQuery.Record(type, id);
-            if (item != null && item.isClosed != isClosed)
+            var item = isClosed ? ASDK.Business.AsdkQuery.Record(type, id) : null;
+            if (item != null && !item.isClosed)
             {
                 return new List<TimeDataInfo>();
             }
