@@ -435,6 +435,34 @@ namespace Renlaza.Tests.Jobs
             Assert.Contains("\"exceptionMessage\":\"CustomParametersIsNull\"", body);
         }
 
+        [Fact]
+        public void ChatComponentServiceServesTheConversations()
+        {
+            var all = site.Call("GET", "api/v9/chatextend/").Body;
+            var one = site.Call("GET", "api/v9/chatextend/conversation/1").Body;
+            var (status, body) = site.Call("GET", "api/v9/chatextend/conversation/abc");
+
+            Assert.Contains("\"SessionId\":1", all);
+            Assert.Contains("\"Message\":", one);
+            Assert.DoesNotContain("\"SessionId\":2", one);
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal("\"InvalidSessionId\"", body);
+        }
+
+        [Fact]
+        public void SurveyComponentServiceServesTheSurveysAndTheirAnswers()
+        {
+            var surveys = site.Call("GET", "api/v9/survey/").Body;
+            var answers = site.Call("GET", "api/v9/survey/1/answers").Body;
+            var (status, body) = site.Call("GET", "api/v9/survey/99/answers");
+
+            Assert.Contains("\"Id\":1,\"IsAnswered\":true,\"Name\":\"Satisfaction\"", surveys);
+            Assert.Contains("\"Token\":\"tok-1-101\"", answers);
+            Assert.DoesNotContain("tok-2-100", answers);
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal("\"InvalidSurveyId\"", body);
+        }
+
         private static string Event(int type, string identifier, string description, string machine, string more) =>
             "{\"consoleType\":\"Specialist\",\"type\":" + type + ",\"stateId\":6,\"identifier\":\"" + identifier + "\",\"description\":\"" + description + "\",\"machineName\":\"" + machine + "\"" + more + "}";
 
