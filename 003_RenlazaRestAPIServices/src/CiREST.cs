@@ -1508,13 +1508,13 @@ namespace Renlaza.Rest.API.Services
                     throw new ArgumentException("InvalidProjectId");
                 }
 
-                // Only Incident, Problem and Request documents can be searched. The exception is
+                // Only License, Contract and Warranty documents can be searched. The exception is
                 // logged under the names SearchSupport and SearchAccountingSupport.
                 switch (request.DocumentType)
                 {
-                    case RenlazaType.Incident:
-                    case RenlazaType.Problem:
-                    case RenlazaType.Request:
+                    case RenlazaType.License:
+                    case RenlazaType.Contract:
+                    case RenlazaType.Warranty:
                         response = Send<SearchDocumentsCommand.Response>(request);
                         break;
                     default:

@@ -38,6 +38,9 @@ namespace Renlaza.ASDK.Entities
 
     public enum EventType
     {
+        Error = 1,
+        Warning = 2,
+        Information = 4,
     }
 
     public enum ServiceStage

@@ -4,8 +4,11 @@ namespace Renlaza.ASMS.Entities
     using System;
     using System.Collections.Generic;
 
+    // Names of one thing share its value and stand beside it, the enum kept in value order: where
+    // names share a value, Enum.ToString gives the one a binary search over this order meets.
     public enum RenlazaType
     {
+        SCHEDULE = Task,
         Task = 1,
         Problem = 2,
         Incident = 3,
@@ -40,14 +43,14 @@ namespace Renlaza.ASMS.Entities
         ServiceRequest = 32,
         Case = 33,
         Solution = 34,
+        KnowledgeBase = Article,
+        KnowledgeBaseArticle = Article,
         Article = 35,
-        CI = 36,
-        KnowledgeType = 37,
         Project = 38,
         Invoice = 39,
         Product = 40,
         Folder = 41,
-        SCHEDULE = 42,
+        AfterHourAction = Folder,
         ServiceCall = 43,
         GraphNotificationRule = 44,
         GraphNotification = 45,
@@ -60,14 +63,12 @@ namespace Renlaza.ASMS.Entities
         Group = 52,
         AssetCMDB = 53,
         Ci = 54,
+        KnowledgeType = Ci,
+        CierreMultiple = Ci,
+        CI = Ci,
         GenericList = 55,
-        RequestCase = 56,
-        RequestType = 57,
-        RequestWF = 58,
-        RequestNoType = 59,
         CINoType = 60,
         SimpleAssetType = 61,
-        KnowledgeBaseType = 62,
         CATEGORY = 63,
         CmdbCatalogCI = 64,
         License = 65,
@@ -88,7 +89,6 @@ namespace Renlaza.ASMS.Entities
         ReleaseMng = 80,
         WorkOrder = 81,
         TravelRequest = 82,
-        Events = 83,
         Model = 84,
         ConfigurationItemModel = 85,
         ThemesPortal = 86,
@@ -115,12 +115,12 @@ namespace Renlaza.ASMS.Entities
         Change_Request = 107,
         Help_Desk_Request = 108,
         Procedure = 109,
+        Events = Event,
         Event = 110,
         Alert = 111,
         Workorder = 112,
         PlantillaIncidente = 113,
         PlantillaRequerimiento = 114,
-        KnowledgeBase = 115,
         Knowledge = 116,
         Activity = 117,
         MasterAgreement = 118,
@@ -131,19 +131,16 @@ namespace Renlaza.ASMS.Entities
         ServiceDesk = 123,
         ServiceCaseFlow = 124,
         ServiceManagement = 125,
-        KnowledgeBaseArticle = 126,
         CMDB = 127,
-        CierreMultiple = 128,
-        AfterHourAction = 129,
     }
 
     public enum RenlazaConsoleType
     {
         SPECIALIST = 1,
-        Administration = 2,
+        Administration = Administrator,
         Service = 3,
         Control = 4,
-        Specialist = 5,
+        Specialist = SPECIALIST,
         B2B = 6,
         UserConsole = 7,
         Customer = 8,
@@ -153,22 +150,22 @@ namespace Renlaza.ASMS.Entities
         Schedule = 12,
         ServiceCatalog = 13,
         Administrator = 14,
-        Admin = 15,
-        Agent = 16,
-        Client = 17,
+        Admin = Administrator,
+        Agent = ITSM,
+        Client = Customer,
         End = 18,
         Api = 19,
         Web = 20,
         ResolutionApp = 21,
         Simple = 22,
         User = 23,
-        Management = 24,
-        AgenteReducido = 25,
-        AgenteWeb = 26,
-        USDK = 27,
-        End_user = 28,
+        Management = Administrator,
+        AgenteReducido = Schedule,
+        AgenteWeb = NewService,
+        USDK = UserConsole,
+        End_user = Customer,
         Cmdb = 29,
-        Modern = 30,
+        Modern = Customer,
     }
 
     public enum RepositoryType
@@ -285,6 +282,7 @@ namespace Renlaza.ASMS.Entities
     {
     }
 
+    // Kept in value order, names of one thing beside it (see RenlazaType).
     public enum FieldType
     {
         Moneda = 1,
@@ -309,9 +307,12 @@ namespace Renlaza.ASMS.Entities
         ItemStatus = 20,
         Relationship = 21,
         AttachedFile = 22,
+        Category = ListYesNo,
         ListYesNo = 23,
+        AdditionalField = Catalog,
         Catalog = 24,
         ProcessRelation = 25,
+        Project = ProcessRelation,
         Text = 26,
         Image = 27,
         File = 28,
@@ -321,8 +322,12 @@ namespace Renlaza.ASMS.Entities
         TreeList = 32,
         Lookup = 33,
         Tree = 34,
+        Combobox = LookupCatalog,
         LookupCatalog = 35,
+        FieldCatalog = LookupCatalog,
+        ComboBoxTree = TreeCatalog,
         TreeCatalog = 36,
+        FieldCatalogCascade = TreeCatalog,
         FileUpload = 37,
         Int = 38,
         Relation = 39,
@@ -330,15 +335,8 @@ namespace Renlaza.ASMS.Entities
         UpDown = 41,
         MultipleValue = 42,
         Number = 43,
-        AdditionalField = 44,
-        Project = 45,
-        Category = 46,
-        Combobox = 47,
-        ComboBoxTree = 48,
         FileAttachment = 49,
         Map = 50,
-        FieldCatalog = 51,
-        FieldCatalogCascade = 52,
     }
 
     public partial class RiskInfo
@@ -436,6 +434,9 @@ namespace Renlaza.ASMS.Entities
 
     public enum RiskLevel
     {
+        LOW = 1,
+        MEDIUM = 2,
+        HIGH = 3,
     }
 
     public partial class RiskQuestionInfo

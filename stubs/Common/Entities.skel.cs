@@ -30,18 +30,28 @@ namespace Renlaza.Common.Entities
 
     public enum AlertSeverityCode
     {
+        CRITICAL = 1,
+        WARNING = 2,
+        INFORMATIVE = 3,
     }
 
     public enum AlertStatusCode
     {
+        NEW = 1,
+        REVIEWED = 2,
+        OMITTED = 3,
     }
 
     public enum CostModelType
     {
+        Hourly = 1,
+        Fixed = 2,
     }
 
     public enum CostCenterType
     {
+        Cost = 1,
+        Income = 2,
     }
 
     public enum AccessLevel

@@ -97,10 +97,10 @@ namespace Renlaza.Application.Services.Event
 
                 switch (message._RelatedItemType)
                 {
-                    case RenlazaType.RequestCase:
-                    case RenlazaType.RequestType:
-                    case RenlazaType.RequestWF:
-                    case RenlazaType.RequestNoType:
+                    case RenlazaType.Incident:
+                    case RenlazaType.Problem:
+                    case RenlazaType.Change:
+                    case RenlazaType.Request:
                         service.AddEvent(message.RelatedItemId, message.Id, message.RelationTypeId);
                         response.Result = true;
                         break;
@@ -109,7 +109,7 @@ namespace Renlaza.Application.Services.Event
                         cmdbCiService.AddEvent(message.Id, message.RelatedItemId, message.RelationTypeId);
                         response.Result = true;
                         break;
-                    case RenlazaType.KnowledgeBaseType:
+                    case RenlazaType.Event:
 
                         if (message.IsReverse.Value)
                         {

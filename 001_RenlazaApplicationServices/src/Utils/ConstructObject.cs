@@ -589,10 +589,10 @@ namespace Renlaza.Application.Services.Utils
                 }
             }
 
-            // For releases the generic slots are read back as follows. AddInt3 is the parent id,
-            // AddStr1 the parent id by project, AddInt1 the duration, AddDate1 and AddDate2 the
-            // initial and final dates, and AddInt4 the template id.
-            if (item.Type == Renlaza.ASMS.Entities.RenlazaType.Release)
+            // For tasks (stored as SCHEDULE) the generic slots are read back as follows. AddInt3 is
+            // the parent id, AddStr1 the parent id by project, AddInt1 the duration, AddDate1 and
+            // AddDate2 the initial and final dates, and AddInt4 the template id.
+            if (item.Type == Renlaza.ASMS.Entities.RenlazaType.SCHEDULE)
             {
                 result.ParentId = item.AddInt3;
                 result.ParentIdByProject = item.AddStr1;

@@ -10,13 +10,13 @@ namespace Renlaza.Application.Services.Utils
             All = 0,
             Child = 1,
             Parent = 2,
-            Flat = 3,
-            Tree = 4,
-            Nested = 5,
-            Hierarchical = 6,
-            Direct = 7,
-            ChildrenCategory = 8,
-            CategoryWithSerivicesAssociated = 9,
+            Flat = All,
+            Tree = Child,
+            Nested = All,
+            Hierarchical = Child,
+            Direct = Child,
+            ChildrenCategory = Child,
+            CategoryWithSerivicesAssociated = All,
         }
 
         /// <summary>
@@ -94,19 +94,19 @@ namespace Renlaza.Application.Services.Utils
             Article = 5,
             Activo = 6,
             User = 7,
-            NoConcept = 8,
+            NoConcept = None,
             None = 9,
-            Others = 10,
-            Undefined = 11,
+            Others = None,
+            Undefined = None,
             Ticket = 12,
             Task = 13,
             MassiveCommentTask = 14,
-            UserApplicant = 15,
+            UserApplicant = User,
             TicketCI = 16,
             Request = 17,
             PostsBP = 18,
-            LevelService = 19,
-            Contact = 20,
+            LevelService = Ci,
+            Contact = User,
         }
 
         /// <summary>
@@ -166,11 +166,11 @@ namespace Renlaza.Application.Services.Utils
             /// <summary>
             /// Items
             /// </summary>
-            Items = 8,
+            Items = Timer,
             /// <summary>
             /// ItemsOnly
             /// </summary>
-            ItemsOnly = 9,
+            ItemsOnly = Case,
             /// <summary>
             /// Operatives
             /// </summary>
@@ -178,7 +178,7 @@ namespace Renlaza.Application.Services.Utils
             /// <summary>
             /// ProjectClient
             /// </summary>
-            ProjectClient = 11,
+            ProjectClient = AdditionalFields,
             /// <summary>
             /// OpenProjects
             /// </summary>
@@ -215,11 +215,11 @@ namespace Renlaza.Application.Services.Utils
             /// <summary>
             /// HTML
             /// </summary>
-            HTML = 4,
+            HTML = AdditionalFields,
             /// <summary>
             /// JSON
             /// </summary>
-            JSON = 5,
+            JSON = Case,
         }
 
         /// <summary>
@@ -242,27 +242,27 @@ namespace Renlaza.Application.Services.Utils
             /// <summary>
             /// Description
             /// </summary>
-            Description = 3,
+            Description = Case,
             /// <summary>
             /// Attachment
             /// </summary>
-            Attachment = 4,
+            Attachment = Case,
             /// <summary>
             /// File
             /// </summary>
-            File = 5,
+            File = Case,
             /// <summary>
             /// Common
             /// </summary>
-            COMMON = 6,
+            COMMON = Case,
             /// <summary>
             /// CI
             /// </summary>
-            CI = 7,
+            CI = Case,
             /// <summary>
             /// AdditionalFields
             /// </summary>
-            AdditionalFields = 8,
+            AdditionalFields = AdditionalField,
         }
     }
 }

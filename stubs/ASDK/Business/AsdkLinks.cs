@@ -124,23 +124,21 @@ namespace Renlaza.ASDK.Business
     {
         private static readonly RenlazaType[][] Synonyms =
         {
-            new[] { RenlazaType.Task, RenlazaType.SCHEDULE },
             new[] { RenlazaType.Problem, RenlazaType.PROBLEM, RenlazaType.Problema, RenlazaType.ProblemManagment },
             new[] { RenlazaType.Incident, RenlazaType.INCIDENT },
             new[] { RenlazaType.Change, RenlazaType.CHANGE, RenlazaType.Changes, RenlazaType.ChangeManagment, RenlazaType.ChangeManagement },
             new[] { RenlazaType.Release, RenlazaType.Releases, RenlazaType.ReleaseManagment, RenlazaType.ReleaseMng },
             new[] { RenlazaType.Request, RenlazaType.ServiceRequest, RenlazaType.ServiceCall },
-            new[] { RenlazaType.CI, RenlazaType.Ci, RenlazaType.ConfigurationItem, RenlazaType.AssetCMDB, RenlazaType.CmdbCatalogCI },
+            new[] { RenlazaType.CI, RenlazaType.ConfigurationItem, RenlazaType.AssetCMDB, RenlazaType.CmdbCatalogCI },
             new[] { RenlazaType.User, RenlazaType.Client, RenlazaType.Customer, RenlazaType.Contact },
             new[] { RenlazaType.Company },
             new[] { RenlazaType.Provider, RenlazaType.Supplier },
-            new[] { RenlazaType.Event, RenlazaType.Events },
             new[] { RenlazaType.Service, RenlazaType.ServiceSLM },
-            new[] { RenlazaType.Article, RenlazaType.Articles, RenlazaType.KnowledgeBaseArticle, RenlazaType.KnowledgeBase, RenlazaType.KnowlegeBase, RenlazaType.Knowledge },
+            new[] { RenlazaType.Article, RenlazaType.Articles, RenlazaType.KnowlegeBase, RenlazaType.Knowledge },
         };
 
         /// <summary>
-        /// True when the two types name the same kind of record (Problem and PROBLEM, Task and SCHEDULE...).
+        /// True when the two types name the same kind of record (Problem and PROBLEM, Change and Changes...).
         /// </summary>
         internal static bool SameKind(RenlazaType a, RenlazaType b)
         {

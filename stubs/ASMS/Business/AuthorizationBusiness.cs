@@ -38,10 +38,17 @@ namespace Renlaza.ASMS.Business
         }
 
         /// <summary>
-        /// Whether the signed-in user's roles grant the permission.
+        /// Whether the signed-in user's roles grant the permission, given by name or by its
+        /// PermissionsType number.
         /// </summary>
         public bool HasPermission(string permmission, ApplicationCode frameWork)
         {
+            int number;
+            if (int.TryParse(permmission, out number) && Enum.IsDefined(typeof(Entities.PermissionsType), number))
+            {
+                permmission = ((Entities.PermissionsType)number).ToString();
+            }
+
             return RenlazaPrincipal.Current.HasPermission(permmission);
         }
     }

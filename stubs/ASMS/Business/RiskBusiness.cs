@@ -14,11 +14,6 @@ namespace Renlaza.ASMS.Business
     /// </summary>
     public class RiskBusiness : Interfaces.IRisk
     {
-        /// <summary>
-        /// The levels, as numbered where the items keep them: 1 low, 2 medium, 3 high.
-        /// </summary>
-        private const int Low = 1, Medium = 2, High = 3;
-
         private static readonly object Sync = new object();
 
         /// <summary>
@@ -38,10 +33,10 @@ namespace Renlaza.ASMS.Business
                 : a.Response.Value > 0 ? q.PositiveScore : q.NegativeScore).Sum();
             if (risk == null || (risk.LowRange.HasValue && score <= risk.LowRange.Value))
             {
-                return (RiskLevel)Low;
+                return RiskLevel.LOW;
             }
 
-            return risk.HighRange.HasValue && score >= risk.HighRange.Value ? (RiskLevel)High : (RiskLevel)Medium;
+            return risk.HighRange.HasValue && score >= risk.HighRange.Value ? RiskLevel.HIGH : RiskLevel.MEDIUM;
         }
 
         /// <summary>

@@ -857,7 +857,6 @@ namespace Renlaza.CMDB.Business
             switch (type)
             {
                 case RenlazaType.CI:
-                case RenlazaType.Ci:
                 case RenlazaType.ConfigurationItem:
                 case RenlazaType.CMDB:
                 case RenlazaType.AssetCMDB:

@@ -43,13 +43,19 @@ namespace Renlaza.Common.Util
         }
 
         /// <summary>
-        /// Reads the text as a <typeparamref name="T"/> (invariant culture).
+        /// Reads the text as a <typeparamref name="T"/> (invariant culture); an enum member by its
+        /// name as spelt, else ignoring case, or by number.
         /// </summary>
         public static T Parse<T>(this string value, string name)
         {
             try
             {
                 var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+                if (type.IsEnum)
+                {
+                    return (T)Enum.Parse(type, value.Trim(), !Enum.GetNames(type).Contains(value.Trim()));
+                }
+
                 return (T)TypeDescriptor.GetConverter(type).ConvertFromString(null, CultureInfo.InvariantCulture, value.Trim());
             }
             catch (Exception)
@@ -59,12 +65,15 @@ namespace Renlaza.Common.Util
         }
 
         /// <summary>
-        /// Reads the text as a defined member of the enum <typeparamref name="T"/>, by name or number, ignoring case.
+        /// Reads the text as a defined member of the enum <typeparamref name="T"/>, by name as spelt,
+        /// else ignoring case, or by number.
         /// </summary>
         public static T ParseEnum<T>(this string value, string name) where T : struct
         {
             T result;
-            if (string.IsNullOrWhiteSpace(value) || !Enum.TryParse(value.Trim(), true, out result) || !Enum.IsDefined(typeof(T), result))
+            if (string.IsNullOrWhiteSpace(value)
+                || !(Enum.TryParse(value.Trim(), false, out result) || Enum.TryParse(value.Trim(), true, out result))
+                || !Enum.IsDefined(typeof(T), result))
             {
                 throw new ArgumentException("Invalid" + name);
             }
