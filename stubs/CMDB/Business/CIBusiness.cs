@@ -863,7 +863,6 @@ namespace Renlaza.CMDB.Business
             switch (type)
             {
                 case RenlazaType.CI:
-                case RenlazaType.Ci:
                 case RenlazaType.ConfigurationItem:
                 case RenlazaType.CMDB:
                 case RenlazaType.AssetCMDB:
