@@ -57,8 +57,7 @@ namespace Renlaza.Tests.Jobs
             Assert.DoesNotContain("EVT-T1302B", byType.Body);
             Assert.Contains("\"identifier\":\"EVT-1002\"", closed.Body);
             Assert.DoesNotContain("EVT-1001", closed.Body);
-            Assert.Equal(HttpStatusCode.OK, types.Status);
-            Assert.Contains("\"name\":", types.Body);
+            Assert.Contains("{\"id\":2,\"name\":\"Warning\"}", types.Body);
         }
 
         [Fact]
@@ -174,8 +173,8 @@ namespace Renlaza.Tests.Jobs
             Assert.DoesNotContain("CPU", bySeverity);
             Assert.Contains("\"title\":\"Disk almost full\"", byState);
             Assert.DoesNotContain("CPU", byState);
-            Assert.Contains("\"name\":", severities);
-            Assert.Contains("\"name\":", states);
+            Assert.Contains("{\"id\":1,\"name\":\"Crítica\"}", severities);
+            Assert.Contains("{\"id\":2,\"name\":\"Revisado\"}", states);
         }
 
         [Fact]
