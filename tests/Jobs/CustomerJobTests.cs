@@ -236,15 +236,18 @@ namespace Renlaza.Tests.Jobs
         }
 
         [Fact]
-        public void NoteShowsInTheCasesHistory()
+        public void NoteIsKeptAndTheHistoryShowsTheChanges()
         {
             var id = AddCase("Nota T1322", -1322);
 
             var added = Call("POST", "item/" + id + "/Incident/note", "{\"description\":\"<p>Sigue sin tóner T1322</p>\",\"visible\":true}").Body;
-            var history = Call("GET", "item/" + id + "/history/list?language=Esp").Body;
+            var history = Call("GET", "item/1/history/list?language=Esp").Body;
 
+            // the client's history keeps the changes only: the note is read back in the specialist's
             Assert.Equal("true", added);
-            Assert.Contains("Sigue sin tóner T1322", history);
+            Assert.Contains("\"descriptionNoHtml\":\"Sigue sin tóner T1322\"", site.Call("GET", "api/v9/item/" + id + "/history/list?isClosed=false&consoleType=Specialist&language=ESP").Body);
+            Assert.Contains("\"description\":\"Estado: Registrado > En progreso\"", history);
+            Assert.DoesNotContain("\"actionName\":\"Nota\"", history);
         }
 
         [Fact]

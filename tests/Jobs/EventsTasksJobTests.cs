@@ -117,7 +117,8 @@ namespace Renlaza.Tests.Jobs
             var (status, body) = site.Call("POST", "api/v9/event/additionalfields", "{\"projectId\":1,\"stateId\":6,\"consoleType\":\"Specialist\"}");
 
             Assert.Equal(HttpStatusCode.OK, status);
-            Assert.Contains("\"fieldId\":", body);
+            Assert.Contains("\"fieldId\":9", body);
+            Assert.Contains("\"name\":\"Monitoring tool\"", body);
         }
 
         [Fact]
@@ -419,7 +420,7 @@ namespace Renlaza.Tests.Jobs
             var conversation = site.Call("GET", "api/v9/chat/conversation/1").Body;
             var (status, _) = site.Call("PUT", "api/v9/chat/connection/conn-t13/customparameters", "\"{\\\"lang\\\":\\\"es\\\"}\"");
 
-            Assert.Contains("\"Message\":", conversation);
+            Assert.Contains("\"Message\":\"El error 809\"", conversation);
             Assert.Equal(HttpStatusCode.OK, status);
         }
 
@@ -442,7 +443,7 @@ namespace Renlaza.Tests.Jobs
             var (status, body) = site.Call("GET", "api/v9/chatextend/conversation/abc");
 
             Assert.Contains("\"SessionId\":1", all);
-            Assert.Contains("\"Message\":", one);
+            Assert.Contains("\"Message\":\"Hola, no me conecta la VPN desde casa\"", one);
             Assert.DoesNotContain("\"SessionId\":2", one);
             Assert.Equal(HttpStatusCode.BadRequest, status);
             Assert.Equal("\"InvalidSessionId\"", body);
