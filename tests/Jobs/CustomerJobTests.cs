@@ -159,8 +159,9 @@ namespace Renlaza.Tests.Jobs
         [Fact]
         public void ArticleVisitsRatingFavouritesAndLists()
         {
-            var visits = Hits(Call("GET", "article/1?addHit=true").Body);
-            var visited = Hits(Call("GET", "article/1?addHit=false").Body);
+            // article 3 gets the visit and the rating; the seeded counts of the other articles stay
+            var visits = Hits(Call("GET", "article/3?addHit=true").Body);
+            var visited = Hits(Call("GET", "article/3?addHit=false").Body);
             var rated = Call("POST", "article/rate", "{\"id\":3,\"rate\":2,\"comment\":\"Incompleto\"}").Body;
             Call("POST", "article/3/favorite", "{}");
             var favourites = Call("GET", "article/FAVORITEBYUSER/public/list?project=&category=").Body;
