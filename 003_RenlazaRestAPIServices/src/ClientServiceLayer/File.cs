@@ -174,6 +174,7 @@ namespace Renlaza.Rest.API.Services.ClientServiceLayer
 					// For temporary files the negative file id also serves as the item id, and the
 					// file name is required to find it.
 					request.ItemId = request.Id;
+					request.Concept = RelatedType.Ticket;
 
 					if (request.UploadType == UploadType.AdditionalField)
 					{

@@ -526,7 +526,7 @@ namespace Renlaza.ASS.Business
         }
 
         /// <summary>
-        /// The open articles of the project holding the filter that the article could take as
+        /// The articles of the project holding the filter that the article could take as
         /// children by that relation type: not itself nor its children by it already.
         /// </summary>
         public List<ArticleInfo> SearchnoChild(string filter, int projectId, int itemId, int value)
@@ -536,7 +536,7 @@ namespace Renlaza.ASS.Business
         }
 
         /// <summary>
-        /// The open articles of the project holding the filter not yet related to the CI by that
+        /// The articles of the project holding the filter not yet related to the CI by that
         /// relation type.
         /// </summary>
         public List<ArticleInfo> SearchnoCI(string filter, int projectId, int itemId, int value)
@@ -548,7 +548,7 @@ namespace Renlaza.ASS.Business
         }
 
         /// <summary>
-        /// The open articles of the project holding the filter not filed in the folder.
+        /// The articles of the project holding the filter not filed in the folder.
         /// </summary>
         public List<ArticleInfo> SearchnoFolder(string filter, int projectId, int itemId)
         {
@@ -559,7 +559,7 @@ namespace Renlaza.ASS.Business
         }
 
         /// <summary>
-        /// The open articles of the project holding the criteria not yet related to the item by
+        /// The articles of the project holding the criteria not yet related to the item by
         /// that relation type.
         /// </summary>
         public List<ArticleInfo> SearchnoItem(string criteria, int projectId, int id, int relationTypeId)
@@ -760,12 +760,12 @@ namespace Renlaza.ASS.Business
         }
 
         /// <summary>
-        /// The open articles of the project (all projects for none) holding the text that pass
+        /// The articles of the project (all projects for none) holding the text that pass
         /// the test, newest first.
         /// </summary>
         private static List<ArticleInfo> Candidates(string text, int projectId, Func<ArticleInfo, bool> test)
         {
-            return Filter(text, projectId > 0 ? new[] { projectId } : null, null, null, RepositoryType.Opened)
+            return Filter(text, projectId > 0 ? new[] { projectId } : null, null, null, RepositoryType.All)
                 .Where(test)
                 .OrderByDescending(x => x.OpenedDate)
                 .Select(CopyArticle)

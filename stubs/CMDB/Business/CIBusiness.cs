@@ -428,7 +428,7 @@ namespace Renlaza.CMDB.Business
         }
 
         /// <summary>
-        /// The open CIs of the project, fitting the type and holding the filter, that the CI could
+        /// The CIs of the project, fitting the type and holding the filter, that the CI could
         /// take as children by that relation type: not itself nor its children by it already.
         /// </summary>
         public List<CIInfo> SearchnoChild(string filter, int projectId, int id, int relationTypeId, RenlazaType relatedItemType)
@@ -436,7 +436,7 @@ namespace Renlaza.CMDB.Business
             var children = new HashSet<int>(Store.Table<CIRelation>()
                 .Where(x => x.Kind == CIRelationKind.CI && x.CIId == id && x.RelationTypeId == relationTypeId)
                 .Select(x => x.RelatedId));
-            return Filter(filter, Projects(projectId), null, null, new[] { relatedItemType }, RepositoryType.Opened)
+            return Filter(filter, Projects(projectId), null, null, new[] { relatedItemType }, RepositoryType.All)
                 .Where(x => x.Id != id && !children.Contains(x.Id))
                 .Select(CmdbData.CopyCI)
                 .ToList();
