@@ -211,7 +211,7 @@ namespace Renlaza.Tests.Jobs
         [Fact]
         public void TemplatesAndPrefillsCarryTheirSourcesValues()
         {
-            var id = Create("Origen del problema");
+            var id = Create("Origen del problema", ",\"serviceId\":1,\"categoryId\":2");
 
             var templates = site.Call("GET", Item + "/Incident/projects/1/templates");
             var fromTemplate = site.Call("GET", Item + "/template/1");
