@@ -108,7 +108,8 @@ namespace Renlaza.Tests.Jobs
             var (status, body) = site.Call("GET", "api/v9/event/2/history/list?consoleType=Specialist&isClosed=true");
 
             Assert.Equal(HttpStatusCode.OK, status);
-            Assert.Contains("\"count\":", body);
+            Assert.Contains("\"description\":\"Evento cerrado: cola de correo reanudada\"", body);
+            Assert.Contains("\"authorName\":\"Carlos Ruiz\"", body);
         }
 
         [Fact]
