@@ -76,9 +76,10 @@ namespace Renlaza.Tests.Jobs
         {
             var id = NewArticle("Visitas", 1, true);
 
-            site.Call("GET", Article + "/" + id + "?addHit=true");
-            site.Call("GET", Article + "/" + id + "?addHit=true");
-            var body = site.Call("GET", Article + "/" + id).Body;
+            // As cruiz: the articles lgomez visited are what another job lists.
+            site.Call("GET", Article + "/" + id + "?addHit=true", null, "cruiz");
+            site.Call("GET", Article + "/" + id + "?addHit=true", null, "cruiz");
+            var body = site.Call("GET", Article + "/" + id, null, "cruiz").Body;
 
             Assert.Contains("\"hitTotal\":2", body);
         }

@@ -127,15 +127,15 @@ namespace Renlaza.Tests.Jobs
         [Fact]
         public void CiIsReassignedInactivatedReopenedAndActivated()
         {
-            var id = NewCi("Life-Srv", "LF-1", 2, 1);
-            Call("PUT", Ci + "/" + id, Update("Life-Srv", ",\"checkOutDate\":1704067200000"));
+            var id = NewCi("Life-NAS", "LF-1", 2, 1);
+            Call("PUT", Ci + "/" + id, Update("Life-NAS", ",\"checkOutDate\":1704067200000"));
 
             var reassign = Call("PUT", Ci + "/" + id + "/responsible/5/reasign", "{}").Body;
             var responsible = Call("GET", Ci + "?id=" + id).Body;
             var inactive = Call("PUT", Ci + "/" + id + "/inactive", "{}").Body;
-            var closed = Call("POST", Ci + "/list", "{\"projects\":[{\"id\":1}],\"repository\":\"Closed\",\"search\":\"Life-Srv\"}").Body;
+            var closed = Call("POST", Ci + "/list", "{\"projects\":[{\"id\":1}],\"repository\":\"Closed\",\"search\":\"Life-NAS\"}").Body;
             var open = Call("PUT", Ci + "/" + id + "/open", "{}").Body;
-            var opened = Call("POST", Ci + "/list", "{\"projects\":[{\"id\":1}],\"repository\":\"Opened\",\"search\":\"Life-Srv\"}").Body;
+            var opened = Call("POST", Ci + "/list", "{\"projects\":[{\"id\":1}],\"repository\":\"Opened\",\"search\":\"Life-NAS\"}").Body;
             var active = Call("PUT", Ci + "/" + id + "/active", "{}").Body;
             var read = Call("GET", Ci + "?id=" + id).Body;
 

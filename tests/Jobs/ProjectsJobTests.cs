@@ -374,7 +374,9 @@ namespace Renlaza.Tests.Jobs
             var requests = Get("api/v9/item/Request/projects/1/templates");
             var detail = Get("api/v9/item/template/" + second + "/detail");
             var delete = site.Call("DELETE", Template + first).Body;
+            site.Call("DELETE", Template + second);
             var after = Get("api/v9/item/Incident/projects/1/templates");
+            var requestsAfter = Get("api/v9/item/Request/projects/1/templates");
 
             Assert.Contains("{\"id\":" + first + ",\"name\":\"Clave bloqueada\"}", incidents);
             Assert.Contains("\"result\":true", update);
@@ -384,6 +386,7 @@ namespace Renlaza.Tests.Jobs
             Assert.Contains("\"result\":true", delete);
             Assert.DoesNotContain("Clave bloqueada", after);
             Assert.Contains("Buzón lleno", after);
+            Assert.DoesNotContain("Alta VPN", requestsAfter);
         }
 
         [Fact]
