@@ -429,7 +429,8 @@ namespace Renlaza.Tests.Jobs
             Assert.Contains("\"result\":true", toAddress.Body);
             Assert.Equal(HttpStatusCode.OK, toUser.Status);
             Assert.Contains("\"result\":true", toUser.Body);
-            AssertError("InvalidEmail", badAddress);
+            Assert.Equal(HttpStatusCode.BadRequest, badAddress.Status);
+            Assert.Equal("\"InvalidEmail\"", badAddress.Body);
         }
 
         [Fact]
