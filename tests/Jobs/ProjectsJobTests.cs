@@ -355,6 +355,7 @@ namespace Renlaza.Tests.Jobs
             Assert.DoesNotContain("Cerrado", byState);
             Assert.Contains("No llegan correos externos", lane);
             Assert.DoesNotContain("VPN no conecta", lane);
+            Assert.Contains("\"id\":21,\"itemList\"", specialistLane);
             Assert.Equal(Match(bySpecialist, "\"count\":(\\d+),[^{}]*\"id\":21,"), Match(specialistLane, "\"count\":(\\d+),\"id\":21,"));
             Assert.Equal(2, Regex.Matches(specialistLane, "\"responsibleId\":21").Count);
             Assert.Contains("No llegan correos externos", grouped);
