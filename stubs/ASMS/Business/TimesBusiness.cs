@@ -50,10 +50,17 @@ namespace Renlaza.ASMS.Business
 
         /// <summary>
         /// The readings of the times of the item (of the type, when given), each with its name
-        /// and, when it has none, its progress (time spent over time estimated, in percent).
+        /// and, when it has none, its progress (time spent over time estimated, in percent). With
+        /// isClosed, the readings kept for the item closed: none while the item is open.
         /// </summary>
         public List<TimeDataInfo> ListData(int id, RenlazaType? type, bool isClosed)
         {
+            var item = isClosed ? ASDK.Business.AsdkQuery.Record(type, id) : null;
+            if (item != null && !item.isClosed)
+            {
+                return new List<TimeDataInfo>();
+            }
+
             var settings = Store.Table<TimeSetting>();
             return Store.Table<ItemTimeData>()
                 .Where(x => x.ItemId == id && (type == null || x.ItemType == null || x.ItemType == type))

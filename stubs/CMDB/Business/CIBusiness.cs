@@ -428,7 +428,7 @@ namespace Renlaza.CMDB.Business
         }
 
         /// <summary>
-        /// The open CIs of the project, fitting the type and holding the filter, that the CI could
+        /// The CIs of the project, fitting the type and holding the filter, that the CI could
         /// take as children by that relation type: not itself nor its children by it already.
         /// </summary>
         public List<CIInfo> SearchnoChild(string filter, int projectId, int id, int relationTypeId, RenlazaType relatedItemType)
@@ -436,7 +436,7 @@ namespace Renlaza.CMDB.Business
             var children = new HashSet<int>(Store.Table<CIRelation>()
                 .Where(x => x.Kind == CIRelationKind.CI && x.CIId == id && x.RelationTypeId == relationTypeId)
                 .Select(x => x.RelatedId));
-            return Filter(filter, Projects(projectId), null, null, new[] { relatedItemType }, RepositoryType.Opened)
+            return Filter(filter, Projects(projectId), null, null, new[] { relatedItemType }, RepositoryType.All)
                 .Where(x => x.Id != id && !children.Contains(x.Id))
                 .Select(CmdbData.CopyCI)
                 .ToList();
@@ -549,7 +549,8 @@ namespace Renlaza.CMDB.Business
 
         /// <summary>
         /// Fills the names and colours that follow from the record's ids (state, responsible,
-        /// brand, cost center) where they are missing or the id changed from the stored record.
+        /// category, brand, cost center) where they are missing or the id changed from the stored
+        /// record. A CI's category is a model of CIs.
         /// </summary>
         private static void Describe(CIInfo record, CIInfo stored)
         {
@@ -580,6 +581,11 @@ namespace Renlaza.CMDB.Business
                 && (stored == null ? record.ReponsibleDate == null : record.ReponsibleDate == stored.ReponsibleDate))
             {
                 record.ReponsibleDate = DateTime.Now;
+            }
+
+            if (record.CategoryId > 0 && (record.CategoryName == null || record.CategoryId != stored?.CategoryId))
+            {
+                record.CategoryName = Store.Find<ModelInfo>(record.CategoryId)?.Name;
             }
 
             if (record.BrandId > 0 && (record.BrandName == null || record.BrandId != stored?.BrandId))
@@ -857,7 +863,6 @@ namespace Renlaza.CMDB.Business
             switch (type)
             {
                 case RenlazaType.CI:
-                case RenlazaType.Ci:
                 case RenlazaType.ConfigurationItem:
                 case RenlazaType.CMDB:
                 case RenlazaType.AssetCMDB:
