@@ -119,6 +119,8 @@ namespace Renlaza.Tests.Jobs
         {
             var latest = NewArticle("Top por categoría", 1, true, 4);
             var other = NewArticle("Top otro proyecto", 2, true, 4);
+            site.Call("GET", Article + "/" + latest + "?addHit=true", null, "cruiz");
+            site.Call("GET", Article + "/" + other + "?addHit=true", null, "cruiz");
 
             var byProject = site.Call("GET", Article + "/LastAddedByProject/private/list?project=1").Body;
             var byCategory = site.Call("GET", Article + "/MostVisitedByCategory/public/list?category=4").Body;
@@ -215,29 +217,34 @@ namespace Renlaza.Tests.Jobs
         }
 
         [Fact]
-        public void VoteWithoutAVotingRoundIsNotRecorded()
+        public void VoteInTheOpenRoundIsRecordedOnce()
         {
-            // The shipped data has no voting round on an article, and no job starts one.
-            var id = NewArticle("Sin votación", 1, true);
+            // lgomez's vote in the seeded round on article 40 (state 5); no other test reads that round.
+            var pending = site.Call("GET", Article + "/40/states/5/pending/vote").Body;
+            var otherState = site.Call("GET", Article + "/40/states/6/pending/vote").Body;
 
-            var pending = site.Call("GET", Article + "/" + id + "/states/5/pending/vote");
-            var vote = site.Call("POST", Article + "/" + id + "/vote", "{\"stateId\":5,\"vote\":1,\"description\":\"De acuerdo\"}");
+            var vote = site.Call("POST", Article + "/40/vote", "{\"stateId\":5,\"vote\":1,\"description\":\"De acuerdo\"}").Body;
+            var after = site.Call("GET", Article + "/40/states/5/pending/vote").Body;
+            var again = site.Call("POST", Article + "/40/vote", "{\"stateId\":5,\"vote\":1,\"description\":\"Otra vez\"}").Body;
 
-            Assert.Equal(HttpStatusCode.OK, pending.Status);
-            Assert.Contains("\"result\":false", pending.Body);
-            Assert.Equal(HttpStatusCode.OK, vote.Status);
-            Assert.Contains("\"result\":false", vote.Body);
+            Assert.Contains("\"result\":true", pending);
+            Assert.Contains("\"result\":false", otherState);
+            Assert.Contains("\"result\":true", vote);
+            Assert.Contains("\"result\":false", after);
+            Assert.Contains("\"result\":false", again);
         }
 
         [Fact]
-        public void NewArticleHasNoFiles()
+        public void ArticleFilesAreListedWithTheirAuthor()
         {
-            var id = NewArticle("Sin archivos", 1, true);
+            var stored = site.Call("GET", Article + "/3/files?uploadType=Case");
+            var none = site.Call("GET", Article + "/" + NewArticle("Sin archivos", 1, true) + "/files?uploadType=Case").Body;
 
-            var (status, body) = site.Call("GET", Article + "/" + id + "/files?uploadType=Case");
-
-            Assert.Equal(HttpStatusCode.OK, status);
-            Assert.Contains("\"count\":0", body);
+            Assert.Equal(HttpStatusCode.OK, stored.Status);
+            Assert.Contains("\"count\":1", stored.Body);
+            Assert.Contains("\"name\":\"sincronizacion-movil.pdf\"", stored.Body);
+            Assert.Contains("\"userName\":\"Carlos Ruiz\"", stored.Body);
+            Assert.Contains("\"count\":0", none);
         }
 
         [Fact]
@@ -333,7 +340,7 @@ namespace Renlaza.Tests.Jobs
             AssertError("DescriptionIsRequired", site.Call("POST", Article + "/" + id + "/note", "{\"visible\":true}"));
             AssertError("consoleTypeIsRequired", site.Call("GET", Article + "/" + id + "/history/list"));
             AssertError("DescriptionIsRequired", site.Call("POST", Article + "/" + id + "/vote", "{\"stateId\":5,\"vote\":1}"));
-            AssertError("InvalidGetFiles", site.Call("GET", Article + "/" + id + "/files?uploadType=AdditionalField&additionalFieldId=5"));
+            AssertError("InvalidGetFiles", site.Call("GET", Article + "/3/files?uploadType=AdditionalField&additionalFieldId=5"));
             AssertError("InvalidArticleId", site.Call("DELETE", Article + "/999"));
         }
 
