@@ -299,7 +299,7 @@ namespace Renlaza.Tests.Jobs
 
             Assert.Contains("\"name\":\"Servidor\"", categories);
             Assert.Contains("\"name\":\"Switch\"", categories);
-            Assert.DoesNotContain("\"count\":0", states);
+            Assert.Contains("\"name\":\"Registrado\"", states);
             Assert.Contains("\"name\":\"Evento abierto\"", following);
         }
 
@@ -324,8 +324,8 @@ namespace Renlaza.Tests.Jobs
             var url = Call("GET", Ci + "/1/integration/url").Body;
 
             Assert.Equal(HttpStatusCode.OK, qr.Status);
-            Assert.NotEqual("null", qr.Body);
-            Assert.NotEqual("{}", qr.Body);
+            Assert.StartsWith("{\"image\":\"Qk", qr.Body);
+            Assert.Contains("\"name\":\"Inventario de red\"", url);
             Assert.Contains("\"url\":\"http", url);
         }
 
@@ -359,7 +359,7 @@ namespace Renlaza.Tests.Jobs
             Assert.Contains("\"name\":\"Registrado\"", initial);
             Assert.Contains("\"name\":\"En progreso\"", next);
             Assert.Contains("\"name\":\"Pendiente\"", next);
-            Assert.DoesNotContain("\"count\":0", fields);
+            Assert.Contains("\"mandatory\":true,\"member\":\"subject\"", fields);
         }
 
         [Fact]

@@ -156,7 +156,8 @@ namespace Renlaza.Tests.Jobs
             Assert.Contains("Red corporativa", catalog);
             Assert.DoesNotContain("Correo", catalog);
             Assert.Contains("Red corporativa", client);
-            Assert.Contains("\"id\":", user);
+            Assert.Contains("\"name\":\"Correo electrónico\"", user);
+            Assert.Contains("\"name\":\"Red corporativa\"", user);
         }
 
         [Fact]
@@ -234,8 +235,7 @@ namespace Renlaza.Tests.Jobs
             Assert.Contains("\"quantityCategories\":3", mail);
             Assert.Contains("\"name\":\"Red corporativa\"", network);
             Assert.Contains("\"responsibleName\":\"Diego Peña\"", network);
-            Assert.Contains("\"id\":", impact);
-            Assert.DoesNotContain("\"id\":null", impact);
+            Assert.Contains("\"id\":5,\"name\":\"Alto\"", impact);
         }
 
         [Fact]
@@ -254,7 +254,7 @@ namespace Renlaza.Tests.Jobs
             Assert.Contains("ANS Plata 8h", providers);
             Assert.Contains("\"id\":2", uc);
             Assert.Contains("ANS Plata 8h", uc);
-            Assert.DoesNotContain("\"id\":null", ola);
+            Assert.Contains("\"id\":3,\"name\":\"ANS Bronce 24h\"", ola);
         }
 
         [Fact]
@@ -337,7 +337,8 @@ namespace Renlaza.Tests.Jobs
             var (status, body) = site.Call("GET", View + "1/itemtype/Incident/columns");
 
             Assert.Equal(HttpStatusCode.OK, status);
-            Assert.Contains("\"columnId\":", body);
+            Assert.Contains("\"key\":\"Id\",\"member\":\"Id\",\"name\":\"Número\",\"position\":1", body);
+            Assert.Contains("\"name\":\"Asunto\",\"position\":2", body);
         }
 
         [Fact]
