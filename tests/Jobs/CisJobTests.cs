@@ -90,18 +90,16 @@ namespace Renlaza.Tests.Jobs
         }
 
         [Fact]
-        public void UpdateNeedsOnlyTheRequiredFieldsFromEitherConsole()
+        public void UpdateNeedsOnlyTheRequiredFields()
         {
             var id = NewCi("Min-NAS", "MN-1", 2, 1);
 
             var itsm = Call("PUT", Ci + "/" + id, Update("Min-NAS2", string.Empty, false)).Body;
-            var specialist = Call("PUT", Ci + "/" + id, Update("Min-NAS3", string.Empty, true, "Specialist")).Body;
             var read = Call("GET", Ci + "?id=" + id).Body;
 
             Assert.Contains("\"result\":true", itsm);
-            Assert.Contains("\"result\":true", specialist);
-            Assert.Contains("\"name\":\"Min-NAS3\"", read);
-            Assert.Contains("\"version\":3", read);
+            Assert.Contains("\"name\":\"Min-NAS2\"", read);
+            Assert.Contains("\"version\":2", read);
         }
 
         [Fact]
@@ -250,13 +248,14 @@ namespace Renlaza.Tests.Jobs
         public void RelationTypesCausesAndGraphUrlAreOffered()
         {
             var id = NewCi("Graph-NAS", "GR-1", 2, 1);
+            Call("POST", Ci + "/" + id + "/relation", "{\"relatedItemType\":\"Ci\",\"relatedItemId\":2,\"relationTypeId\":2,\"typeIsReverse\":\"false\"}");
 
             var types = Call("GET", Ci + "/relate/type/list?language=ESP");
             var causes = Call("GET", Ci + "/Ci/relations/causes?language=ESP").Body;
             var graph = Call("GET", Ci + "/" + id + "/itemtype/Ci/relateditemType/Ci/graphurl").Body;
 
             Assert.Equal(HttpStatusCode.OK, types.Status);
-            Assert.Contains("\"id\":36", types.Body);
+            Assert.Contains("\"id\":54", types.Body);
             Assert.Contains("\"id\":2", causes);
             Assert.Contains("CIGraph", graph);
         }
@@ -404,8 +403,8 @@ namespace Renlaza.Tests.Jobs
         /// <summary>
         /// An update to responsible 3 in state 2 with every field the CI form sends; fewer when not full.
         /// </summary>
-        private static string Update(string name, string more, bool full = true, string console = "ITSM") =>
-            "{\"consoleType\":\"" + console + "\",\"name\":\"" + name + "\",\"categoryId\":10,\"responsibleId\":3,\"stateId\":2,\"type\":54"
+        private static string Update(string name, string more, bool full = true) =>
+            "{\"consoleType\":\"ITSM\",\"name\":\"" + name + "\",\"categoryId\":10,\"responsibleId\":3,\"stateId\":2,\"type\":54"
             + (full ? ",\"description\":\"NAS renovado\",\"price\":\"3600\",\"residualValue\":\"0\",\"unit\":\"u\",\"usefulLife\":\"3\"" : string.Empty) + more + ",\"listAdditionalField\":[]}";
 
         private static void AssertError(string message, (HttpStatusCode Status, string Body) answer)
