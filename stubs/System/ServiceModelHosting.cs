@@ -406,9 +406,10 @@ namespace System.ServiceModel.Activation
 
     /// <summary>
     /// Evaluates the service's external authorization policies for each request and makes the
-    /// principal they give the request's, as WCF does in PrincipalPermissionMode.Custom.
+    /// principal they give the request's (an anonymous one when they give none), as WCF does in
+    /// PrincipalPermissionMode.Custom.
     /// </summary>
-    internal class AuthorizationPoliciesBehavior : IServiceBehavior, IDispatchMessageInspector
+    internal class AuthorizationPoliciesBehavior : IServiceBehavior, ICallContextInitializer
     {
         private readonly System.Collections.ObjectModel.ReadOnlyCollection<System.IdentityModel.Policy.IAuthorizationPolicy> policies;
 
@@ -427,7 +428,10 @@ namespace System.ServiceModel.Activation
             {
                 foreach (var endpoint in dispatcher.Endpoints)
                 {
-                    endpoint.DispatchRuntime.MessageInspectors.Add(this);
+                    foreach (var operation in endpoint.DispatchRuntime.Operations)
+                    {
+                        operation.CallContextInitializers.Add(this);
+                    }
                 }
             }
         }
@@ -436,8 +440,12 @@ namespace System.ServiceModel.Activation
         {
         }
 
-        public object AfterReceiveRequest(ref Message request, IClientChannel channel, InstanceContext instanceContext)
+        /// <summary>
+        /// On the thread that runs the operation, as WCF sets it there.
+        /// </summary>
+        public object BeforeInvoke(InstanceContext instanceContext, IClientChannel channel, Message message)
         {
+            var previous = System.Threading.Thread.CurrentPrincipal;
             var context = new Context();
             foreach (var policy in policies)
             {
@@ -446,16 +454,15 @@ namespace System.ServiceModel.Activation
             }
 
             object principal;
-            if (context.Properties.TryGetValue("Principal", out principal) && principal is System.Security.Principal.IPrincipal)
-            {
-                System.Threading.Thread.CurrentPrincipal = (System.Security.Principal.IPrincipal)principal;
-            }
-
-            return null;
+            context.Properties.TryGetValue("Principal", out principal);
+            System.Threading.Thread.CurrentPrincipal = principal as System.Security.Principal.IPrincipal
+                ?? new System.Security.Principal.GenericPrincipal(new System.Security.Principal.GenericIdentity(string.Empty), new string[0]);
+            return previous;
         }
 
-        public void BeforeSendReply(ref Message reply, object correlationState)
+        public void AfterInvoke(object correlationState)
         {
+            System.Threading.Thread.CurrentPrincipal = (System.Security.Principal.IPrincipal)correlationState;
         }
 
         private class Context : System.IdentityModel.Policy.EvaluationContext
