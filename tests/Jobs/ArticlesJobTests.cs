@@ -4,6 +4,7 @@ namespace Renlaza.Tests.Jobs
     using System.Text.RegularExpressions;
     using Renlaza.Tests.Rest;
     using Xunit;
+    using static Renlaza.Tests.Rest.ShippedSite;
 
     /// <summary>
     /// The knowledge base (/api/v9/article, /api/v9/category/{id}/article/list), catalogs and
@@ -368,12 +369,6 @@ namespace Renlaza.Tests.Jobs
             "{\"tempItemId\":-1,\"listAdditionalField\":[" + field + "],\"typeId\":20,\"stateId\":5,\"consoleType\":\"Specialist\",\"title\":\"" + title
             + "\",\"description\":\"Pasos de " + title + "\",\"identifier\":\"KB-" + title + "\",\"keyword\":\"kb\",\"content\":\"Contenido de " + title
             + "\",\"groupId\":1,\"responsibleId\":2,\"classId\":" + category + ",\"projectId\":" + project + ",\"isPublic\":" + (isPublic ? "true,\"public\":1" : "false,\"public\":0") + "}";
-
-        private static void AssertError(string message, (HttpStatusCode Status, string Body) answer)
-        {
-            Assert.Equal(HttpStatusCode.BadRequest, answer.Status);
-            Assert.Contains("\"exceptionMessage\":\"" + message + "\"", answer.Body);
-        }
 
         private int NewArticle(string title, int project, bool isPublic, int category = 3, string field = "") =>
             int.Parse(Regex.Match(site.Call("POST", Article, New(title, project, isPublic, category, field)).Body, "\"id\":(\\d+)").Groups[1].Value);

@@ -4,6 +4,7 @@ namespace Renlaza.Tests.Jobs
     using System.Text.RegularExpressions;
     using Renlaza.Tests.Rest;
     using Xunit;
+    using static Renlaza.Tests.Rest.ShippedSite;
 
     /// <summary>
     /// CIs, components and models (/api/v9/ci, /api/v9/component, /api/v9/model). cruiz is a plain
@@ -406,12 +407,6 @@ namespace Renlaza.Tests.Jobs
         private static string Update(string name, string more, bool full = true) =>
             "{\"consoleType\":\"ITSM\",\"name\":\"" + name + "\",\"categoryId\":10,\"responsibleId\":3,\"stateId\":2,\"type\":54"
             + (full ? ",\"description\":\"NAS renovado\",\"price\":\"3600\",\"residualValue\":\"0\",\"unit\":\"u\",\"usefulLife\":\"3\"" : string.Empty) + more + ",\"listAdditionalField\":[]}";
-
-        private static void AssertError(string message, (HttpStatusCode Status, string Body) answer)
-        {
-            Assert.Equal(HttpStatusCode.BadRequest, answer.Status);
-            Assert.Contains("\"exceptionMessage\":\"" + message + "\"", answer.Body);
-        }
 
         private (HttpStatusCode Status, string Body) Call(string method, string path, string json = null) => site.Call(method, path, json, "cruiz");
 

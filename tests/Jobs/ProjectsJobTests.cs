@@ -5,6 +5,7 @@ namespace Renlaza.Tests.Jobs
     using System.Text.RegularExpressions;
     using Renlaza.Tests.Rest;
     using Xunit;
+    using static Renlaza.Tests.Rest.ShippedSite;
 
     /// <summary>
     /// Projects, services, states, priority, risk, views, templates and mail (/api/v9/project,
@@ -498,12 +499,6 @@ namespace Renlaza.Tests.Jobs
         }
 
         private static string Match(string body, string pattern) => Regex.Match(body, pattern).Groups[1].Value;
-
-        private static void AssertError(string message, (HttpStatusCode Status, string Body) answer)
-        {
-            Assert.Equal(HttpStatusCode.BadRequest, answer.Status);
-            Assert.Contains("\"exceptionMessage\":\"" + message + "\"", answer.Body);
-        }
 
         private string Get(string path) => site.Call("GET", path).Body;
 

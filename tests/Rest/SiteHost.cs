@@ -155,6 +155,15 @@ namespace Renlaza.Tests.Rest
         }
 
         /// <summary>
+        /// Asserts that the answer is the code's own 400 with that message.
+        /// </summary>
+        public static void AssertError(string message, (HttpStatusCode Status, string Body) answer)
+        {
+            Assert.Equal(HttpStatusCode.BadRequest, answer.Status);
+            Assert.Contains("\"exceptionMessage\":\"" + message + "\"", answer.Body);
+        }
+
+        /// <summary>
         /// Sends as lgomez; answers the status and the body.
         /// </summary>
         public (HttpStatusCode Status, string Body) Call(string method, string path, string json = null, string user = "lgomez")
