@@ -48,7 +48,7 @@ namespace Renlaza.Component.Chat.Web.Ws
         /// <inheritdoc/>
         public List<ConversationInfo> GetConversations()
         {
-            return Logged(() =>
+            return Logger.Logged(() =>
             {
                 lock (ChatData.Sync)
                 {
@@ -66,23 +66,7 @@ namespace Renlaza.Component.Chat.Web.Ws
                 throw new WebFaultException<string>("InvalidSessionId", HttpStatusCode.BadRequest);
             }
 
-            return Logged(() => new ChatFactory(DBConfig, Logger).Chat.GetChat(id, PersonRoles.User, 0, string.Empty));
-        }
-
-        /// <summary>
-        /// The answer of the operation; an error it meets is reported to the log first.
-        /// </summary>
-        private T Logged<T>(Func<T> operation)
-        {
-            try
-            {
-                return operation();
-            }
-            catch (Exception ex)
-            {
-                Logger?.OnException(ex, false);
-                throw;
-            }
+            return Logger.Logged(() => new ChatFactory(DBConfig, Logger).Chat.GetChat(id, PersonRoles.User, 0, string.Empty));
         }
     }
 }

@@ -49,7 +49,7 @@ namespace Renlaza.Component.Survey.Web.Ws
         /// <inheritdoc/>
         public List<SurveyInfo> GetSurveys()
         {
-            return Logged(() =>
+            return Logger.Logged(() =>
             {
                 var answered = new HashSet<int>(Store.Table<SurveyRespondent>().Where(x => x.IsAnswered).Select(x => x.SurveyId));
                 return Store.Table<SurveyInfo>().OrderBy(x => x.Id).Select(x => new SurveyInfo
@@ -72,23 +72,7 @@ namespace Renlaza.Component.Survey.Web.Ws
                 throw new WebFaultException<string>("InvalidSurveyId", HttpStatusCode.BadRequest);
             }
 
-            return Logged(() => Store.Table<SurveyRespondent>().Where(x => x.SurveyId == surveyId).OrderBy(x => x.Id).ToList());
-        }
-
-        /// <summary>
-        /// The answer of the operation; an error it meets is reported to the log first.
-        /// </summary>
-        private T Logged<T>(Func<T> operation)
-        {
-            try
-            {
-                return operation();
-            }
-            catch (Exception ex)
-            {
-                Logger?.OnException(ex, false);
-                throw;
-            }
+            return Logger.Logged(() => Store.Table<SurveyRespondent>().Where(x => x.SurveyId == surveyId).OrderBy(x => x.Id).ToList());
         }
     }
 }
