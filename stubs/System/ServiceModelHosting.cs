@@ -246,7 +246,8 @@ namespace System.ServiceModel.Activation
             foreach (var operation in runtime.Operations)
             {
                 var description = endpoint.Contract.Operations.Find(operation.Name);
-                operation.CallContextInitializers.Add(this);
+                // First of the initializers: the service's authorization policies read the request's context.
+                operation.CallContextInitializers.Insert(0, this);
                 operation.Formatter = new Formatter(operation.Formatter, description, endpoint);
                 if (typeof(System.Threading.Tasks.Task).IsAssignableFrom(description.SyncMethod?.ReturnType))
                 {

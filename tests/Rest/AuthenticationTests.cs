@@ -90,6 +90,19 @@ namespace Renlaza.Tests.Rest
         }
 
         [Fact]
+        public void RequestWithoutATokenNeverActsAsAnEarlierRequestsUser()
+        {
+            var token = SignIn("spec", "pw7", out _);
+            var anonymous = Enumerable.Range(0, 20).Select(i =>
+            {
+                site.Post("api/v9/authentication", "{\"userName\":\"spec\",\"password\":\"wrong\",\"providerId\":1}", token);
+                return SiteHost.Body(site.Get(Route + "token?userName=&providerId="));
+            }).ToList();
+
+            Assert.All(anonymous, body => Assert.Contains("\"result\":false", body));
+        }
+
+        [Fact]
         public void ClientConsoleLoginAndLogout()
         {
             var login = SiteHost.Body(site.Post("service/" + Route + "login", "[{\"field\":\"USERNAME\",\"value\":\"client\"},{\"field\":\"PASSWORD\",\"value\":\"pw8\"},{\"field\":\"SERVERID\",\"value\":\"1\"}]"));
