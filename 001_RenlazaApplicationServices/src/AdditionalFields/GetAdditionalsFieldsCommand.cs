@@ -132,9 +132,9 @@ namespace Renlaza.Application.Services.AdditionalFields
                             {
                                 throw new ArgumentException("InvalidEventId");
                             }
-                            // eventInfo.StateId.Value throws when the event has no state, even
-                            // though the chosen value is always message.StateId.
-                            statusId = message.StateId.Equals(eventInfo.StateId.Value) ? eventInfo.StateId.Value : message.StateId;
+                            // The chosen value is always message.StateId, also when the event
+                            // has no state.
+                            statusId = message.StateId.Equals(eventInfo.StateId) ? eventInfo.StateId : message.StateId;
                             isClose = eventInfo.isClosed;
                             break;
                     }
