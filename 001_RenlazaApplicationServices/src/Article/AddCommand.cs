@@ -35,6 +35,9 @@ namespace Renlaza.Application.Services.Article
                 listAdditionalFields = serviceField.ListDatabyModel(RenlazaType.Article, message.TypeId.Value, message.StateId.Value, message._ConsoleType);
                 listAdditionalFields = listAdditionalFields.FindAll((x) => x.FieldType.Equals(FieldType.FilesAttach));
                 Stream fileStream = null;
+                var openStreams = new List<Stream>();
+                try
+                {
                 if (listAdditionalFields.Count > 0)
                 {
                     string path = string.Empty;
@@ -52,6 +55,7 @@ namespace Renlaza.Application.Services.Article
                                 listField.Remove(additionalField);
                                 additionalField.StringValue = fileList[0].Name;
                                 fileStream = fileList[0].OpenRead();
+                                openStreams.Add(fileStream);
                                 additionalField.InputStream = fileStream;
                                 listField.Add(additionalField);
                             }
@@ -64,13 +68,19 @@ namespace Renlaza.Application.Services.Article
                 serviceArticle.Add(articleInfo);
 
                 response.Id = articleInfo.Id;
+                }
+                finally
+                {
+                    if(fileStream !=null )
+                    {
+                        foreach (var openStream in openStreams)
+                        {
+                            openStream.Close();
+                        }
+                    }
+                }
 
                 string name = string.Empty;
-
-                if(fileStream !=null )
-                {
-                    fileStream.Close();
-                }
 
 
                 Utils.File.SaveTempFiles(name, UploadType.File, null, response.Id, ASMS.Entities.Generic.GetCurrentUser().Value, RenlazaType.Article, RelatedType.Article, message.TempItemId.Value, true);
