@@ -304,6 +304,23 @@ namespace Renlaza.Tests.Jobs
         }
 
         [Fact]
+        public void TaskStateChangeWaitsForAnOpenPredecessor()
+        {
+            // In model 11 template 1 precedes template 2; relation 78 puts the predecessor under the task
+            var task = AddTask("Sucesora T1313");
+            var predecessor = IdIn(site.Call("POST", "api/v9/task", "{\"consoleType\":\"Specialist\",\"parentId\":" + task + ",\"relationTypeId\":78,\"startDate\":1717200000000,\"endDate\":1717372800000,\"duration\":2,\"stateId\":4,\"projectId\":2,\"subject\":\"Predecesora T1313\"}").Body);
+            site.Call("PUT", "api/v9/task/" + predecessor, "{\"consoleType\":\"Specialist\",\"itemType\":\"Task\",\"itemVersion\":1,\"modelId\":11,\"stateId\":4,\"templateId\":1}");
+            const string Close = "{\"consoleType\":\"Specialist\",\"itemType\":\"Task\",\"itemVersion\":1,\"modelId\":11,\"stateId\":5,\"templateId\":2}";
+
+            var blocked = site.Call("PUT", "api/v9/task/" + task, Close).Body;
+            site.Call("PUT", "api/v9/task/" + predecessor, "{\"consoleType\":\"Specialist\",\"itemType\":\"Task\",\"itemVersion\":2,\"modelId\":11,\"stateId\":5}");
+            var done = site.Call("PUT", "api/v9/task/" + task, Close).Body;
+
+            Assert.Contains("\"exceptionMessage\":\"PendingTasks\"", blocked);
+            Assert.Contains("\"result\":true", done);
+        }
+
+        [Fact]
         public void TaskMistakesAreAnsweredWithTheirMessages()
         {
             Assert.Contains("InvalidConsole", site.Call("POST", "api/v9/task", "{\"consoleType\":\"User\",\"parentId\":1,\"startDate\":1,\"endDate\":2,\"duration\":2}").Body);

@@ -119,6 +119,7 @@ namespace Renlaza.Application.Services.Article
                 // Declared outside the try so the attachment fields found below can drive the
                 // per-field temp cleanup after the update.
                 List<FieldDataInfo> search = null;
+                var openedStreams = new List<Stream>();
                 try
                 {
                     // The stored article is loaded first so the update object can be built from it
@@ -176,6 +177,7 @@ namespace Renlaza.Application.Services.Article
                                     // becomes the field's string value.
                                     param.StringValue = fi[0].Name;
                                     inputStream = fi[0].OpenRead();
+                                    openedStreams.Add(inputStream);
                                     param.InputStream = inputStream;
                                     lFieldData.Add(param);
                                 }
@@ -189,9 +191,9 @@ namespace Renlaza.Application.Services.Article
                     // Set before the temp files are moved. If the move throws, the caller still
                     // gets an exception, not a true result.
                     response.Result = true;
-                    if (inputStream != null)
+                    foreach (var openedStream in openedStreams)
                     {
-                        inputStream.Close();
+                        openedStream.Close();
                     }
 
                      //Se mueven los archivos del temporal a la carpeta final
@@ -227,6 +229,10 @@ namespace Renlaza.Application.Services.Article
                 }
                 catch (Exception ex)
                 {
+                    foreach (var openedStream in openedStreams)
+                    {
+                        openedStream.Close();
+                    }
                     // On failure only the TempItemId folder is cleared, not the per-field folders
                     // under the article id.
                     Utils.File.DeleteTempFiles(
