@@ -61,7 +61,7 @@ namespace Renlaza.Application.Services.Ci
                 {
                     ISetting setting = Factory.Resolve<ISetting>();
                     string adminURL = setting.GetValue<string>("AdministratorURL", Renlaza.Common.Entities.ApplicationCode.Administration);
-                    response.Url = HttpUtility.UrlEncode(string.Format("{0}/Main/Pages/CIGraph.aspx?itemid={1}&itemtype={2}&relateditemtype={3}", adminURL, message.Id, (int)message.ItemType, (int)message.RelatedItemType, relationTypeId, isReverse));
+                    response.Url = HttpUtility.UrlEncode(string.Format("{0}/Main/Pages/CIGraph.aspx?itemid={1}&itemtype={2}&relateditemtype={3}&relationtypeid={4}&isreverse={5}", adminURL, message.Id, (int)message.ItemType, (int)message.RelatedItemType, relationTypeId, isReverse));
                 }
 
                 return response;
