@@ -48,8 +48,9 @@ namespace Renlaza.Application.Services.Ci
                     // StateId and CategoryId must be set; a null value throws here.
                     statusInfos = statusService.ListSequencebyModel(ciInfo.StateId.Value, ciInfo.Type, ciInfo.CategoryId.Value);
 
-                    // Each non-final status in the sequence restarts the walk from that status, so
-                    // a model whose sequence never reaches only final statuses loops forever.
+                    // Each non-final status in the sequence restarts the walk from that status; a
+                    // status already walked from is passed over.
+                    var visitedStatusIds = new HashSet<int> { ciInfo.StateId.Value };
                     while (true)
                     {
                         var nextSequence = false;
@@ -63,6 +64,8 @@ namespace Renlaza.Application.Services.Ci
                             }
                             else
                             {
+                                if (!visitedStatusIds.Add(statusInfo.Id))
+                                    continue;
                                 statusInfos = statusService.ListSequencebyModel(statusInfo.Id, ciInfo.Type, ciInfo.CategoryId.Value);
                                 nextSequence = true;
                                 break;
