@@ -111,7 +111,7 @@ namespace Renlaza.Application.Services.Event
                         break;
                     case RenlazaType.Event:
 
-                        if (message.IsReverse.Value)
+                        if (message.IsReverse.GetValueOrDefault())
                         {
                             eventService.AddEvent(message.RelatedItemId, message.Id, message.RelationTypeId);
                         }
