@@ -52,7 +52,7 @@ namespace Renlaza.Application.Services.File
                             break;
                     }
 
-                    if(File.Exists(file)){
+                    if(System.IO.Path.GetFileName(message.FileName) == message.FileName && File.Exists(file)){
                         File.Delete(file);
                         response.Result = true;
                     }
