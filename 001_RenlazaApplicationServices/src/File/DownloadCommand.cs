@@ -30,7 +30,7 @@ namespace Renlaza.Application.Services.File
             }
 
             response.Data = data;
-            response.FileName = info.Name;
+            response.FileName = info != null ? info.Name : null;
 
             return response;
         }
