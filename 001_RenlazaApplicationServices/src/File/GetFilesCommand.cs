@@ -110,7 +110,7 @@ namespace Renlaza.Application.Services.File
                                     if (dataFile.Count > 0)
                                     {
                                         dataFile.AddRange(GetFilesCommand.GetFiles(path + "False\\", ref sizefilePrivate, false));
-                                        sizefileTemp = sizefilePublic.Concat(sizefilePrivate).ToArray();
+                                        sizefileTemp = sizefilePublic.Concat(sizefilePrivate ?? new long[0]).ToArray();
                                     }
                                     else
                                     {
