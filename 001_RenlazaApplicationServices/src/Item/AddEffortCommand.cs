@@ -106,7 +106,7 @@ namespace Renlaza.Application.Services.Item
                     resultService.Message = "InvalidEffortValue";
 
                     double result = 0;
-                    double.TryParse(ex.Message, out result);
+                    bool isTimeValue = double.TryParse(ex.Message, out result);
 
                     if (result >= 60)
                     {
@@ -132,6 +132,10 @@ namespace Renlaza.Application.Services.Item
                         if (ex.Message.Equals("Modificacion"))
                         {
                             throw new System.ArgumentException("ItemBlocked");
+                        }
+                        else if (!isTimeValue)
+                        {
+                            throw;
                         }
                         else
                         {
