@@ -85,8 +85,8 @@ namespace Renlaza.Application.Services.Item
                 // This step looks for a mapping of the source category to the target type. Whether
                 // a mapping exists decides which assignment fields carry over.
                 CategoryTypeInfo precategory =
-                category.ListTypes(item.CategoryId.Value).Find
-                (x => x.Type.Equals(message._ItemType));
+                item.CategoryId.HasValue ? category.ListTypes(item.CategoryId.Value).Find
+                (x => x.Type.Equals(message._ItemType)) : null;
 
                 if (precategory != null)
                 {
@@ -111,8 +111,11 @@ namespace Renlaza.Application.Services.Item
                     var state = status.ListInitialbyModel(message._ItemType, precategory.ModelId.Value).Find
                                 (x => x.Id != 0);
 
-                    _result.StateId = state.Id;
-                    _result.StateName = state.Name;
+                    if (state != null)
+                    {
+                        _result.StateId = state.Id;
+                        _result.StateName = state.Name;
+                    }
                 }
                 else
                 {
@@ -170,17 +173,20 @@ namespace Renlaza.Application.Services.Item
                     _result.Relation = new List<ResponseData>();
                     // The relation is sent as key/value strings. For example, IsReverse becomes
                     // "True" or "False".
-                    _result.Relation.Add(new ResponseData()
+                    if (relationType.Count > 0)
                     {
-                        Key = "RelationTypeId",
-                        Value = relationType[0].Id.ToString()
-                    });
+                        _result.Relation.Add(new ResponseData()
+                        {
+                            Key = "RelationTypeId",
+                            Value = relationType[0].Id.ToString()
+                        });
 
-                    _result.Relation.Add(new ResponseData()
-                    {
-                        Key = "IsReverse",
-                        Value = relationType[0].IsReverse.ToString()
-                    });
+                        _result.Relation.Add(new ResponseData()
+                        {
+                            Key = "IsReverse",
+                            Value = relationType[0].IsReverse.ToString()
+                        });
+                    }
                 }
 
                 return _result;
