@@ -118,10 +118,9 @@ namespace Renlaza.Application.Services.Item
                     PageSize = message.PageSize
                 };
 
-                // Types, Projects and Criteria are read through Count with no null check, so each
-                // must be sent, even if empty. An empty list leaves the filter null, which is
-                // passed on as no filter.
-                if (message.Types.Count > 0)
+                // Types, Projects and Criteria may be omitted. A missing or empty list leaves the
+                // filter null, which is passed on as no filter.
+                if (message.Types != null && message.Types.Count > 0)
                 {
                     types = new RenlazaType[message.Types.Count];
                     var i = 0;
@@ -132,7 +131,7 @@ namespace Renlaza.Application.Services.Item
                     }
                 }
 
-                if (message.Projects.Count > 0)
+                if (message.Projects != null && message.Projects.Count > 0)
                 {
                     projects = new int[message.Projects.Count];
                     var i = 0;
@@ -146,7 +145,7 @@ namespace Renlaza.Application.Services.Item
 
                 // Criteria take precedence over FilterText, and FilterText over a plain listing.
                 // Only one of the three searches runs.
-                if (message.Criteria.Count > 0)
+                if (message.Criteria != null && message.Criteria.Count > 0)
                 {
                     conditions = new List<SearchCondition>();
                     foreach (var criteria in message.Criteria)
