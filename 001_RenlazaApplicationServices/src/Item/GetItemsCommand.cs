@@ -210,9 +210,9 @@ namespace Renlaza.Application.Services.Item
 
                     if (message.ViewId != 0)
                     {
-                        // With criteria and a view, Level must have a value or .Value throws; 0
-                        // picks the full view and any other level the basic view.
-                        if (message.Level.Value == 0)
+                        // With criteria and a view, a level of 0 picks the full view and any other
+                        // or missing level the basic view.
+                        if (message.Level == 0)
                         {
                             data = itemsBusiness.View(message.ViewId, searchConditionList, projects, types, pageInfo, message._Repository);
                         }
