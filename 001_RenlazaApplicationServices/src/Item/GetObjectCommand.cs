@@ -74,9 +74,9 @@ namespace Renlaza.Application.Services.Item
                     result = Utils.ConstructObject.ConstructItemDetail(item, message.Language);
                     if (item.Type == RenlazaType.Task)
                     {
-                        // For a task, the parent is always read from the main store, even when the
-                        // task came from V8. ParentId must have a value.
-                        result.ParentOpenedDate = Utils.Date.DateToLong(itemBR.GetObject(result.ParentId.Value).OpenedDate);
+                        // For a task, the parent is read from the same store as the task.
+                        // ParentId must have a value.
+                        result.ParentOpenedDate = Utils.Date.DateToLong((message.IsV8 ? new BRAux.ItemUsdkBR().GetObject(result.ParentId.Value) : itemBR.GetObject(result.ParentId.Value)).OpenedDate);
                     }
                 }
                 else
