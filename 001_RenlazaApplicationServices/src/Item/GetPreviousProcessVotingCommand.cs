@@ -35,9 +35,7 @@ namespace Renlaza.Application.Services.Item
                 // from ListPreviousbyItem must already be ordered by ResultId; a ResultId that
                 // reappears after another one starts a new group.
                 var response = new Response();
-                // Starts at zero so the first row always opens a group unless its ResultId is
-                // itself zero, in which case that row is added to a group that was never put in
-                // Data.
+                // Starts at zero; the first row always opens a group, since no group exists yet.
                 int? resultId = CommonValues.NumberZero;
                 IApprovals approvalBusiness = Factory.Resolve<IApprovals>();
                 ProcessVoting prossVoting = new ProcessVoting();
@@ -48,24 +46,24 @@ namespace Renlaza.Application.Services.Item
                 {
                     // A change of ResultId opens a new group; every later row with the same
                     // ResultId is added to it.
-                    if (resultId != item.ResultId)
+                    if (resultId != item.ResultId || prossVoting.Voters == null)
                     {
                         prossVoting = new ProcessVoting();
                         prossVoting.Voters = new List<ApprovalInfo>();
                         prossVoting.Id = item.ResultId;
                         prossVoting.Voters.Add(ConstructObject.ConstructVoter(item));
+                        prossVoting.TotalVoters = prossVoting.Voters.Count;
                         response.Data.Add(prossVoting);
                     }
                     else
                     {
                         prossVoting.Voters.Add(ConstructObject.ConstructVoter(item));
-                        // TotalVoters is only set when a second or later voter joins, so a group
-                        // with a single voter reports zero.
+                        // TotalVoters is updated each time a voter joins the group.
                         prossVoting.TotalVoters = prossVoting.Voters.Count;
                     }
 
                     // Only positive ResultIds become the current key; a zero or null ResultId
-                    // never replaces it, so every such row opens its own group.
+                    // never replaces it, so every such row after a positive one opens its own group.
                     if (item.ResultId > CommonValues.NumberZero && item.ResultId != resultId)
                     {
                         resultId = item.ResultId;
