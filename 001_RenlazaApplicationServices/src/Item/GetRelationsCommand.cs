@@ -125,20 +125,19 @@ namespace Renlaza.Application.Services.Item
                                 {
                                     if (message.TypeIsReverse.Value)
                                     {
-                                        // With a direction given, only that direction is read, and
-                                        // always from the Production repository whatever the
-                                        // request asks for.
+                                        // With a direction given, only that direction is read, from
+                                        // the requested repository.
                                         relations = itemBusiness.ListbyChild(
                                             _child: message.Id,
                                             _type: message.RelatedItemType.Value,
-                                            _repository: RepositoryType.Production);
+                                            _repository: message.Repository);
                                     }
                                     else
                                     {
                                         relations = itemBusiness.ListbyParent(
                                         _id: message.Id,
                                         _type: message.RelatedItemType.Value,
-                                        _repository: RepositoryType.Production);
+                                        _repository: message.Repository);
                                     }
 
                                     data = ConstructList.ConstructListItemRelated(
