@@ -217,14 +217,14 @@ namespace Renlaza.Application.Services.Item
                             // Date and integer values are passed as parameters @i, so their
                             // position in ListValues must match the criterion index i.
                             objLamda.ListValues.Add(Date.LongToDateTime(Convert.ToInt64(criteria.Value)));
-                             var field = Construct(message, criteria.FieldValue,criteria.FieldValue, criteria.OperatorValue, columna, logOpe, i, queryLambda);
+                             var field = Construct(message, criteria.FieldName,criteria.FieldValue, criteria.OperatorValue, columna, logOpe, i, queryLambda);
                             columna = field.Column;
                             queryLambda = field.Lambda;
                             break;
 
                         case FieldType.Int:
                             objLamda.ListValues.Add(Convert.ToInt64(criteria.Value));
-                            var words = Construct(message, criteria.FieldValue, criteria.FieldValue, criteria.OperatorValue, columna, logOpe, i, queryLambda);
+                            var words = Construct(message, criteria.FieldName, criteria.FieldValue, criteria.OperatorValue, columna, logOpe, i, queryLambda);
                             columna = words.Column;
                             queryLambda = words.Lambda;
                             break;
