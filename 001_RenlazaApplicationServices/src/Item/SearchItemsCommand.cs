@@ -221,8 +221,8 @@ namespace Renlaza.Application.Services.Item
             /// <returns>Devuelve la respuesta del servicio</returns>
             public Response Handle(Request message)
             {
-                // Data stays null when RelatedItemType matches no case or is ServiceSLM, so the
-                // Count assignment at the end throws in that situation.
+                // Data stays null when RelatedItemType matches no case or is ServiceSLM, so an
+                // empty list is set before the Count assignment at the end.
                 Response resultResponse = new Response();
                 IArticle articleManager = Factory.Resolve<IArticle>();
                 ICI ciManager = Factory.Resolve<ICI>();
@@ -356,6 +356,11 @@ namespace Renlaza.Application.Services.Item
 
                     case RenlazaType.ServiceSLM:
                         break;
+                }
+
+                if (resultResponse.Data == null)
+                {
+                    resultResponse.Data = new List<ItemData>();
                 }
 
                 // Count is the size of the returned page, at most twenty, not the total number of
