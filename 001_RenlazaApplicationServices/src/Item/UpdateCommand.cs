@@ -117,6 +117,7 @@ namespace Renlaza.Application.Services.Item
                 IStatus statusBusiness = Factory.Resolve<IStatus>();
                 RenlazaConsoleType consoleTypeEnum = Validator.ParseEnum<RenlazaConsoleType>(message.ConsoleType, "ConsoleType");
                 Stream filestream = null;
+                List<Stream> openedStreams = new List<Stream>();
                 List<FieldDataInfo> additionals;
                 List<FieldDataInfo> additionalsAux;
                 // The stored item is the base for permission, pending-task, version and
@@ -268,9 +269,10 @@ namespace Renlaza.Application.Services.Item
                                 FieldDataInfo fieldAux = additionalsAux.Find(x => x.FieldId.Equals(data.FieldId));
                                 additionalsAux.Remove(fieldAux);
                                 data.StringValue = files[0].Name;
-                                // Only the last opened stream is kept in filestream, so with
-                                // several upload fields only that one is closed below.
+                                // Every opened stream is also kept in openedStreams, so all of
+                                // them are closed below.
                                 filestream = files[0].OpenRead();
+                                openedStreams.Add(filestream);
                                 data.InputStream = filestream;
                                 additionalsAux.Add(data);
                             }
@@ -307,12 +309,12 @@ namespace Renlaza.Application.Services.Item
                 response.Result = true;
                 response.ItemVersion = item.Rev;
 
-                // The stream must stay open through itemBusiness.Update, which reads it from
-                // InputStream. Closing happens only on success; a throw from Update leaves it
+                // The streams must stay open through itemBusiness.Update, which reads them from
+                // InputStream. Closing happens only on success; a throw from Update leaves them
                 // open.
-                if (filestream != null)
+                foreach (Stream openedStream in openedStreams)
                 {
-                    filestream.Close();
+                    openedStream.Close();
                 }
 
                 // Staging folders are deleted only after a successful update, so a failed attempt
