@@ -64,8 +64,11 @@ namespace Renlaza.Application.Services.Mail
 
             System.IO.FileInfo lastFile = null;
             System.IO.Stream streamPublic = null;
+            var openedAttachments = new List<KeyValuePair<System.IO.Stream, System.IO.FileInfo>>();
             mail.Attachments = new List<MailAttachmentInfo>();
 
+            try
+            {
             foreach (var keyValue in request.Result.Files)
             {
                 // A file larger than the limit is skipped without error, so the mail goes out
@@ -117,6 +120,7 @@ namespace Renlaza.Application.Services.Mail
                                 lastFile = file;
                                 nameFile = nameRequestFile;
                                 streamPublic = file.OpenRead();
+                                openedAttachments.Add(new KeyValuePair<System.IO.Stream, System.IO.FileInfo>(streamPublic, lastFile));
                                 break;
                             }
                         }
@@ -138,16 +142,19 @@ namespace Renlaza.Application.Services.Mail
             mail.IsBodyHTML = message.IsBodyHTML;
 
             serviceMail.SendMail(mail, ApplicationCode.App, message.ProjectId);
+            }
+            finally
+            {
+                // This runs after SendMail, so the streams stay open while the mail is sent. It
+                // handles the stream and file of every accepted attachment, also when an error occurs.
+                foreach (var opened in openedAttachments)
+                {
+                    opened.Key.Close();
+                    opened.Value.Delete();
+                }
+            }
 
             response.Result = true;
-
-            // This runs after SendMail, so the stream stays open while the mail is sent. It
-            // handles only the stream and file from the last accepted attachment.
-            if (streamPublic != null)
-            {
-                streamPublic.Close();
-                lastFile.Delete();
-            }
 
             return response;
         }
