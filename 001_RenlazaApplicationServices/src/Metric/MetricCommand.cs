@@ -295,6 +295,8 @@ namespace Renlaza.Application.Services.Metric
                         foreach (var itemAnsService in list[countAns].Services)
                         {
 
+                            itemsClosed = new List<ItemInfo>();
+
                             if (listItems.Count > 0)
                             {
                                 // An open schedule with no end date is measured up to the current
@@ -324,9 +326,8 @@ namespace Renlaza.Application.Services.Metric
                             // AddMetricCal reads index countService - 1.
                             countService++;
 
-                            // When the filter above does not run, itemsClosed still holds the
-                            // previous service's items (or an empty list at first), so this count
-                            // can carry over.
+                            // When the filter above does not run, itemsClosed is empty, so no
+                            // percentage is computed for this service.
                             listDatail = itemsClosed.FindAll(x => x.CurrentTime != null && x.EstimatedTime != null);
 
                             if (listDatail.Count > 0)
