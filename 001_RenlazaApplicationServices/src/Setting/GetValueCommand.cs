@@ -32,11 +32,11 @@ namespace Renlaza.Application.Services.Setting
                     case "INT":
                         // A missing int or bool setting becomes an empty string, while a present
                         // value uses ToString, e.g. 5 gives "5" and true gives "True".
-                        int? retInt = settingsBusiness.GetValue<int>(message.Key, message._ApplicationCode, message.ProjectId, message.Type);
+                        int? retInt = settingsBusiness.GetValue<int?>(message.Key, message._ApplicationCode, message.ProjectId, message.Type);
                         response.Value = retInt != null ? retInt.ToString() : string.Empty;
                         break;
                     case "BOOL":
-                        bool? retBool = settingsBusiness.GetValue<bool>(message.Key, message._ApplicationCode, message.ProjectId, message.Type);
+                        bool? retBool = settingsBusiness.GetValue<bool?>(message.Key, message._ApplicationCode, message.ProjectId, message.Type);
                         response.Value = retBool != null ? retBool.ToString() : string.Empty;
                         break;
                     default:
