@@ -50,7 +50,7 @@ namespace Renlaza.Application.Services.Task
             Task itemTask = null;
             bool validateEditTask = PermissionValidator.Validate("Edit_Task");
             bool validateEditOtherTask = false;
-            var listTypes = types.ToList();
+            var listTypes = types?.ToList() ?? new List<RenlazaType>();
             foreach (var item in groupedByItem)
             {
                 var itemInfo = businessItems.GetObject(item.Key);
@@ -60,7 +60,7 @@ namespace Renlaza.Application.Services.Task
                     //Se obtienen la informacion de los estados por modelo
                     var listStatusbyModel = businessTask.ListStatusbyModel(itemInfo.ModelId.Value);
                     var projectType = listTypes.Find(x => x.Equals(itemInfo.Type));
-                    if (projectType.Equals(itemInfo.Type))
+                    if (types == null || projectType.Equals(itemInfo.Type))
                     {
                         //Creo el item de gestion de actividades
                         var currentItem = new Item
