@@ -197,7 +197,7 @@ namespace Renlaza.Application.Services.Task
                         listRelated = itemsControl.ListbyParent(message.ItemId, RenlazaType.Task, message.Repository.Value);    
                     }
                     // The item's own state decides which branch Construct takes.
-                    response.Data = Construct(message.ModelId, message.StateId, itemInfo.StateId, listRelated);
+                    response.Data = itemInfo.StateId != null ? Construct(message.ModelId, message.StateId, itemInfo.StateId, listRelated) : new List<Task>();
                     response.Count = response.Data.Count;
                     // The whole list is returned at once, so TotalPage is set to the same count as
                     // Count.
