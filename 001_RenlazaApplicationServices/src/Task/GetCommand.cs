@@ -63,10 +63,14 @@ namespace Renlaza.Application.Services.Task
                     response.ParentId = item.AddInt3;
                     response.ParentIdByProject = item.AddStr1;
                     // A second lookup fetches the parent only to read its opened date; if that
-                    // parent id no longer resolves, GetObject returns null and this line throws.
+                    // parent id no longer resolves, GetObject returns null and the date stays empty.
                     if (response.ParentId.HasValue)
                     {
-                        response.ParentOpenedDate = Date.DateToLong(serviceItems.GetObject(response.ParentId.Value).OpenedDate);
+                        var parent = serviceItems.GetObject(response.ParentId.Value);
+                        if (parent != null)
+                        {
+                            response.ParentOpenedDate = Date.DateToLong(parent.OpenedDate);
+                        }
                     }
                     // AddInt6 is the parent's item type as a number; it is parsed into RenlazaType
                     // and the enum name is passed through the label translator for the request
