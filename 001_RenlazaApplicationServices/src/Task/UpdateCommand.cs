@@ -123,9 +123,9 @@ namespace Renlaza.Application.Services.Task
                             if (predecessorItem.Id != message.Id && tempTaskList.Exists(e => e.Id.Equals(predecessorItem.AddInt4)))
                             {
                                 var tempItem = iItem.GetObject(predecessorItem.Id);
-                                // Any such linked item in a final state blocks the state change
+                                // Any such linked item not in a final state blocks the state change
                                 // with PendingTasks.
-                                if (iStatus.GetObject(Convert.ToInt32(tempItem.StateId)).IsFinal)
+                                if (!iStatus.GetObject(Convert.ToInt32(tempItem.StateId)).IsFinal)
                                     throw new ArgumentException("PendingTasks");
                             }
                         }
