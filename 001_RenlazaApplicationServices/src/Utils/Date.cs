@@ -29,10 +29,8 @@ namespace Renlaza.Application.Services.Utils
 				date = null;
 			}
 
-			// The parsed value is always formatted, so a null or unparseable input yields the
-			// MinValue text rather than null; the assignments to date above do not affect the
-			// return.
-			return result.ToString("dd/MM/yyyy hh:mm:ss tt");
+			// The parsed value is formatted; a null or unparseable input yields null.
+			return date.HasValue ? result.ToString("dd/MM/yyyy hh:mm:ss tt") : null;
 		}
 
         /// <summary>
@@ -141,14 +139,13 @@ namespace Renlaza.Application.Services.Utils
 			long? returnValues = null;
 			if (date != null)
 			{
-				// Compares against the culture-formatted default DateTime text, so the MinValue
-				// check only matches when the current culture renders it this exact way.
-				if (!date.Value.ToString().Equals("1/01/0001 12:00:00 a. m."))
+				// Skips the default DateTime value regardless of the current culture.
+				if (date.Value != default(DateTime))
 				{
-					// The ticks are reinterpreted as wall time at the tenant's base offset, so
-					// daylight saving is not applied; UtcDateTime then shifts by that offset
+					// The ticks are reinterpreted as wall time at the tenant's offset for that
+					// date, so daylight saving is applied; UtcDateTime then shifts by that offset
 					// before conversion.
-					DateTimeOffset currentTenantTime = new DateTimeOffset(((DateTime)date).Ticks, Common.Security.RenlazaIdentity.Current.TimeZone.BaseUtcOffset);
+					DateTimeOffset currentTenantTime = new DateTimeOffset(((DateTime)date).Ticks, Common.Security.RenlazaIdentity.Current.TimeZone.GetUtcOffset(DateTime.SpecifyKind(date.Value, DateTimeKind.Unspecified)));
 					returnValues = currentTenantTime.UtcDateTime.ToUnixOffset();
 				}
 			}
