@@ -130,7 +130,7 @@ namespace Renlaza.Application.Services.Utils
                                     if (temp.Count() > 1)
                                     {
                                         //calculate partial hours
-                                        minutes = float.Parse("0." + temp[1].ToString()) * 60;
+                                        minutes = Math.Abs(float.Parse(timeType[0]) % 60);
                                         // Minutes are truncated, not rounded.
                                         minutes = float.Parse(minutes.ToString().Split('.')[0].ToString());
                                     }
