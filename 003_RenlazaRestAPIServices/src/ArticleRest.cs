@@ -86,9 +86,8 @@ namespace Renlaza.Rest.API.Services
                 if (request != null)
                 {
                     // On any failure the temporary files filed under the article concept are
-                    // removed using request.Id, which this method never sets, so it holds whatever
-                    // the caller sent.
-                    File.DeleteTempFiles(RelatedType.Article, request.Id);
+                    // removed using request.TempItemId, the temporary id they were uploaded under.
+                    File.DeleteTempFiles(RelatedType.Article, request.TempItemId);
                 }
                 // HandleException receives every failure, validation ones included, and the method
                 // then returns the response created before the try block.
