@@ -1026,13 +1026,13 @@ namespace Renlaza.Rest.API.Services
                 {
                     if (integration.Id != null)
                     {
-                        // Integration callers are limited to project 2 and the "Opened"
+                        // Integration callers are limited to the integration's project and the "Opened"
                         // repository. Whatever projects and repository they send are replaced.
                         request.Projects = new List<GetCIsCommand.Projects>
                         {
                             new GetCIsCommand.Projects()
                             {
-                                Id = 2 
+                                Id = (int)integration.ProjectId
                             }
                         };
 
@@ -1557,11 +1557,14 @@ namespace Renlaza.Rest.API.Services
                         {
                             request.ResponsibleId = RenlazaPrincipal.Current.RenlazaIdentity.Id;
 
-                            var listStatusInitial = Factory.Resolve<IStatus>().ListInitialbyModel(RenlazaType.Ci, (int)request.CategoryId);
-                            // Unlike AddCi, there is no check that the list has items. A category
-                            // with no initial state throws ArgumentOutOfRangeException here, which
-                            // the catch reports as a generic FailureUpdateCi.
-                            request.StateId = listStatusInitial[0].Id;
+                            if (request.StateId == null)
+                            {
+                                var listStatusInitial = Factory.Resolve<IStatus>().ListInitialbyModel(RenlazaType.Ci, (int)request.CategoryId);
+                                // Unlike AddCi, there is no check that the list has items. A category
+                                // with no initial state throws ArgumentOutOfRangeException here, which
+                                // the catch reports as a generic FailureUpdateCi.
+                                request.StateId = listStatusInitial[0].Id;
+                            }
                             request.ConsoleType = "Administrator";
                             request._ConsoleType = RenlazaConsoleType.Administrator;
                             request.Type = RenlazaType.Ci;

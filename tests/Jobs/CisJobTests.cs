@@ -71,6 +71,7 @@ namespace Renlaza.Tests.Jobs
             Assert.Contains("\"responsibleName\":\"Laura Gómez\"", read);
             Assert.Equal(HttpStatusCode.OK, list.Status);
             Assert.DoesNotContain("\"isClosed\":true", list.Body);
+            Assert.Contains("\"id\":" + id + ",", list.Body);
         }
 
         [Fact]
