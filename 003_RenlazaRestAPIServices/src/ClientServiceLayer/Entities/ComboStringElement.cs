@@ -22,8 +22,8 @@ namespace Renlaza.Rest.API.Services.ClientServiceLayer.Entities
 		public string Field
 		{
 			// The field name is upper-cased on read, so serialized output and callers always see
-			// it in capitals. If the field was never set, this getter throws on the null value.
-			get { return _field.ToUpper(); }
+			// it in capitals. If the field was never set, this getter returns null.
+			get { return _field == null ? null : _field.ToUpper(); }
 			set { _field = value; }
 		}
 
