@@ -74,6 +74,15 @@ namespace Renlaza.Rest.API.Services.Integrations.Application.Services
                     }
                 }
             }
+            else
+            {
+                var project = this.Connection.Module.Project.Get(13, tenantId, projectId);
+
+                if (project != null)
+                {
+                    this.Connection.Module.Person.AddRole(personInfoReturn.Id, project.Id, PersonRoles.Agent);
+                }
+            }
 
             return personInfoReturn;
         }
