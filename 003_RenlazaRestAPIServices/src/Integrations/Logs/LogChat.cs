@@ -18,7 +18,7 @@ namespace Renlaza.Rest.API.Services.Integrations.Logs
         /// <param name="propagate">a value indicating whether the exception should be thrown</param>
         public void OnException(Exception ex, bool propagate = true)
         {
-            ExceptionHandler.HandleException(ex, "ChatPolicy", true);
+            ExceptionHandler.HandleException(ex, "ChatPolicy", propagate);
         }
 
         /// <summary>
