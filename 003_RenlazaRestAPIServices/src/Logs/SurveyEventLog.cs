@@ -19,9 +19,9 @@ namespace Renlaza.Rest.API.Services.Logs
         /// <param name="propagate"></param>
         public void OnException(Exception ex, bool propagate = true)
         {
-            // No Source is set on this EventLog, and WriteEntry needs one, so the write depends on
-            // how the framework handles that.
-            var log = new System.Diagnostics.EventLog();
+            // WriteEntry needs a Source, so the default Application source of the Application log is used.
+            var log = new System.Diagnostics.EventLog("Application");
+            log.Source = "Application";
 
             log.WriteEntry(ex.Message);
         }
