@@ -261,9 +261,9 @@ namespace Renlaza.Rest.API.Services.Util
                     // Si no esta presente el campo adicional, pero es del tipo archivo, validar que exista la carpeta
                     if (fieldAdditional == null && field.FieldType.Value.Equals(FieldType.File))
                     {
-                        // Here relatedType is optional for callers, but a missing mandatory file
-                        // field makes .Value throw when relatedType is null.
-                        if (Directory.Exists(Utils.File.PathToFileAdditionals + "\\" + relatedType.Value.ToString() + "\\" + itemId.ToString() + "\\AdditionalField\\" + field.FieldId.Value.ToString() + "\\"))
+                        // Here relatedType is optional for callers; without it no folder can be
+                        // located, so a missing mandatory file field is reported as required.
+                        if (relatedType.HasValue && Directory.Exists(Utils.File.PathToFileAdditionals + "\\" + relatedType.Value.ToString() + "\\" + itemId.ToString() + "\\AdditionalField\\" + field.FieldId.Value.ToString() + "\\"))
                             continue;
                         else
                             throw new ArgumentException("AdditionalFieldIsRequired " + field.Name);
