@@ -105,6 +105,7 @@ namespace Renlaza.Application.Services.Ci
 
                         //Bloque para validar la existencia de campos tipo archivo desde temporal
                         Stream streamAttachment = null;
+                        List<Stream> streamAttachments = new List<Stream>();
                         if (listFieldFiles.Count > 0)
                         {
                             // Only fields of type File get a stored attachment; the other
@@ -136,10 +137,10 @@ namespace Renlaza.Application.Services.Ci
                                             // updated, so it now sits at the end of the list.
                                             listFieldFiles.Remove(fileField);
                                             fileField.StringValue = s[0].Name;
-                                            // Every file field overwrites streamAttachment, so
-                                            // only the last opened stream is kept in this variable
-                                            // for closing.
+                                            // Every opened stream is also kept in
+                                            // streamAttachments, so all of them are closed.
                                             streamAttachment = s[0].OpenRead();
+                                            streamAttachments.Add(streamAttachment);
                                             fileField.InputStream = streamAttachment;
                                             listFieldFiles.Add(fileField);
                                         }
@@ -160,9 +161,9 @@ namespace Renlaza.Application.Services.Ci
 
                         // This close runs only when Add succeeds; the catch below does not close
                         // the stream.
-                        if (streamAttachment != null)
+                        foreach (Stream openedStream in streamAttachments)
                         {
-                            streamAttachment.Close();
+                            openedStream.Close();
                         }
 
 

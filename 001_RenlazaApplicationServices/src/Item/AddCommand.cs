@@ -111,6 +111,7 @@ namespace Renlaza.Application.Services.Item
                     var item = ConstructObject.ConstructItem(message);
 
                     Stream inputStream = null;
+                    List<Stream> inputStreams = new List<Stream>();
                     typeItemAdditionals = iFields.ListDatabyModel(message.Type, (int)message.ModelId, (int)message.StateId,
                     parseConsole, null);
                     typeItemAdditionals = typeItemAdditionals.FindAll(x => x.FieldType.Equals(FieldType.File));
@@ -133,6 +134,7 @@ namespace Renlaza.Application.Services.Item
                                     fileField.StringValue = fileFields[0].Name;
 
                                     inputStream = fileFields[0].OpenRead();
+                                    inputStreams.Add(inputStream);
                                     fileField.InputStream = inputStream;
 
                                     additionals.Add(fileField);
@@ -147,8 +149,8 @@ namespace Renlaza.Application.Services.Item
                     response.Id = item.Id;
                     response.IdByProject = item.IdbyProject;
 
-                    if (inputStream != null)
-                        inputStream.Close();
+                    foreach (Stream openedStream in inputStreams)
+                        openedStream.Close();
 
                     Utils.File.SaveTempFiles(message.DescriptionFile, UploadType.Description, null, response.Id, Renlaza.ASMS.Entities.Generic.GetCurrentUser().Value, item.Type, RelatedType.NoConcept, (int)message.TempItemId, message.FileIsPublic);
                     Utils.File.DeleteTempFiles(message.Concept, message.TempItemId, null);
