@@ -116,9 +116,9 @@ namespace Renlaza.Application.Services.Task
                     tempTaskList = iTask.ListPredecessors(Convert.ToInt32(message.TemplateId), Convert.ToInt32(message.ModelId));
                     if (tempTaskList.Count > 0 && message.StateId != oldItem.StateId)
                     {
-                        // Looks at items linked under this task (relation 78) whose template is
+                        // Looks at items linked under this task (predecessor relation) whose template is
                         // one of the template's predecessors; the task itself is skipped.
-                        foreach (var predecessorItem in iItem.ListbyParent(message.Id, 78, RepositoryType.Item))
+                        foreach (var predecessorItem in iItem.ListbyParent(message.Id, Constants.ValueKeys.PREDECESSORS, RepositoryType.Item))
                         {
                             if (predecessorItem.Id != message.Id && tempTaskList.Exists(e => e.Id.Equals(predecessorItem.AddInt4)))
                             {
