@@ -62,7 +62,7 @@ namespace Renlaza.Rest.API.Services.Integrations.Application.Services
 
             if (personInfoReturn == null)
             {
-                var project = this.Connection.Module.Project.Get(13, tenantId, projectId);
+                var project = this.Connection.Module.Project.Get(Constants.ValueKeys.ApplicationCodeAsdk, tenantId, projectId);
 
                 if (project != null)
                 {
@@ -76,7 +76,7 @@ namespace Renlaza.Rest.API.Services.Integrations.Application.Services
             }
             else
             {
-                var project = this.Connection.Module.Project.Get(13, tenantId, projectId);
+                var project = this.Connection.Module.Project.Get(Constants.ValueKeys.ApplicationCodeAsdk, tenantId, projectId);
 
                 if (project != null)
                 {
