@@ -247,7 +247,7 @@ namespace Renlaza.Application.Services.Item
                         // The item being linked must not be offered as a link to itself. When it
                         // is absent, Find returns null and Remove(null) removes nothing.
                         articles.Remove(articles.Find(x => x.Id.Equals(message.Id)));
-                        resultResponse.Data = articles.Select(item => ConstructItem(item)).Take(20).ToList();
+                        resultResponse.Data = articles.Select(item => ConstructItem(item)).Take(Constants.ValueKeys.MAXITEMS).ToList();
                         foreach (ItemData itemData in resultResponse.Data)
                         {
                             // Responsible data is reloaded one article at a time, so this costs
@@ -273,7 +273,7 @@ namespace Renlaza.Application.Services.Item
                         // Removing the item's own id only applies when the related type matches
                         // the item's type; otherwise it is a harmless no-op.
                         cis.Remove(cis.Find(x => x.Id.Equals(message.Id)));
-                        resultResponse.Data = cis.Select(item => ConstructItem(item)).Take(20).ToList();
+                        resultResponse.Data = cis.Select(item => ConstructItem(item)).Take(Constants.ValueKeys.MAXITEMS).ToList();
 
                         foreach (ItemData itemData in resultResponse.Data)
                         {
@@ -351,7 +351,7 @@ namespace Renlaza.Application.Services.Item
 
                         // Take(20) runs after the exclusions, so up to twenty candidates are
                         // returned even when many of the newest are already linked.
-                        resultResponse.Data = items.Select(item => ConstructItem(item)).Take(20).ToList();
+                        resultResponse.Data = items.Select(item => ConstructItem(item)).Take(Constants.ValueKeys.MAXITEMS).ToList();
                         break;
 
                     case RenlazaType.ServiceSLM:

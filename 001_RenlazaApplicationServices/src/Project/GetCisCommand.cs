@@ -59,7 +59,7 @@ namespace Renlaza.Application.Services.Project
                 {
                     Id = x.ItemId,
                     Name = x.ItemName
-                }).Take(20).ToList();
+                }).Take(Constants.ValueKeys.MAXITEMS).ToList();
 
                 // Count is taken after the cap of 20, so it is not the total number of matches.
                 response.Count = response.Data.Count;

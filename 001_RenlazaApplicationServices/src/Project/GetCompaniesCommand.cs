@@ -62,7 +62,7 @@ namespace Renlaza.Application.Services.Project
                 }
                 // At most 20 entries are returned, in the order the search produced them; Take
                 // runs after mapping.
-                result.Data = obj.Select(x => new GenericInfoList() { Id = x.ItemId, Name = x.ItemName }).Take(20).ToList();
+                result.Data = obj.Select(x => new GenericInfoList() { Id = x.ItemId, Name = x.ItemName }).Take(Constants.ValueKeys.MAXITEMS).ToList();
                 // Count is the number returned, not the number matched: 35 matching companies give
                 // 20 in Data and Count 20.
                 result.Count = result.Data.Count;

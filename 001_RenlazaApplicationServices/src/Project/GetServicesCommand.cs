@@ -72,9 +72,9 @@ namespace Renlaza.Application.Services.Project
                 // Each console type fills at most one of the two lists, so the order of these
                 // checks only decides which list is read.
                 if (services.Count > 0)
-                    response.Data = (from x in services select new GenericInfoList { Id = x.ServiceId, Name = x.ServiceName }).Take(20).ToList();
+                    response.Data = (from x in services select new GenericInfoList { Id = x.ServiceId, Name = x.ServiceName }).Take(Constants.ValueKeys.MAXITEMS).ToList();
                 else if (litServices.Count > 0)
-                    response.Data = (from x in litServices select new GenericInfoList { Id = x.Id, Name = x.Name }).Take(20).ToList();
+                    response.Data = (from x in litServices select new GenericInfoList { Id = x.Id, Name = x.Name }).Take(Constants.ValueKeys.MAXITEMS).ToList();
                 else
                     response.Data = new List<GenericInfoList>();
 

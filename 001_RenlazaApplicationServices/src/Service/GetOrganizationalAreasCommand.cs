@@ -63,7 +63,7 @@ namespace Renlaza.Application.Services.Service
                 // Only the first 20 items are returned, so Count is at most 20 even when more
                 // areas match.
                 response.Data = data.Select(x => new Entities.GenericInfoList { Id = x.ItemId, Name = x.ItemName })
-                                                       .Take(20).ToList();
+                                                       .Take(Constants.ValueKeys.MAXITEMS).ToList();
 
                 // Count is taken after the Take(20) cut, not from the full result.
                 response.Count = response.Data.Count;

@@ -62,7 +62,7 @@ namespace Renlaza.Application.Services.Service
 
                 // At most 20 providers are returned, and Count reflects that capped list.
                 response.Data = data.Select(x => new Entities.GenericInfoList() { Id = x.ItemId, Name = x.ItemName })
-                                     .Take(20).ToList();
+                                     .Take(Constants.ValueKeys.MAXITEMS).ToList();
 
                 response.Count = response.Data.Count;
 

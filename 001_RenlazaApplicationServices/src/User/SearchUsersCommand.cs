@@ -33,7 +33,7 @@ namespace Renlaza.Application.Services.User
 
                 // As in Project.GetClientsCommand, at most 20 entries are returned, in the order
                 // the search produced them.
-                result.Data = users.Select(x => new Entities.GenericInfoList() { Id = x.Id, Name = x.Name }).Take(20).ToList();
+                result.Data = users.Select(x => new Entities.GenericInfoList() { Id = x.Id, Name = x.Name }).Take(Constants.ValueKeys.MAXITEMS).ToList();
                 // Count is the number returned, not the number matched.
                 result.Count = result.Data.Count;
                 return result;
