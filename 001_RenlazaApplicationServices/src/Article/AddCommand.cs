@@ -71,12 +71,9 @@ namespace Renlaza.Application.Services.Article
                 }
                 finally
                 {
-                    if(fileStream !=null )
+                    foreach (var openStream in openStreams)
                     {
-                        foreach (var openStream in openStreams)
-                        {
-                            openStream.Close();
-                        }
+                        openStream.Close();
                     }
                 }
 

@@ -59,26 +59,16 @@ namespace Renlaza.Rest.API.Services.Integrations.Application.Services
         {
             PersonInfo personInfoReturn = null;
             personInfoReturn = this.Connection.Module.Person.Get(personInfo.Email);
+            var project = this.Connection.Module.Project.Get(Constants.ValueKeys.ApplicationCodeAsdk, tenantId, projectId);
 
-            if (personInfoReturn == null)
+            if (project != null)
             {
-                var project = this.Connection.Module.Project.Get(Constants.ValueKeys.ApplicationCodeAsdk, tenantId, projectId);
-
-                if (project != null)
+                if (personInfoReturn == null)
                 {
                     personInfoReturn = this.Connection.Module.Person.Create(personInfo);
-
-                    if (personInfoReturn != null)
-                    {
-                        this.Connection.Module.Person.AddRole(personInfoReturn.Id, project.Id, PersonRoles.Agent);
-                    }
                 }
-            }
-            else
-            {
-                var project = this.Connection.Module.Project.Get(Constants.ValueKeys.ApplicationCodeAsdk, tenantId, projectId);
 
-                if (project != null)
+                if (personInfoReturn != null)
                 {
                     this.Connection.Module.Person.AddRole(personInfoReturn.Id, project.Id, PersonRoles.Agent);
                 }
