@@ -265,7 +265,7 @@ namespace Renlaza.Application.Services.Task
                             case FieldType.MultiString:
                                 if (!(string.IsNullOrEmpty(item.Value)))
                                 {
-                                    condition.Value = $"\"{item.Value}\"";
+                                    condition.Value = $"\"{item.Value.Replace("\"", "\"\"")}\"";
                                     condition.ValueName = item.ValueName;
                                 }
                                 break;

@@ -353,7 +353,7 @@ namespace Renlaza.ASDK.Business
         /// <summary>
         /// True when the record's field (the property named by FieldValue or FieldName, or the
         /// additional field with that id or name) compares to the condition's value (Value, else
-        /// ValueName; quotes and DateTime.Parse("...") are taken off) as its operator says
+        /// ValueName; quotes and DateTime.Parse("...") are taken off, a doubled quote inside stands for one) as its operator says
         /// (==, !=, &gt;, &lt;, &gt;=, &lt;=, like/contains, startswith, endswith). A condition
         /// without a value filters nothing; one on a field the record lacks matches nothing.
         /// </summary>
@@ -519,7 +519,7 @@ namespace Renlaza.ASDK.Business
 
             if (value.Length >= 2 && (value[0] == '"' || value[0] == '\'') && value[value.Length - 1] == value[0])
             {
-                value = value.Substring(1, value.Length - 2);
+                value = value.Substring(1, value.Length - 2).Replace(new string(value[0], 2), value[0].ToString());
             }
 
             return value;
