@@ -263,7 +263,7 @@ namespace Renlaza.Tests.Jobs
         [Fact]
         public void AddedTaskReadsBackUnderItsCase()
         {
-            var id = AddTask("Revisar logs T1307");
+            var id = AddTask("Revisar logs T1307", ",\"description\":\"<p>Revisar</p><p>logs</p>\"");
 
             var (status, body) = site.Call("GET", "api/v9/task/" + id + "?language=ESP");
 
@@ -271,6 +271,7 @@ namespace Renlaza.Tests.Jobs
             Assert.Contains("\"subject\":\"Revisar logs T1307\"", body);
             Assert.Contains("\"parentId\":7", body);
             Assert.Contains("\"duration\":2", body);
+            Assert.Contains("\"descriptionNoHtml\":\"Revisar logs\"", body);
         }
 
         [Fact]
@@ -504,8 +505,8 @@ namespace Renlaza.Tests.Jobs
         /// <summary>
         /// Adds a pending task under incident 7 (project 2, touched by no other job test); answers its id.
         /// </summary>
-        private string AddTask(string subject) =>
-            IdIn(site.Call("POST", "api/v9/task", "{\"consoleType\":\"Specialist\",\"parentId\":7,\"relationTypeId\":6,\"startDate\":1717200000000,\"endDate\":1717372800000,\"duration\":2,\"stateId\":4,\"projectId\":2,\"subject\":\"" + subject + "\"}").Body);
+        private string AddTask(string subject, string more = "") =>
+            IdIn(site.Call("POST", "api/v9/task", "{\"consoleType\":\"Specialist\",\"parentId\":7,\"relationTypeId\":6,\"startDate\":1717200000000,\"endDate\":1717372800000,\"duration\":2,\"stateId\":4,\"projectId\":2,\"subject\":\"" + subject + "\"" + more + "}").Body);
 
         /// <summary>
         /// Uploads one file as the browser form does (no item id when null); answers the body.

@@ -73,9 +73,8 @@ using FileInfo = System.IO.FileInfo;
 				var deniedExtensions = new List<string>();
 				if (!string.IsNullOrWhiteSpace(extensionsNotAllowed))
 				{
-					// Entries are lower-cased but not trimmed, so "exe, bat" would only block
-					// "exe" and " bat".
-					deniedExtensions = extensionsNotAllowed.ToLower().Split(',').ToList();
+					// Entries are lower-cased and trimmed, so "exe, bat" blocks "exe" and "bat".
+					deniedExtensions = extensionsNotAllowed.ToLower().Split(',').Select(x => x.Trim()).ToList();
 				}
 
 				foreach (HttpContent ctnt in request.Contents)
@@ -519,9 +518,9 @@ using FileInfo = System.IO.FileInfo;
 			// "&lt;b&gt;" become tags and are removed here.
 			string withoutHtml = System.Text.RegularExpressions.Regex.Replace(System.Web.HttpContext.Current.Server.HtmlDecode(result), stringRegexNew, string.Empty);
 
-			// All line breaks are removed in the end and double spaces are halved once, so "a
-			// b" becomes "a  b".
-			return withoutHtml.Trim().Replace("\n", string.Empty).Replace("\r", string.Empty).Replace("  ", " ");
+			// Line breaks become spaces in the end, so paragraphs stay apart on one line, and
+			// double spaces are halved once.
+			return withoutHtml.Trim().Replace("\n", " ").Replace("\r", string.Empty).Replace("  ", " ");
 		}
 	}
 }
