@@ -120,8 +120,8 @@ namespace Renlaza.Application.Services.Utils
                 }
                 if (text.Contains("{{IncidentsList}}"))
                 {
-                    var children = items.ListbyChild(item.Id, RenlazaType.Problem);
-                    children.AddRange(items.ListbyParent(item.Id, RenlazaType.Problem));
+                    var children = items.ListbyChild(item.Id, RenlazaType.Incident);
+                    children.AddRange(items.ListbyParent(item.Id, RenlazaType.Incident));
                     var table = string.Empty;
                     if (children.Count > 0)
                     {
@@ -145,8 +145,8 @@ namespace Renlaza.Application.Services.Utils
                 }
                 if (text.Contains("{{ProblemsList}}"))
                 {
-                    var children = items.ListbyChild(item.Id, RenlazaType.Incident);
-                    children.AddRange(items.ListbyParent(item.Id, RenlazaType.Incident));
+                    var children = items.ListbyChild(item.Id, RenlazaType.Problem);
+                    children.AddRange(items.ListbyParent(item.Id, RenlazaType.Problem));
                     var table = string.Empty;
                     if (children.Count > 0)
                     {
