@@ -51,9 +51,9 @@ namespace Renlaza.Application.Services.AdditionalFields
 					Visible = item.Visible
 				};
 
-				// Map fields get no Url, and a null or empty string value is sent as an empty
+				// File fields get no Url, and a null or empty string value is sent as an empty
 				// string, so clients always receive a string for them.
-				if (item.FieldType.Equals(ASMS.Entities.FieldType.Map))
+				if (item.FieldType.Equals(ASMS.Entities.FieldType.File))
 				{
 					Object.Url = null;
 					Object.StringValue = string.IsNullOrEmpty(Object.StringValue) ? string.Empty : Object.StringValue;
