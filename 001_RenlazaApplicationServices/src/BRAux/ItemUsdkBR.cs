@@ -16,7 +16,7 @@ namespace Renlaza.Application.Services.BRAux
         /// Each type becomes its integer value in a comma-separated list, e.g. values 1 and 3 give
         /// "1,3". An empty array gives "".
         /// </summary>
-        public List<ItemInfo> SearchItem(string text, int userId, RenlazaType[] types, PageInfo pageinfo, RepositoryType repository = RepositoryType.Cases)
+        public List<ItemInfo> SearchItem(string text, int userId, RenlazaType[] types, PageInfo pageinfo, RepositoryType repository = RepositoryType.USDKDB)
         {
             int[] sTypes = null;
             sTypes = new int[types.Length];
@@ -46,7 +46,7 @@ namespace Renlaza.Application.Services.BRAux
         /// Uses the same type list and column-position ordering as SearchItem, but sends no search
         /// text.
         /// </summary>
-        public List<ItemInfo> ListByClient(int userId, RenlazaType[] types, PageInfo pageinfo, RepositoryType repository = RepositoryType.Cases)
+        public List<ItemInfo> ListByClient(int userId, RenlazaType[] types, PageInfo pageinfo, RepositoryType repository = RepositoryType.USDKDB)
         {
             int[] sTypes = null;
             sTypes = new int[types.Length];
