@@ -14,7 +14,7 @@ namespace Renlaza.Application.Services.Entities
         public long? AdditionalDate { get; set; }
 
         [DataMember(Name = "additionalFloat")]
-        public short AdditionalFloat { get; set; }
+        public double AdditionalFloat { get; set; }
 
         [DataMember(Name = "additionalInt")]
         public short AdditionalInt { get; set; }

@@ -10,7 +10,7 @@ namespace Renlaza.ASS.Entities
 
         public DateTime? AdditionalDate { get; set; }
 
-        public short AdditionalFloat { get; set; }
+        public double AdditionalFloat { get; set; }
 
         public short AdditionalInt { get; set; }
 

@@ -21,7 +21,7 @@ namespace Renlaza.Rest.API.Services.ClientServiceLayer.Entities
 		/// Dato decimal
 		/// </summary>
 		[DataMember(Name = "AdditionalFloat")]
-		public short AdditionalFloat { get; set; }
+		public double AdditionalFloat { get; set; }
 		/// <summary>
 		/// Dato entero
 		/// </summary>
