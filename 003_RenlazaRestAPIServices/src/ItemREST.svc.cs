@@ -2095,9 +2095,9 @@ namespace Renlaza.Rest.API.Services
                     throw new ArgumentException("RequestNeedsSomeArguments");
                 }
 
-                // The route project id is parsed when the body already has an Id or when a route
-                // value is given.
-                if (request.Id.HasValue || !string.IsNullOrEmpty(projectId))
+                // The route project id is parsed when a route value is given; otherwise the body
+                // Id is kept.
+                if (!string.IsNullOrEmpty(projectId))
                 {
                     request.Id = Validator.Parse<int>(projectId, "projectId");
                 }

@@ -181,10 +181,12 @@ namespace Renlaza.Tests.Jobs
             var specialist = site.Call("POST", Item + "/fsc/specialist/list?project=21", "{}");
             var may = site.Call("POST", Item + "/fsc/customer/list?project=20", "{\"initialDate\":1715385600000,\"finalDate\":1715558400000}");
             var january = site.Call("POST", Item + "/fsc/customer/list?project=20", "{\"initialDate\":1672531200000,\"finalDate\":1675209600000}");
+            var byBody = site.Call("POST", Item + "/fsc/customer/list", "{\"id\":20,\"initialDate\":1715385600000,\"finalDate\":1715558400000}");
 
             Assert.Contains("\"subject\":\"Actualizar firmware del firewall\"", specialist.Body);
             Assert.Contains("\"id\":5,", may.Body);
             Assert.Contains("\"count\":0", january.Body);
+            Assert.Contains("\"id\":5,", byBody.Body);
         }
 
         [Fact]
