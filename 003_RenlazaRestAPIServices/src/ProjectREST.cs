@@ -585,11 +585,11 @@ namespace Renlaza.Rest.API.Services
                     request.StateId = Validator.Parse<int>(statusId, "stateId");
                 }
 
-                // Only incident, work order and their template types are served. A type that
-                // parses but is not listed, such as Client from the AUTHOR alias, throws
-                // InvalidItemType.
+                // Only incident, work order, their template types and the author (Client) are
+                // served. A type that parses but is not listed throws InvalidItemType.
                 switch (request.ItemType)
                 {
+                    case RenlazaType.Client:
                     case RenlazaType.Incident:
                     case RenlazaType.Workorder:
                     case RenlazaType.PlantillaIncidente:

@@ -121,6 +121,7 @@ namespace Renlaza.Tests.Jobs
             var itsm = site.Call("POST", Project + "1/data/list", "{\"consoleType\":\"ITSM\",\"registerType\":\"Incident\",\"stateId\":1}").Body;
             var customer = site.Call("POST", Project + "1/data/list", "{\"consoleType\":\"Customer\",\"registerType\":\"Incident\",\"stateId\":1}").Body;
             var fields = Get(Project + "1/interfacefield?type=Incident&consoleType=ITSM&statusId=1");
+            var author = site.Call("GET", Project + "1/interfacefield?type=author&consoleType=ITSM");
 
             Assert.Contains("\"member\":\"Subject\"", itsm);
             Assert.DoesNotContain("Description", itsm);
@@ -128,6 +129,7 @@ namespace Renlaza.Tests.Jobs
             Assert.Contains("\"visible\":false", customer);
             Assert.Contains("\"member\":\"subject\"", fields);
             Assert.Contains("\"mandatory\":true", fields);
+            Assert.Equal(HttpStatusCode.OK, author.Status);
         }
 
         [Fact]
