@@ -262,7 +262,7 @@ namespace Renlaza.Application.Services.Item
 
                         var listSearch = new List<SearchCondition>();
                         var dataFilter = new List<ItemInfo>();
-                        foreach (var row in approvalListFull)
+                        foreach (var row in approvalListFull.GroupBy(x => x.StatusId).Select(x => x.First()))
                         {
                             var searchStateId = new SearchCondition();
                             searchStateId.FieldName = "StateId";
@@ -272,9 +272,9 @@ namespace Renlaza.Application.Services.Item
                             searchStateId.OperatorValue = "==";
                             searchStateId.OperatorName = "=";
                             listSearch.Add(searchStateId);
-                            // One search runs per approval with a single state condition. These
-                            // calls pass no page info, so results are neither paged nor sorted,
-                            // and an item is added again for each matching approval.
+                            // One search runs per approved state with a single state condition.
+                            // These calls pass no page info, so results are neither paged nor
+                            // sorted.
                             data = itemsBusiness.Search(listSearch, projects, tabTypes);
                             if (data.Count > 0)
                             {
