@@ -353,9 +353,10 @@ namespace Renlaza.ASDK.Business
         /// <summary>
         /// True when the record's field (the property named by FieldValue or FieldName, or the
         /// additional field with that id or name) compares to the condition's value (Value, else
-        /// ValueName; quotes and DateTime.Parse("...") are taken off, a doubled quote inside stands for one) as its operator says
-        /// (==, !=, &gt;, &lt;, &gt;=, &lt;=, like/contains, startswith, endswith). A condition
-        /// without a value filters nothing; one on a field the record lacks matches nothing.
+        /// ValueName; quotes and DateTime.Parse("...") are taken off, and a doubled quote inside
+        /// stands for one) as its operator says (==, !=, &gt;, &lt;, &gt;=, &lt;=, like/contains,
+        /// startswith, endswith). A condition without a value filters nothing; one on a field the
+        /// record lacks matches nothing.
         /// </summary>
         internal static bool Matches(object record, SearchCondition condition)
         {
